@@ -1,0 +1,18 @@
+using ERP.API.Dominio.Entidades.Fiscal;
+using FluentNHibernate.Mapping;
+
+namespace ERP.API.Dominio.Mapeamento.Fiscal
+{
+    public class FIS_Situacao_Tributaria_IpiMap : ClassMap<FIS_Situacao_Tributaria_Ipi>
+    {
+        public FIS_Situacao_Tributaria_IpiMap()
+        {
+            Table("situacao_tributaria_ipi");
+
+            Id(x => x.Id_Situacao_Tributaria_Ipi, "id_situacao_tributaria_ipi").GeneratedBy.Assigned();
+
+            Map(x => x.Codigo_Situacao_Tributaria_Ipi, "codigo_situacao_tributaria_ipi").Length(3).Not.Nullable();
+            Map(x => x.Nome, "nome").Length(120).Not.Nullable();
+        }
+    }
+}

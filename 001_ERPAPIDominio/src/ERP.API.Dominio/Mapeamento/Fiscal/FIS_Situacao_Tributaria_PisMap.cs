@@ -1,0 +1,18 @@
+using ERP.API.Dominio.Entidades.Fiscal;
+using FluentNHibernate.Mapping;
+
+namespace ERP.API.Dominio.Mapeamento.Fiscal
+{
+    public class FIS_Situacao_Tributaria_PisMap : ClassMap<FIS_Situacao_Tributaria_Pis>
+    {
+        public FIS_Situacao_Tributaria_PisMap()
+        {
+            Table("situacao_tributaria_pis");
+
+            Id(x => x.Id_Situacao_Tributaria_Pis, "id_situacao_tributaria_pis").GeneratedBy.Assigned();
+
+            Map(x => x.Codigo_Situacao_Tributaria_Pis, "codigo_situacao_tributaria_pis").Length(3).Not.Nullable();
+            Map(x => x.Nome, "nome").Length(120).Not.Nullable();
+        }
+    }
+}

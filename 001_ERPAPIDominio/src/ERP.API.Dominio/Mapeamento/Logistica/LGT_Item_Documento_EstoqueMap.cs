@@ -1,0 +1,34 @@
+using ERP.API.Dominio.Entidades.Logistica;
+using FluentNHibernate.Mapping;
+
+namespace ERP.API.Dominio.Mapeamento.Logistica
+{
+    /// <summary>
+    /// Representa a Classe de Mapeamento para <see cref="LGT_Item_Documento_Estoque"/>
+    /// </summary>
+    public class LGT_Item_Documento_EstoqueMap : ClassMap<LGT_Item_Documento_Estoque>
+    {
+        /// <summary>
+        /// Inicializa uma nova instancia de <see cref="LGT_Item_Documento_EstoqueMap"/>
+        /// </summary>
+        public LGT_Item_Documento_EstoqueMap()
+        {
+            Table("item_documento_estoque");
+            CompositeId().KeyReference(x => x.Documento_Estoque, "id_documento_estoque")
+               .KeyProperty(x => x.Sequencia_Item, "sequencia_item");
+            Map(x => x.Codigo_Sinonimo, "codigo_sinonimo").Length(50).Not.Nullable();
+            Map(x => x.Quantidade_Secundaria, "quantidade_secundaria").Precision(12).Scale(3).Not.Nullable();
+            Map(x => x.Sigla_Unidade_Logistica_Secundaria, "sigla_unidade_logistica_secundaria").Length(20).Not.Nullable();
+            Map(x => x.Quantidade_Primaria, "quantidade_primaria").Precision(12).Scale(3).Not.Nullable();
+            Map(x => x.Sigla_Unidade_Logistica, "sigla_unidade_logistica").Length(20).Not.Nullable();
+            Map(x => x.Id_Endereco_Estoque, "id_endereco_estoque");
+            Map(x => x.Valor_Unitario, "valor_unitario").Precision(13).Scale(3).Not.Nullable();
+            Map(x => x.Valor_Total, "valor_total").Precision(12).Scale(2).Not.Nullable();
+            Map(x => x.Numero_Serie, "numero_serie").Length(30).Not.Nullable();
+            Map(x => x.Id_Endereco_Estoque_Contrapartida, "id_endereco_estoque_contrapartida");
+            Map(x => x.Id_Variacao, "id_variacao").Not.Nullable();
+            Map(x => x.Numero_Lote_Validade, "numero_lote_validade").Length(100);
+            References(x => x.Produto, "id_produto").Not.Nullable();
+        }
+    }
+}

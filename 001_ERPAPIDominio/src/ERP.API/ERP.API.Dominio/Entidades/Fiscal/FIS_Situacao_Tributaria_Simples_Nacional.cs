@@ -1,0 +1,14 @@
+namespace ERP.API.Dominio.Entidades.Fiscal
+{
+    public class FIS_Situacao_Tributaria_Simples_Nacional : IEntidade
+    {
+        #region Propriedades
+
+        public virtual short Id_Situacao_Tributaria_Simples_Nacional { get; set; }
+        public virtual string Codigo_Situacao_Operacao_Simples_Nacional { get; set; }
+        public virtual string Nome { get; set; }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,21 @@
+using ERP.API.Dominio.Models.Base;
+using ERP.API.Dominio.Models.Atendimento.Autenticacao;
+using ERP.API.Dominio.Models.Pessoas;
+using AppLib.ORM;
+using Newtonsoft.Json;
+
+namespace ERP.API.Dominio.Models.Pessoas
+{
+    public class FidelidadeRegraPessoaModel : ModelBase
+    {
+        [JsonProperty("descricao")]
+        public string Descricao { get; set; }
+
+        [JsonProperty("resgate")]
+        public string Resgate { get; set; }
+
+        [JsonProperty("percentual")]
+        public string Percentual { get; set; }
+        
+    }
+}

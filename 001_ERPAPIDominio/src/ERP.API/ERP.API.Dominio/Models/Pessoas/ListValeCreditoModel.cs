@@ -1,0 +1,19 @@
+using ERP.API.Dominio.Models.Atendimento.Autenticacao;
+using ERP.API.Dominio.Models.Base;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+
+namespace ERP.API.Dominio.Models.Pessoas
+{
+    public class ListValeCreditoModel
+        : ModelBase
+    {
+        public ListValeCreditoModel()
+        {
+            this.Vales = new List<ValeCreditoModel>();
+        }
+
+        [JsonProperty("vales")]
+        public List<ValeCreditoModel> Vales { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace ERP.API.Dominio.Entidades.Financeiro
+{
+    public class FIN_Lancamento_Documento_Receber : IEntidade
+    {
+        public virtual int Id_Lancamento_Documento_Receber { get; set; }
+        public virtual FIN_Tipo_Lancamento_Financeiro Tipo_Lancamento_Financeiro { get; set; }
+        public virtual FIN_Documento_Receber Documento_Receber { get; set; }
+        public virtual SIS_Usuario Usuario_Lancamento { get; set; }
+        public virtual DateTime Data_Hora_Lancamento { get; set; }
+        public virtual DateTime? Data_Hora_Recebimento { get; set; }
+        public virtual Enumerados.OperacaoDocFinanceiro Operacao { get; set; }
+        public virtual decimal Valor { get; set; }
+        public virtual string Historico { get; set; }
+        public virtual FIN_Lancamento_Documento_Receber Lancamento_Referencia_Estorno { get; set; }
+        public virtual string Codigo_Importacao { get; set; }
+        public virtual ERP.API.Dominio.Entidades.PDV.PDV_Finalizador_Pdv Finalizador_Pdv { get; set; }
+        public virtual ERP.API.Dominio.Entidades.PDV.PDV_Operadora_Cartao Operadora_Cartao { get; set; }
+    }
+}

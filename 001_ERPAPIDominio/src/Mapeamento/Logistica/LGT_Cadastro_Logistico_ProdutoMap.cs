@@ -1,0 +1,20 @@
+using ERP.API.Dominio.Entidades.Logistica;
+using FluentNHibernate.Mapping;
+using System;
+
+namespace ERP.API.Dominio.Mapeamento.Logistica
+{
+    public class LGT_Cadastro_Logistico_ProdutoMap : ClassMap<LGT_Cadastro_Logistico_Produto>
+    {
+        public LGT_Cadastro_Logistico_ProdutoMap()
+        {
+            Table("cadastro_logistico_produto");
+            CompositeId()                
+                .KeyProperty(x => x.Id_Produto, "id_produto")                                
+                .KeyProperty(x => x.Sigla_Unidade_Logistica, "sigla_unidade_logistica");
+            Map(x => x.Multiplicador, "multiplicador").Precision(12).Scale(3).Not.Nullable();
+            Map(x => x.Inativo, "inativo");
+            References(x => x.Unidade_Medida, "id_unidade_medida").Not.Nullable();
+        }
+    }
+}

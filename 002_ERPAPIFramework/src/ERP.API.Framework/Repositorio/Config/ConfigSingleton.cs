@@ -1,0 +1,56 @@
+using System;
+using ERP.API.Framework.Util;
+using NHibernate;
+
+namespace ERP.API.Framework.Repositorio.Config
+{
+    public class ConfigSingleton
+    {
+        private static ConfigSingleton instancia;
+        public NHibernate.ISessionFactory SessionFactory;
+        public NHibernate.ISession Session;
+
+        private ConfigSingleton()
+        {
+        }
+
+        private static void CriarInstancia()
+        {
+            if (instancia == null || instancia.SessionFactory == null)
+            {
+                try
+                {
+                    instancia = null;
+                    instancia = new ConfigSingleton();
+                    instancia.SessionFactory = FluentNHConfigurationSettings.CreateSessionFactory();
+                }
+                catch (Exception e)
+                {
+                    FileLog.GravarLog(e, "ConfigSingleton - CriarInstancia "); 
+                    throw e;
+                }
+            }
+        }
+
+        public static ConfigSingleton GetInstancia()
+        {
+            try
+            {
+                if (instancia == null)
+                {
+                    CriarInstancia();
+                }
+                if (instancia != null && instancia.SessionFactory == null)
+                {
+                    CriarInstancia();
+                }
+                return instancia;
+            }
+            catch (Exception e)
+            {
+                FileLog.GravarLog(e, "ConfigSingleton GetInstancia ");
+                throw e;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+#region
+
+using System;
+using Lansazo.Framework.Util;
+
+#endregion //using
+
+namespace Lansazo.Dominio.Entidades.Fiscal
+{
+	public class FIS_Item_Nota_Fiscal_Edicao_Rastro : IEntidade
+	{
+		#region Propriedades
+
+		public virtual int Id_Item_Nota_Fiscal_Edicao_Rastro { get; set; }
+		public virtual FIS_Item_Nota_Fiscal_Edicao Item_Nota_Fiscal_Edicao { get; set; }
+		public virtual string Numero_Lote { get; set; }
+		public virtual decimal Quantidade_Lote { get; set; }
+		public virtual DateTime Data_Fabricacao { get; set; }
+		public virtual DateTime Data_Validade { get; set; }
+		public virtual string Codigo_Agregacao { get; set; }
+
+		#endregion //Propriedades
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using Lansazo.Dominio.Entidades.Pessoas;
+using Lansazo.Framework.Util;
+
+namespace Lansazo.Dominio.Entidades.Comercial
+{
+    public class COM_Lote_Comissao : IEntidade
+    {
+        public virtual int Id_Lote_Comissao { get; set; }
+        public virtual COM_Grupo_Comissao Grupo_Comissao { get; set; }
+        public virtual System.DateTime Data_Inicial { get; set; }
+        public virtual System.DateTime Data_Final { get; set; }
+        public virtual Enumerados.SituacaoLoteComissao Situacao { get; set; }
+        public virtual System.DateTime Data_Hora_Lote { get; set; }
+        public virtual short Id_Usuario_Lote { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using Lansazo.Framework.Util;
+
+namespace Lansazo.Dominio.Entidades.Fiscal
+{
+    public class FIS_Situacao_Tributaria_Pis : IEntidade
+    {
+        public virtual short Id_Situacao_Tributaria_Pis { get; set; }
+
+        public virtual string Codigo_Situacao_Tributaria_Pis { get; set; }
+
+        public virtual string Nome { get; set; }
+
+        public virtual string Codigo_Nome_Situacao
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(Codigo_Situacao_Tributaria_Pis))
+                {
+                    Codigo_Situacao_Tributaria_Pis = string.Empty;
+                }
+
+                if (string.IsNullOrEmpty(Nome))
+                {
+                    Nome = string.Empty;
+                }
+
+                return Codigo_Situacao_Tributaria_Pis + " - " + Nome;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+#region
+
+using Lansazo.Dominio.Entidades.Logistica;
+using Lansazo.Framework.Util;
+
+#endregion
+
+namespace Lansazo.Dominio.Entidades.Fiscal
+{
+    public class FIS_Informacao_Complementar_Nf_Config_Produto : IEntidade
+    {
+        #region Propriedades
+
+        public virtual int Id_Informacao_Adicional_Nf_Produto { get; set; }
+
+        public virtual FIS_Informacao_Complementar_Nf_Config Informacao_Complementar_Nf { get; set; }
+
+        public virtual LGT_Produto Produto { get; set; }
+
+        #endregion //Propriedades
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Lansazo.Framework.Util;
+using Lansazo.Dominio.Entidades.IBPT;
+
+namespace Lansazo.Dominio.Entidades.OrdemServico
+{
+    public class ORS_Servico_Exigibilidade : IEntidade
+    {
+        public virtual Int16 Id_Servico_Exigibilidade { get; set; }
+        public virtual String Descricao { get; set; }
+        public virtual Int32 Codigo { get; set; }
+    }
+}

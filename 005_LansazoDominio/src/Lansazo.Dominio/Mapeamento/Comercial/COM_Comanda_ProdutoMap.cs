@@ -1,0 +1,28 @@
+using Lansazo.Dominio.Entidades.Comercial;
+using FluentNHibernate.Mapping;
+
+namespace Lansazo.Dominio.Mapeamento.Comercial
+{
+    public class COM_Comanda_ProdutoMap : ClassMap<COM_Comanda_Produto>
+    {
+        public COM_Comanda_ProdutoMap()
+        {
+            Table("comanda_produto");
+            Id(x => x.Id_Comanda_Produto, "id_comanda_produto").GeneratedBy.Native();
+
+            Map(x => x.Codigo_Barras, "codigo_barras").Length(50);
+            Map(x => x.Quantidade, "quantidade").Precision(12).Scale(3);
+            Map(x => x.Valor_Unitario, "valor_unitario").Precision(12).Scale(2);
+            Map(x => x.Valor_Total, "valor_total").Precision(12).Scale(2);
+            Map(x => x.Valor_Desconto_Total, "valor_desconto_total").Precision(12).Scale(2);
+            Map(x => x.Valor_Total_Liquido, "valor_total_liquido").Precision(12).Scale(2);
+            Map(x => x.Observacao, "observacao").Length(500);
+
+            References(x => x.Comanda, "id_comanda");
+            References(x => x.Produto_Variacao)
+                .Columns("id_produto", "id_variacao").Not.Nullable();
+            References(x => x.Endereco_Estoque, "id_endereco_estoque");
+            References(x => x.Entidade_Vendedor, "id_entidade_vendedor");
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using FluentNHibernate.Mapping;
+using Lansazo.Dominio.Entidades.Comercial;
+using Lansazo.Dominio.Entidades.Pessoas;
+using Lansazo.Dominio.Entidades.OrdemServico;
+using Lansazo.Dominio.Entidades.PDV;
+
+namespace Lansazo.Dominio.Mapeamento.Comercial
+{
+    public class COM_Lote_Comissao_Servico_Comanda_PendenteMap : ClassMap<COM_Lote_Comissao_Servico_Comanda_Pendente>
+    {
+        public COM_Lote_Comissao_Servico_Comanda_PendenteMap()
+        {
+            Table("lote_comissao_servico_comanda_pendente");
+
+            CompositeId()
+                .KeyReference(x => x.Lote_Comissao, "id_lote_comissao")
+                .KeyReference(x => x.Comanda_Servico, "id_comanda_servico")
+                .KeyReference(x => x.Entidade, "id_entidade")
+                .KeyProperty(x => x.Parcela, "parcela")
+                .KeyReference(x => x.Comanda_Forma_Pgto, "id_comanda_forma_pagamento");
+
+            Map(x => x.Percentual, "percentual").Precision(5).Scale(2).Not.Nullable();
+            Map(x => x.Valor_Bruto_Comissao, "valor_bruto_comissao").Precision(12).Scale(2).Not.Nullable();
+            Map(x => x.Valor_Bruto_Comissao_Finalizadores, "valor_bruto_comissao_finalizadores").Precision(12).Scale(2).Not.Nullable();
+            Map(x => x.Percentual_Finalizadores, "percentual_finalizadores").Precision(5).Scale(2).Not.Nullable();
+            Map(x => x.Data_Vencimento, "data_vencimento");
+        }
+    }
+}

@@ -1,0 +1,100 @@
+namespace Lansazo.Dominio.Mapeamento.Fiscal
+{
+    using FluentNHibernate.Mapping;
+    using Lansazo.Dominio.Entidades.Enumerados;
+    using Lansazo.Dominio.Entidades.Fiscal;
+
+    public class FIS_Nota_Fiscal_ServicoMap : ClassMap<FIS_Nota_Fiscal_Servico>
+    {
+        public FIS_Nota_Fiscal_ServicoMap()
+        {
+            Table("nota_fiscal_servico");
+            this.Id(x => x.Id_Nota_Fiscal_Servico, "id_nota_fiscal_servico").GeneratedBy.Native();
+
+            this.Map(x => x.Versao_Layout, "versao_layout").Length(5);
+            this.Map(x => x.Numero_Protocolo, "numero_protocolo").Length(50);
+            this.Map(x => x.Data_Hora_Emissao, "data_hora_emissao");
+            this.Map(x => x.Operacao, "operacao");
+            this.Map(x => x.Chave_Documento_Fiscal, "chave_documento_fiscal").Length(124);
+            this.Map(x => x.Data_Hora_Cancelamento, "data_hora_cancelamento");
+            this.Map(x => x.Motivo_Cancelamento, "motivo_cancelamento").Length(40);
+            this.Map(x => x.Numero_Protocolo_Cancelamento, "numero_protocolo_cancelamento").Length(50);            
+            this.Map(x => x.Numero_Rps, "numero_rps");
+            this.Map(x => x.Serie_Rps, "serie_rps").Length(50);
+            this.Map(x => x.Data_Hora_Emissao_Rps, "data_hora_emissao_rps");
+            this.Map(x => x.Codigo_Regime_Tributario_Especial_NFSe, "codigo_regime_tributario_especial_nfse");
+            this.Map(x => x.Ambiente, "ambiente");
+            this.Map(x => x.Tom_Nome, "tom_nome").Length(100);
+            this.Map(x => x.Tom_Cpf, "tom_cpf").Length(11);
+            this.Map(x => x.Tom_Cnpj, "tom_cnpj").Length(14);
+            this.Map(x => x.Tom_Email, "tom_email").Length(120);
+            this.Map(x => x.Tom_Ie, "tom_ie").Length(15);
+            this.Map(x => x.Tom_Im, "tom_im").Length(15);
+            this.Map(x => x.Tom_Fone_Ddd, "tom_fone_ddd").Length(3);
+            this.Map(x => x.Tom_Fone_Numero, "tom_fone_numero").Length(18);
+            this.Map(x => x.Tom_Logradouro, "tom_logradouro").Length(100);
+            this.Map(x => x.Tom_Numero, "tom_numero").Length(6);
+            this.Map(x => x.Tom_Complemento, "tom_complemento").Length(100);
+            this.Map(x => x.Tom_Bairro, "tom_bairro").Length(100);
+            this.Map(x => x.Tom_Cod_Ibge_Cidade, "tom_cod_ibge_cidade");
+            this.Map(x => x.Tom_Desc_Cidade, "tom_desc_cidade").Length(100);
+            this.Map(x => x.Tom_Cep, "tom_cep").Length(8);
+            this.Map(x => x.Tom_Cod_Ibge_Uf, "tom_cod_ibge_uf");
+            this.Map(x => x.Tom_Sigla_Uf, "tom_sigla_uf").Length(10);
+            this.Map(x => x.Tom_Cod_Ibge_Pais, "tom_cod_ibge_pais").Length(10);
+            this.Map(x => x.Tom_Desc_Pais, "tom_desc_pais").Length(100);
+            this.Map(x => x.Tot_Valor_Servico, "tot_valor_servico").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Reducao_Bc_Contrucao_Civil, "tot_valor_reducao_bc_contrucao_civil").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Desconto, "tot_valor_desconto").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Total_Nota, "tot_valor_total_nota").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Total_Liquido, "tot_valor_total_liquido").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Total_Aprox_Tributos, "tot_total_aprox_tributos").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Liq_Faturas, "tot_valor_liq_faturas").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Bc_Iss, "tot_valor_bc_iss").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Iss, "tot_valor_iss").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_Bc_St_Iss, "tot_valor_bc_st_iss").Precision(13).Scale(2);
+            this.Map(x => x.Tot_Valor_St_Iss, "tot_valor_st_iss").Precision(13).Scale(2);
+            this.Map(x => x.Ret_Ir, "ret_ir").Precision(13).Scale(2);
+            this.Map(x => x.Ret_Pispasep, "ret_pispasep").Precision(13).Scale(2);
+            this.Map(x => x.Ret_Cofins, "ret_cofins").Precision(13).Scale(2);
+            this.Map(x => x.Ret_Csll, "ret_csll").Precision(13).Scale(2);
+            this.Map(x => x.Ret_Inss, "ret_inss").Precision(13).Scale(2);
+            this.Map(x => x.Prest_Regime_Trib, "prest_regime_trib").Length(2);
+            this.Map(x => x.Modelo_Documento, "modelo_documento").Length(3);
+            this.Map(x => x.Serie_Documento, "serie_documento").Length(3);
+            this.Map(x => x.Numero_Nfse, "numero_nfse");
+            this.Map(x => x.Informacoes_Adicionais, "informacoes_adicionais").CustomSqlType("text");
+            this.Map(x => x.Cod_Motivo, "cod_motivo").Length(100);
+            this.Map(x => x.Motivo, "motivo").Length(255);
+            this.Map(x => x.Numero_Lote, "numero_lote").Length(100);
+            this.Map(x => x.Status_Nfse, "status_nfse");
+            this.Map(x => x.Situacao_Transmissao_Nota, "situacao_transmissao_nota");
+            this.Map(x => x.Id_GRS_NFSe, "id_grs_nfse");
+            this.Map(x => x.Codigo_NOP, "codigo_nop");
+            this.Map(x => x.Informar_Dados_Obra, "informar_dados_obra");
+            this.Map(x => x.Tipo_Nota_Fiscal, "tipo_nota_fiscal");
+            this.Map(x => x.Local_Prestacao_Servico, "local_prestacao_servico");
+            this.Map(x => x.Loc_Prestacao_Endereco, "loc_prestacao_endereco");
+            this.Map(x => x.Loc_Prestacao_Numero, "loc_prestacao_numero");
+            this.Map(x => x.Loc_Prestacao_Complemento, "loc_prestacao_complemento");
+            this.Map(x => x.Loc_Prestacao_Bairro, "loc_prestacao_bairro");
+            this.Map(x => x.Loc_Prestacao_Cidade, "loc_prestacao_cidade");
+            this.Map(x => x.Loc_Prestacao_Cod_Ibge, "loc_prestacao_cod_ibge");
+            this.Map(x => x.Loc_Prestacao_Uf, "loc_prestacao_uf");
+            this.Map(x => x.Loc_Prestacao_Cep, "loc_prestacao_cep");
+            this.Map(x => x.Codigo_Obra, "codigo_obra");
+            this.Map(x => x.Matricula_Obra, "matricula_obra");
+
+            this.References(x => x.Usuario_Cadastro).Column("id_usuario_cadastro");
+            this.References(x => x.Usuario_Cancelamento).Column("id_usuario_cancelamento");
+            this.References(x => x.Modelo_Documento_Fiscal).Column("id_modelo_documento_fiscal");
+            this.References(x => x.Serie_Documento_Fiscal).Column("id_serie_documento_fiscal");
+            this.References(x => x.Filial_Prestador).Column("id_filial_prestador");
+            this.References(x => x.Entidade_Tomador).Column("id_entidade_tomador");
+            this.References(x => x.Tom_Cidade).Column("tom_id_cidade");
+            this.References(x => x.Entidade_Transportadora).Column("id_entidade_transportadora");
+            this.References(x => x.Configuracao_Filial_Cnae).Column("id_configuracao_filial_cnae");
+            this.References(x => x.Nfse_Exigibildiade).Column("id_exigibilidade");
+        }
+    }
+}

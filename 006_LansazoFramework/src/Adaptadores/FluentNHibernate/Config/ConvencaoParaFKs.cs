@@ -1,0 +1,41 @@
+using FluentNHibernate.Conventions;
+using FluentNHibernate.Conventions.Inspections;
+using FluentNHibernate.Conventions.Instances;
+
+namespace Lansazo.Framework.Repositorio.Config
+{
+
+    public class ConvencaoParaFKs : IHasManyConvention, IReferenceConvention, IHasManyToManyConvention
+    {
+
+        public void Apply(IOneToManyCollectionInstance instance)
+        {
+            var keyManyToOneName =
+                             string.Format("FK_{0}_{1}",
+                             instance.Member.Name, instance.EntityType.Name);
+            instance.Key.ForeignKey(keyManyToOneName);
+        }
+
+        public void Apply(IManyToOneInstance instance)
+        {
+            var keyManyToOneName =
+                            string.Format("FK_{0}_{1}_{2}",
+                            instance.EntityType.Name, instance.Property.PropertyType.Name,  instance.Property.Name );
+            instance.ForeignKey(keyManyToOneName);
+        }
+
+        public void Apply(IManyToManyCollectionInstance instance)
+        {
+            string sPart1;
+            sPart1 = instance.EntityType.Name + instance.Name + "To" + instance.ChildType.Name + "FK";
+            instance.Key.ForeignKey(sPart1);
+
+            if (instance.OtherSide != null)
+            {
+                instance.OtherSide.Key.ForeignKey(instance.ChildType.Name + "From" + instance.EntityType.Name + instance.Name + "FK");
+            }
+        }
+
+
+    }    
+}

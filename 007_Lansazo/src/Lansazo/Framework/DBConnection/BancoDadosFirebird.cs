@@ -1,0 +1,6 @@
+namespace Lansazo.Framework.DBConnection
+{
+    public class BancoDadosFirebird
+    {
+    }
+}

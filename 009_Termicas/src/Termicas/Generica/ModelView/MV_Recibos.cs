@@ -1,0 +1,11 @@
+namespace MelreDor.Termicas.Generica.ModelView
+{
+    public class MV_Recibos
+    {
+        public string Texto
+        {
+            get;
+            set;
+        }
+    }
+}
