@@ -4,7 +4,6 @@ using System.Linq;
 using Lansazo.Dominio.Entidades.Pessoas;
 using E = Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
-using Lansazo.Dominio.Entidades.Externo;
 using Lansazo.Dominio.Entidades.Logistica;
 using NHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Fiscal;

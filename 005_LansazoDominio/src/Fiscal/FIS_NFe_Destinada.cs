@@ -2,7 +2,7 @@
 
 using System;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Framework.Util;
 
 #endregion

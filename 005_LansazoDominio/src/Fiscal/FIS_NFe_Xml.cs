@@ -3,7 +3,7 @@
 using System;
 using System.Xml;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Framework.Util;
 
 #endregion

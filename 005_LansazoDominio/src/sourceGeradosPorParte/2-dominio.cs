@@ -1,7 +1,7 @@
 namespace Lansazo.Dominio.Mapeamento.Fiscal
 {
     using FluentNHibernate.Mapping;
-    using Lansazo.Dominio.Entidades.Enumerados;
+    using static Lansazo.Dominio.Entidades.Enumerados;
     using Lansazo.Dominio.Entidades.Fiscal;
 
     public class FIS_Nota_Fiscal_ServicoMap : ClassMap<FIS_Nota_Fiscal_Servico>

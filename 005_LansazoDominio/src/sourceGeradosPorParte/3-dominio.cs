@@ -1,7 +1,7 @@
 namespace Lansazo.Dominio.Mapeamento.Fiscal
 {
     using FluentNHibernate.Mapping;
-    using Lansazo.Dominio.Entidades.Enumerados;
+    using static Lansazo.Dominio.Entidades.Enumerados;
     using Lansazo.Dominio.Entidades.Fiscal;
 
     public class FIS_Pagamento_Nota_FiscalMap : ClassMap<FIS_Pagamento_Nota_Fiscal>

@@ -1,6 +1,6 @@
 using ERP.API.Dominio.Entidades.Pessoas;
 using ERP.API.Dominio.Entidades.Sistema;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using ERP.API.Dominio.Entidades.Embalagem;
 using ERP.API.Dominio.Entidades.Logistica;
 using System;
 

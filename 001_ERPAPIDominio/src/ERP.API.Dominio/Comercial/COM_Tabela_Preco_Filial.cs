@@ -1,4 +1,3 @@
-using ERP.API.Dominio.Entidades.Embalagem;
 using ERP.API.Dominio.Entidades.Logistica;
 
 namespace ERP.API.Dominio.Entidades.Comercial

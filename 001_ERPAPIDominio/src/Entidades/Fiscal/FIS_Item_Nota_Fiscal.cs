@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static ERP.API.Dominio.Class.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Fiscal
 {

@@ -1,7 +1,7 @@
 using ERP.API.Dominio.Entidades.Pessoas;
 using System;
 using System.Collections.Generic;
-using static ERP.API.Dominio.Class.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Fiscal
 {

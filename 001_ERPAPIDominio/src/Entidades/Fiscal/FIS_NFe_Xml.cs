@@ -1,5 +1,5 @@
 using System.Xml;
-using static ERP.API.Dominio.Class.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Fiscal
 {

@@ -1,6 +1,6 @@
 using ERP.API.Dominio.Entidades.Financeiro;
 using System;
-using static ERP.API.Dominio.Class.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Fiscal
 {

@@ -1,9 +1,8 @@
 using System;
-using ERP.API.Dominio.Class;
 using ERP.API.Dominio.Entidades.Financeiro;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
-using static ERP.API.Dominio.Class.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Geral.Filial
 {

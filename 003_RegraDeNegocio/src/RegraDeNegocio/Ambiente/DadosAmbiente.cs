@@ -1,6 +1,6 @@
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Sistema;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using System;
 using Lansazo.Dominio.Entidades.Comercial;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Util;

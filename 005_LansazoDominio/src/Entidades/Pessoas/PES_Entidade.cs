@@ -1,5 +1,4 @@
 using FluentNHibernate.Automapping;
-using Lansazo.Framework.Exception;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Sistema;
 using System;

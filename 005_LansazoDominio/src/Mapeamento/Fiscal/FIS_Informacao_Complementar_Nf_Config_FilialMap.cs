@@ -1,6 +1,6 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Fiscal;
 

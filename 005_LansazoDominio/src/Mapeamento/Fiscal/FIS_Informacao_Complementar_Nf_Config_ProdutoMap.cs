@@ -1,6 +1,6 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 
 namespace Lansazo.Dominio.Mapeamento.Fiscal

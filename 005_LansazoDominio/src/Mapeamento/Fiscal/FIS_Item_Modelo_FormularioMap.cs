@@ -1,9 +1,8 @@
 using System;
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
-using Lansazo.Dominio.Classes.Fiscal;
 
 namespace Lansazo.Dominio.Mapeamento.Fiscal
 {

@@ -1,5 +1,5 @@
 using FluentNHibernate.Mapping;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 using System;
 

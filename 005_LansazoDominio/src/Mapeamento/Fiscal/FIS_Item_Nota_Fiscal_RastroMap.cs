@@ -1,7 +1,7 @@
 using System;
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 
 namespace Lansazo.Dominio.Mapeamento.Fiscal

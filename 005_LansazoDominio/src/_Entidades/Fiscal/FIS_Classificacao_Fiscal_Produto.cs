@@ -1,6 +1,5 @@
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Framework.Atributos;
 using Lansazo.Framework.Util;
 using System;
 

@@ -1,5 +1,4 @@
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Framework.Atributos;
 using Lansazo.Framework.Util;
 using System;
 using System.Collections.Generic;

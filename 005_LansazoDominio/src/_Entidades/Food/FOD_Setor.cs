@@ -1,4 +1,3 @@
-using Lansazo.Framework.Atributos;
 using Lansazo.Framework.Util;
 
 using Lansazo.Dominio.Entidades.Pessoas;

@@ -1,5 +1,4 @@
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
 
 namespace Lansazo.Dominio.Entidades.GER
 {

@@ -1,6 +1,5 @@
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
 
 namespace Lansazo.Dominio.Entidades.Geral
 {

@@ -2,7 +2,6 @@ using System;
 
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
 
 namespace Lansazo.Dominio.Entidades.Geral
 {

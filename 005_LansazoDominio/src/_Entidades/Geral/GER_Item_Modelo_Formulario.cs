@@ -2,7 +2,6 @@ using Lansazo.Dominio.Entidades.GER;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
 
 namespace Lansazo.Dominio.Entidades.Geral
 {

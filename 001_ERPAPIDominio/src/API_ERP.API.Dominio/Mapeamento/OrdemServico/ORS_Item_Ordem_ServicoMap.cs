@@ -1,6 +1,6 @@
 using ERP.API.Dominio.Entidades.OrdemServico;
 using FluentNHibernate.Mapping;
-using static ERP.API.Dominio.Enumerados.Enumeradores;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Mapeamento.OrdemServico
 {

@@ -1,7 +1,7 @@
 using ERP.API.Dominio.Entidades.PDV;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using FluentNHibernate.Mapping;
-using static ERP.API.Dominio.Enumerados.Enumeradores;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Mapeamento.PDV
 {

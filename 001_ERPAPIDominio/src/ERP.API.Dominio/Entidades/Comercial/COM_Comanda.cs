@@ -5,7 +5,7 @@ using NHibernate.Criterion;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Comercial
 {

@@ -2,7 +2,7 @@ using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
 using System;
 using System.Linq;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Comercial
 {

@@ -1,5 +1,5 @@
 using System;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 
 namespace ERP.API.Dominio.Entidades.Comercial
 {

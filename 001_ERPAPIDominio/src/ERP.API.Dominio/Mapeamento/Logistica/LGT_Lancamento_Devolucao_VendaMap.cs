@@ -1,6 +1,6 @@
 using ERP.API.Dominio.Entidades;
 using ERP.API.Dominio.Entidades.Logistica;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using FluentNHibernate.Mapping;
 
 namespace ERP.API.Dominio.Mapeamento.Logistica

@@ -10,7 +10,7 @@ using ERP.API_RegraDeNegocio.Enumerados;
 using QuariMex.Wrapper;
 using QuariMex.Wrapper.DTO;
 using QuariMex.Wrapper.Settings;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 
 namespace ERP.API.RegraDeNegocio.Regras.Fiscal

@@ -7,7 +7,7 @@ using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Operacao;
 using ERP.API.Dominio.Entidades.PDV;
 using ERP.API.Dominio.Entidades.Pessoas;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
 using ERP.API.RegraDeNegocio.Regras.Financeiro;
 using ERP.API.RegraDeNegocio.Regras.Fiscal;

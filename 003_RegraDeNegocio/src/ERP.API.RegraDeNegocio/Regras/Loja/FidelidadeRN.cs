@@ -6,7 +6,7 @@ using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
 using ERP.API.Dominio.Entidades.Servicos;
 using ERP.API.Dominio.Entidades.Tributos;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Fiscal;
 using ERP.API.Dominio.Models.Fiscal.NotaFiscal;

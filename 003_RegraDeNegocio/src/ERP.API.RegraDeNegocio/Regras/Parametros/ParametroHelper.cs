@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using ERP.API.Dominio;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Entidades.Sistema;
 using ERP.API.Framework.Repositorio;
 using ERP.API.Dominio.Models.Sistema;

@@ -4,7 +4,7 @@ using System.Linq;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Financeiro;
 using ERP.API.Dominio.Entidades.Pessoas;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Pessoas;
 using ERP.API.Dominio.Models.Pessoas.Pessoa;

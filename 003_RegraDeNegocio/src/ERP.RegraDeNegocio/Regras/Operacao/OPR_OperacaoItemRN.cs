@@ -4,7 +4,7 @@ using ERP.API.Dominio.Entidades.Comercial;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Operacao;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework;
 using ERP.API.RegraDeNegocio.Base;

@@ -5,7 +5,7 @@ using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Financeiro;
 using ERP.API.Dominio.Entidades.Pessoas;
 using NHibernate;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using NHibernate.Linq;
 using System.Linq.Expressions;
 using System.Linq;

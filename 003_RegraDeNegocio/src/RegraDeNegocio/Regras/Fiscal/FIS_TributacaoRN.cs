@@ -6,7 +6,7 @@ using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using NHibernate;
 using NHibernate.Linq;

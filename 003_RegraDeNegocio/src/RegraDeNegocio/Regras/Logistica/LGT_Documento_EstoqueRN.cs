@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Logistica;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework.Repositorio;
 using NHibernate;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Logistica;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using NHibernate.Linq;
 using NHibernate;

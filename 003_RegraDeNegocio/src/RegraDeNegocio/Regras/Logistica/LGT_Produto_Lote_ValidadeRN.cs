@@ -1,6 +1,6 @@
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Logistica;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System;
 using FluentNHibernate.Mapping;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.Sistema;
 

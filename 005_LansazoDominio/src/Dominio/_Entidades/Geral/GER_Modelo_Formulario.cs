@@ -1,9 +1,6 @@
 using System;
 
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
-using Lansazo.Dominio.Entidades.Afiliacao;
-using Lansazo.Dominio.Entidades.Seguranca;
 using Lansazo.Dominio.Entidades.Sistema;
 
 namespace Lansazo.Dominio.Entidades.Geral

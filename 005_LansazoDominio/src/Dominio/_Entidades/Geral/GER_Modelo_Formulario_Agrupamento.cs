@@ -1,8 +1,6 @@
 using System;
 
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Atributos;
-using Lansazo.Dominio.Entidades.Simplificador;
 
 namespace Lansazo.Dominio.Entidades.Geral
 {

@@ -1,4 +1,3 @@
-using Lansazo.Framework.Atributos;
 using Lansazo.Framework.Util;
 
 namespace Lansazo.Dominio.Entidades.Geral

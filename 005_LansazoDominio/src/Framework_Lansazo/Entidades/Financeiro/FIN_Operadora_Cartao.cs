@@ -1,4 +1,4 @@
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Framework.Util;
 

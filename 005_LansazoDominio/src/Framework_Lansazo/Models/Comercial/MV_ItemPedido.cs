@@ -1,4 +1,4 @@
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using System;
 
 namespace Lansazo.Dominio.Models.Comercial

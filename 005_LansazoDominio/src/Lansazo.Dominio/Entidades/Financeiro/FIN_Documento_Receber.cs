@@ -4,7 +4,6 @@ using Lansazo.Framework.Util;
 using Lansazo.Util;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Entidades.Orcamento;
 using Lansazo.Dominio.Entidades.OrdemServico;
 using System.Linq;
 using Lansazo.Dominio.Entidades.Comercial;

@@ -1,5 +1,4 @@
 using System;
-using Lansazo.Dominio.Entidades.Empresas;
 using Lansazo.Framework.Util;
 using Lansazo.Util;
 

@@ -1,11 +1,8 @@
 using System;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Entidades.Secretarias;
 using Lansazo.Dominio.Entidades.Financeiro;
 using Lansazo.Framework.Util;
-using Lansazo.Framework.Excecoes;
-using Lansazo.Framework.DAO;
 using Lansazo.Dominio.Entidades.Comercial;
 
 namespace Lansazo.Dominio.Entidades.Logistica

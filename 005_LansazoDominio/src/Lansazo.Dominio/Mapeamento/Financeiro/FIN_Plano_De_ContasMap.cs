@@ -1,6 +1,6 @@
 using System;
 using Lansazo.Dominio.Entidades.Financeiro;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 
 namespace Lansazo.Dominio.Mapeamento.Financeiro
 {

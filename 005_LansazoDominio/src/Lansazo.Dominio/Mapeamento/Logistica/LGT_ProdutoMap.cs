@@ -1,5 +1,5 @@
 using System;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.Food;
 using Lansazo.Dominio.Entidades.Logistica;

@@ -2,7 +2,6 @@ using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
 using FluentNHibernate.Mapping;
-using SIS_Usuario = ERP.API.Dominio.Entidades.Administrativo.SIS_Usuario;
 
 namespace ERP.API.Dominio.Mapeamento.Logistica
 {

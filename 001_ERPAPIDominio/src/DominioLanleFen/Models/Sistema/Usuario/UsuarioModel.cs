@@ -1,4 +1,4 @@
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using Newtonsoft.Json;
 
 namespace ERP.API.Dominio.Models.Sistema.Usuario

@@ -3,7 +3,6 @@ using ERP.API.Dominio.Entidades;
 
 namespace ERP.API.Dominio.Entidades.Pessoas
 {
-    using ERP.API.Dominio.Entidades.Controle;
 
     /// <summary>
     /// Entidade da tabela PES_Pessoa

@@ -1,5 +1,3 @@
-using ERP.API.Dominio.Models.Atendimento.Autenticacao;
-using ERP.API.Dominio.Models.Base;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

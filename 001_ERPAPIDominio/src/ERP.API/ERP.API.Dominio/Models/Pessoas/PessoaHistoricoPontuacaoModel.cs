@@ -1,7 +1,4 @@
-using ERP.API.Dominio.Models.Base;
-using ERP.API.Dominio.Models.Atendimento.Autenticacao;
 using ERP.API.Dominio.Models.Pessoas;
-using AppLib.ORM;
 using Newtonsoft.Json;
 
 namespace ERP.API.Dominio.Models.Pessoas

@@ -1,5 +1,4 @@
 using System;
-using ERP.API.Dominio.Models.Base;
 using Newtonsoft.Json;
 
 namespace ERP.API.Dominio.Models.Pessoas

@@ -1,4 +1,4 @@
-using Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Pessoas;
 using FluentNHibernate.Mapping;

@@ -1,5 +1,5 @@
 using ERP.API.Dominio;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Sistema.Usuario;
 using ERP.API.Framework.Repositorio;

@@ -3,7 +3,7 @@ using ERP.API.Dominio.Entidades.Comercial;
 using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Operacao;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
 using ERP.API.RegraDeNegocio.Utilidades;
 using NHibernate;

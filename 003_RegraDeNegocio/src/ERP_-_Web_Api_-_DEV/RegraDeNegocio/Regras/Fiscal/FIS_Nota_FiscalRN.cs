@@ -10,7 +10,7 @@ using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Operacao;
 using ERP.API.Dominio.Entidades.Pessoas;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework.Criptografia;
 using ERP.API.Framework.Repositorio;

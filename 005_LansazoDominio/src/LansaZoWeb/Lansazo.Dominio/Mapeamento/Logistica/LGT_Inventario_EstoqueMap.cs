@@ -1,7 +1,6 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Sistema;
-using Lansazo.Util.Enumerados;
 
 namespace Lansazo.Dominio.Mapeamento.Logistica
 {

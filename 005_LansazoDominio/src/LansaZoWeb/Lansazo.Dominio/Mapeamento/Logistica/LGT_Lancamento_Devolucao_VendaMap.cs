@@ -1,10 +1,7 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Sistema;
-using Lansazo.Dominio.Nomenclaturas.Local;
-using Lansazo.Dominio.Nomenclaturas.Geral;
-using Lansazo.Util.Enumerados;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 
 namespace Lansazo.Dominio.Mapeamento.Logistica
 {

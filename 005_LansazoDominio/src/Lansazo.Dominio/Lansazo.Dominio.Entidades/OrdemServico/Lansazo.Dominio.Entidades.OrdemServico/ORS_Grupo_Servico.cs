@@ -1,6 +1,5 @@
 using System;
 using Lansazo.Framework.Util;
-using Lansazo.Dominio.Entidades.IBPT;
 
 namespace Lansazo.Dominio.Entidades.OrdemServico
 {

@@ -1,6 +1,5 @@
 using System;
 using FluentNHibernate.Mapping;
-using Lansazo.Dominio.Contratos.Mapeamento;
 using Lansazo.Dominio.Entidades.Comercial;
 
 namespace Lansazo.Dominio.Mapeamento.Comercial

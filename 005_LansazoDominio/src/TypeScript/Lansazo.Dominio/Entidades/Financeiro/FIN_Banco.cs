@@ -1,6 +1,5 @@
 using System;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Entidades.Empresa;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
 

@@ -1,6 +1,5 @@
 using System;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Entidades.Empresa;
 
 namespace Lansazo.Dominio.Entidades.Financeiro
 {

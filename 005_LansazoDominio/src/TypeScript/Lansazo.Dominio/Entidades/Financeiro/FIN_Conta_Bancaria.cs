@@ -1,5 +1,4 @@
 using System;
-using Lansazo.Dominio.Entidades.Empresa;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;

@@ -2,7 +2,6 @@ using System;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Framework.Util;
-using Lansazo.Dominio.Entidades.Empresa;
 using Lansazo.Dominio.Entidades.PDV;
 
 namespace Lansazo.Dominio.Entidades.Financeiro

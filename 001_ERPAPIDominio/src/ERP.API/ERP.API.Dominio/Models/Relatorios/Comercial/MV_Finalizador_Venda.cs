@@ -1,4 +1,3 @@
-using ERP.API.Dominio.Models.Base;
 using ERP.API.Framework.Util;
 using Newtonsoft.Json;
 using System;
@@ -25,28 +24,28 @@ namespace ERP.API.Dominio.Models.Relatorios.Comercial
             get
             {             
 
-                switch ((AppLib.Common.Finalizador.Enumerados.TipoOperacao)this.TipoOperacao)
+                switch ((Enumerados.TipoOperacao)this.TipoOperacao)
                 {
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.VendaNaoConcluida:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.VendaNaoConcluida, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.Venda:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.Venda, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.Recebimento:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.Recebimento, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoPagamento:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoPagamento, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoRecebimento:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoRecebimento, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.RecebimentoSuprimento:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.RecebimentoSuprimento, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.PagamentoSuprimento:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.PagamentoSuprimento, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.Sangria:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.Sangria, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.RecebimentoNaoConcluido:
-                    return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.RecebimentoNaoConcluido, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
-                    case AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoValeCredito:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoValeCredito, typeof(AppLib.Common.Finalizador.Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.VendaNaoConcluida:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.VendaNaoConcluida, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.Venda:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.Venda, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.Recebimento:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.Recebimento, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.LancamentoPagamento:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.LancamentoPagamento, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.LancamentoRecebimento:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.LancamentoRecebimento, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.RecebimentoSuprimento:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.RecebimentoSuprimento, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.PagamentoSuprimento:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.PagamentoSuprimento, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.Sangria:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.Sangria, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.RecebimentoNaoConcluido:
+                    return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.RecebimentoNaoConcluido, typeof(Enumerados.TipoOperacao));
+                    case Enumerados.TipoOperacao.LancamentoValeCredito:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.TipoOperacao.LancamentoValeCredito, typeof(Enumerados.TipoOperacao));
                     default:
                         return ("");
                 }                
@@ -59,10 +58,10 @@ namespace ERP.API.Dominio.Models.Relatorios.Comercial
         {
             get
             {
-                if ((this.TipoOperacao == (short)AppLib.Common.Finalizador.Enumerados.TipoOperacao.Venda) ||
-                    (this.TipoOperacao == (short)AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoRecebimento) ||
-                    (this.TipoOperacao == (short)AppLib.Common.Finalizador.Enumerados.TipoOperacao.RecebimentoSuprimento) ||
-                    (this.TipoOperacao == (short)AppLib.Common.Finalizador.Enumerados.TipoOperacao.LancamentoValeCredito))
+                if ((this.TipoOperacao == (short)Enumerados.TipoOperacao.Venda) ||
+                    (this.TipoOperacao == (short)Enumerados.TipoOperacao.LancamentoRecebimento) ||
+                    (this.TipoOperacao == (short)Enumerados.TipoOperacao.RecebimentoSuprimento) ||
+                    (this.TipoOperacao == (short)Enumerados.TipoOperacao.LancamentoValeCredito))
                     return "Entrada";
                 else
                     return "Saida";
@@ -76,52 +75,52 @@ namespace ERP.API.Dominio.Models.Relatorios.Comercial
             get
             {
 
-                switch ((AppLib.Common.Finalizador.Enumerados.Finalizador)(short)this.IdFinalizador)
+                switch ((Enumerados.Finalizador)(short)this.IdFinalizador)
                 {
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Indefinido:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Indefinido, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Indefinido:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Indefinido, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Dinheiro:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Dinheiro, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Dinheiro:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Dinheiro, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Cheque:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Cheque, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Cheque:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Cheque, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Devolucao:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Devolucao, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Devolucao:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Devolucao, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.CartaoCredito:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.CartaoCredito, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.CartaoCredito:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.CartaoCredito, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.CartaoDebito:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.CartaoDebito, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.CartaoDebito:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.CartaoDebito, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Pendencia:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Pendencia, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Pendencia:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Pendencia, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.TEF:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.TEF, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.TEF:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.TEF, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.ValeCredito:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.ValeCredito, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.ValeCredito:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.ValeCredito, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Ticket:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Ticket, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Ticket:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Ticket, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.ConsultaCheque:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.ConsultaCheque, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.ConsultaCheque:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.ConsultaCheque, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.SobraCaixa:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.SobraCaixa, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.SobraCaixa:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.SobraCaixa, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.FaltaCaixa:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.FaltaCaixa, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.FaltaCaixa:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.FaltaCaixa, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.Ajuste:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.Ajuste, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.Ajuste:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.Ajuste, typeof(Enumerados.Finalizador));
 
-                    case AppLib.Common.Finalizador.Enumerados.Finalizador.TransferenciaBancaria:
-                        return EnumHelper.RetornaDescricaoDoEnumerado(AppLib.Common.Finalizador.Enumerados.Finalizador.TransferenciaBancaria, typeof(AppLib.Common.Finalizador.Enumerados.Finalizador));
+                    case Enumerados.Finalizador.TransferenciaBancaria:
+                        return EnumHelper.RetornaDescricaoDoEnumerado(Enumerados.Finalizador.TransferenciaBancaria, typeof(Enumerados.Finalizador));
                     
                     default:
                         return ("");

@@ -1,8 +1,6 @@
-using ERP.API.Dominio.Models.Base;
 using Newtonsoft.Json;
 using System;
 using System.Globalization;
-using AppLib.Extensions;
 
 namespace ERP.API.Dominio.Models.Relatorios.Comercial
 {

@@ -1,4 +1,3 @@
-using ERP.API.Dominio.Models.Base;
 using Newtonsoft.Json;
 using System;
 

@@ -2,7 +2,7 @@ using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Operacao;
 using ERP.API.Dominio.Entidades.Sistema;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Exceptions;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework.Repositorio;

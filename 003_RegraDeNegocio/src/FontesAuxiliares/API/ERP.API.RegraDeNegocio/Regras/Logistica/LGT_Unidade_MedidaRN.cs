@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Logistica;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
 using ERP.API.Dominio;
 

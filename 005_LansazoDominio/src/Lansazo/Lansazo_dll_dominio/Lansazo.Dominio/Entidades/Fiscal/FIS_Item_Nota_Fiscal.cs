@@ -5,7 +5,7 @@ using Lansazo.Dominio.Entidades.Comercial;
 using Lansazo.Dominio.Entidades.Financeiro;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Pessoas;
-using Lansazo.Dominio.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Framework.Util;
 
 #endregion

@@ -1,5 +1,5 @@
 using System;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 
 namespace Lansazo.Dominio.Entidades.PDV
 {

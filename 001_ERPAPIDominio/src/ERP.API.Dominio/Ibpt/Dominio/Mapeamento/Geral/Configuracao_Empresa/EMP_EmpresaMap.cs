@@ -1,4 +1,3 @@
-using ERP.API.Dominio.Entidades.Geral.Configuracao_Empresa;
 using FluentNHibernate;
 using FluentNHibernate.Mapping;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Geral.Filial;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
 using ERP.API.Dominio;
 

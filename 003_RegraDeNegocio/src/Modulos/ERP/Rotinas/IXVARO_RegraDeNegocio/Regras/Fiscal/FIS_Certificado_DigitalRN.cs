@@ -3,7 +3,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Geral.Filial;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework.Repositorio;
 

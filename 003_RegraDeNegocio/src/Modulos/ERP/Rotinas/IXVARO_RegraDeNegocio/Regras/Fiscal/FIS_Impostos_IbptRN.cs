@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Fiscal;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using NHibernate;
 using NHibernate.Linq;

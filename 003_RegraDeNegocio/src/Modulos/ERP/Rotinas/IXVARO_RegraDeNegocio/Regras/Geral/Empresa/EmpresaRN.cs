@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using ERP.API.Dominio;
-using ERP.API.Dominio.Enumerados;
+using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Geral.Empresa;
 using ERP.API.Framework.Repositorio;

@@ -1,0 +1,6 @@
+namespace ERP.API.Dominio
+{
+    public interface IEntidade
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Lansazo.Framework.Util
+{
+    public interface IEntidade
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using ERP.API.Framework.Criptografia;
+using Xunit;
+
+namespace Testes.ERPFramework
+{
+    public class CriptografiaTestes
+    {
+        [Fact]
+        public void CryptoV_e_DecryptoV_devolvem_o_texto_e_o_hash_MD5_e_o_conhecido()
+        {
+            string cifrado = CriptografiaHelper.CryptoV("senha@123");
+
+            Assert.NotEqual("", cifrado);
+            Assert.NotEqual("senha@123", cifrado);
+            Assert.Equal("senha@123", CriptografiaHelper.DecryptoV(cifrado));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", CriptografiaHelper.GeraHashMD5("abc"));
+        }
+    }
+}
