@@ -5,7 +5,8 @@ using System.Linq;
 using System.Xml.Serialization;
 using ERP.API.Framework.Criptografia;
 using ERP.API.Framework.Util;
-using ERP.API.Framework.Util.XmlParse;
+using Lansazo.Util.XmlParse;
+using LorbeDex;
 
 namespace ERP.API.Framework.Conexao
 {
@@ -107,7 +108,7 @@ namespace ERP.API.Framework.Conexao
             XML_Conexoes xmlConexoes = CarregarConexoes();
             if (xmlConexoes == null)
             {
-                ERP.API.Framework.Util.FileLog.GravarLog("Não foi localizado o arquivo de conexões - Caminho: " + ArquivoConexoes);
+                FileLogPelvotia.GravarLog("Não foi localizado o arquivo de conexões - Caminho: " + ArquivoConexoes);
                 return null;
             }
 

@@ -6,6 +6,7 @@ using ERP.API.Framework.Repositorio.Config;
 using ERP.API.Framework.Util;
 using NHibernate;
 using NHibernate.Context;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace ERP.API.Framework.Repositorio
 {

@@ -8,6 +8,7 @@ using ERP.API.Framework.Repositorio.Config;
 using ERP.API.Framework.Util;
 using NHibernate;
 using NHibernate.Linq;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace ERP.API.Framework.Repositorio
 {

@@ -1,6 +1,7 @@
 using System;
 using ERP.API.Framework.Util;
 using NHibernate;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace ERP.API.Framework.Repositorio.Config
 {

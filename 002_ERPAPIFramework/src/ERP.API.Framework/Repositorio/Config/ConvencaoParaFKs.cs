@@ -29,10 +29,10 @@ namespace ERP.API.Framework.Repositorio.Config
 
         public void Apply(IManyToManyCollectionInstance instance)
         {
-            instance.Key.ForeignKey(instance.EntityType.Name + instance.Name + "To" + instance.ChildType.Name + "FK");
+            instance.Key.ForeignKey(instance.EntityType.Name + instance.Member.Name + "To" + instance.ChildType.Name + "FK");
             if (instance.OtherSide != null)
             {
-                instance.OtherSide.Key.ForeignKey(instance.ChildType.Name + "From" + instance.EntityType.Name + instance.Name + "FK");
+                instance.OtherSide.Key.ForeignKey(instance.ChildType.Name + "From" + instance.EntityType.Name + instance.Member.Name + "FK");
             }
         }
     }

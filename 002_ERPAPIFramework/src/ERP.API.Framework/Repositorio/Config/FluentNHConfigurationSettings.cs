@@ -10,6 +10,7 @@ using NHibernate.Cfg;
 using NHibernate.Tool.hbm2ddl;
 using ERP.API.Framework.Erros;
 using ERP.API.Framework.Conexao;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 
 namespace ERP.API.Framework.Repositorio.Config

@@ -86,8 +86,8 @@ namespace ERP.API.Dominio.Entidades.Fiscal
         public virtual SIS_Usuario Usuario_Emissao { get; set; }
         public virtual short Id_Local_Estoque { get; set; }
 
-        public virtual int Id_Nfe_Renvozo { get; set; }
-        public virtual int Id_Lote_Renvozo { get; set; }
+        public virtual int Id_Nfe_Unife { get; set; }
+        public virtual int Id_Lote_Unife { get; set; }
 
         public virtual string Protocolo_Autorizacao_Nfe { get; set; }
         public virtual string Protocolo_Cancelamento_Nfe { get; set; }
