@@ -3,7 +3,7 @@ using ERP.API.Dominio.Entidades;
 
 namespace ERP.API.Dominio.Entidades.Pessoas
 {
-    internal class PES_Configuracao_Empresa : IEntidade
+    public class PES_Configuracao_Empresa : IEntidade
     {
         public virtual Int16 Id_Empresa { get; set; }
         public virtual Nullable<Int16> Id_Cme_Venda { get; set; }

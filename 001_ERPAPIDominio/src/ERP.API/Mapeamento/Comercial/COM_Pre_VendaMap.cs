@@ -23,7 +23,7 @@ namespace SyveVio.Dominio.Mapeamento.Comercial
             Map(x => x.Id_Tabela_Preco, "id_tabela_preco");
             Map(x => x.Nome_Lugar, "nome_lugar").Length(100);
             Map(x => x.Entregue, "entregue").Not.Nullable().Default("True");
-            Map(x => x.Data_Final_Entrega, "data_final_entrega").Default(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+            Map(x => x.Data_Final_Entrega, "data_final_entrega").Default("CURRENT_TIMESTAMP");
             Map(x => x.Percentual_Taxa_Servico, "percentual_taxa_servico").Nullable();
             Map(x => x.Valor_Taxa_Servico, "valor_taxa_servico").Nullable();
             References(x => x.Filial, "id_filial").Not.Nullable();

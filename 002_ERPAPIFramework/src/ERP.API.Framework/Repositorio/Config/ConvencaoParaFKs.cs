@@ -1,5 +1,6 @@
 using FluentNHibernate.Conventions;
 using FluentNHibernate.Conventions.Instances;
+using ERP.API.Framework.Criptografia;
 
 namespace ERP.API.Framework.Repositorio.Config
 {
@@ -23,8 +24,15 @@ namespace ERP.API.Framework.Repositorio.Config
             instance.EntityType.Name,
             instance.Property.PropertyType.Name,
             instance.Property.Name);
-            instance.ForeignKey(fkName);
+            instance.ForeignKey(NomeCurto(fkName));
 
+        }
+
+        //O PostgreSQL corta nomes com mais de 63 caracteres e FKs da mesma tabela ficariam com o mesmo nome:
+        //os nomes longos ficam com o começo e um resumo (MD5) do nome inteiro
+        private static string NomeCurto(string fkName)
+        {
+            return fkName.Length <= 63 ? fkName : fkName.Substring(0, 54) + "_" + CriptografiaHelper.GeraHashMD5(fkName).Substring(0, 8);
         }
 
         public void Apply(IManyToManyCollectionInstance instance)

@@ -22,6 +22,11 @@ namespace ERP.API.Framework.Repositorio.Config
         private static List<SessionFactory> ListSessionFactory;
         private static Xml_Conexao _conexaoModel;
 
+        /// <summary>
+        /// Configuração da última fábrica de sessões criada (para gerar as tabelas com SchemaExport)
+        /// </summary>
+        public static Configuration Configuracao { get; private set; }
+
         public static NHibernate.ISessionFactory CreateSessionFactory(string nomeConexao = "")
         {
             try
@@ -117,6 +122,7 @@ namespace ERP.API.Framework.Repositorio.Config
         {
             try
             {
+                Configuracao = _cfg;
                 var schema = new SchemaExport(_cfg);
                 bool GerarScript = false;
                 bool GerarBanco = false;
@@ -168,7 +174,7 @@ namespace ERP.API.Framework.Repositorio.Config
                                                                                conexaoModel.UsuarioBancoDados,
                                                                                conexaoModel.SenhaBancoDados);
 
-            var persistenceConfigurer = PostgreSQLConfiguration.PostgreSQL82.ConnectionString(conexao);
+            var persistenceConfigurer = PostgreSQLConfiguration.PostgreSQL83.ConnectionString(conexao);
 
             return persistenceConfigurer;
         }

@@ -26,7 +26,7 @@ namespace ERP.API.Dominio.Mapeamento.Fiscal
             Map(x => x.Aliquota_Ipi).Column("aliquota_ipi").Precision(5).Scale(2);
             Map(x => x.Cod_Nat_Receita_Pis).Column("cod_nat_receita_pis").Length(10);
             Map(x => x.Cod_Nat_Receita_Cofins).Column("cod_nat_receita_cofins").Length(10);
-            Map(x => x.Movimenta_Estoque).Column("movimenta_estoque").Not.Nullable().Default("1");
+            Map(x => x.Movimenta_Estoque).Column("movimenta_estoque").Not.Nullable().Default("True");
             References(x => x.Cfop, "id_cfop").Not.Nullable();
             References(x => x.Regra_Tributacao, "id_regra_tributacao");
             References(x => x.Nop_Contrapartida_Externa, "id_nop_contrapartida_externa");

@@ -1,0 +1,18 @@
+using ERP.API.Dominio.Entidades.Fiscal;
+using FluentNHibernate.Mapping;
+
+namespace ERP.API.Dominio.Mapeamento.Fiscal
+{
+    public class FIS_Situacao_Tributaria_CofinsMap : ClassMap<FIS_Situacao_Tributaria_Cofins>
+    {
+        public FIS_Situacao_Tributaria_CofinsMap()
+        {
+            Table("situacao_tributaria_cofins");
+
+            Id(x => x.Id_Situacao_Tributaria_Cofins, "id_situacao_tributaria_cofins").GeneratedBy.Assigned();
+
+            Map(x => x.Codigo_Situacao_Tributaria_Cofins, "codigo_situacao_tributaria_cofins").Length(3).Not.Nullable();
+            Map(x => x.Nome, "nome").Length(120).Not.Nullable();
+        }
+    }
+}
