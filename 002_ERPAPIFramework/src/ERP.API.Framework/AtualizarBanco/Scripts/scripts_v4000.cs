@@ -308,7 +308,6 @@ namespace ERP.API.Framework.AtualizarBanco.Scripts
                        (id_permissao_acesso, rotulo, nome, tipo_permissao, id_aplicativo, id_permissao_acesso_pai, sequencia)
                         values ('107.2', 'AppRelFiscalResumoImpostos', 'Resumo de Impostos', 1, 10, '107', 2)" });
             _scripts.Add(new ScriptMV { ID = 2338, SQL = @"insert into permissao_acesso_perfil_usuario (id_perfil_usuario, id_permissao_acesso, id_valor_permissao_acesso) values (1, '107.2', NULL)" });
-            _scripts.Add(new ScriptMV { ID = 2338, SQL = @"insert into permissao_acesso_perfil_usuario (id_perfil_usuario, id_permissao_acesso, id_valor_permissao_acesso) values (1, '107.2', NULL)" });
             _scripts.Add(new ScriptMV { ID = 2339, SQL = @"ALTER TABLE produto add enviar_balanca bit null" });
             _scripts.Add(new ScriptMV { ID = 2340, SQL = @"update produto set enviar_balanca = 'true' where id_unidade_medida in (select id_unidade_medida from unidade_medida where casas_decimais = 3)" });
             _scripts.Add(new ScriptMV { ID = 2341, SQL = @"declare @table_name nvarchar(256)

@@ -1,0 +1,19 @@
+using System.Linq;
+using ERP.API.Framework.AtualizarBanco.Scripts;
+using Xunit;
+
+namespace Testes.ERPFramework
+{
+    public class AtualizarBancoTestes
+    {
+        // Os scripts sao T-SQL (SQL Server) e nao rodam aqui; o Atualizar grava cada ID como chave de sis_atualizacao
+        // e so roda os de ID maior que o ultimo gravado: um ID repetido ou fora de ordem desfaz toda a atualizacao.
+        [Fact]
+        public void Scripts_v4000_tem_IDs_unicos_e_em_ordem()
+        {
+            var ids = new Scripts_v4000().RetornaScripts().Select(x => x.ID).ToList();
+
+            Assert.Equal(ids.Distinct().OrderBy(x => x), ids);
+        }
+    }
+}
