@@ -57,9 +57,9 @@ namespace Lansazo.Framework.DBConnection
 
         private SqlCommand CriarComando(string sql, bool usarTransacao)
         {
+            // Com transação aberta o comando entra nela: o SqlClient não aceita outro na mesma conexão
             var cmd = new SqlCommand(sql, AbrirConexao());
-            if (usarTransacao && _transacao != null)
-                cmd.Transaction = _transacao;
+            cmd.Transaction = _transacao;
 
             cmd.Parameters.AddRange(_parametros.ToArray());
             _parametros.Clear();
