@@ -7,15 +7,8 @@ using ERP.API.Dominio.Models;
 using NHibernate.Linq;
 using NHibernate;
 using ERP.API.Framework.Repositorio;
-using QuariMex.Cadastro;
-using ERP.API.Framework.QuariMex.Helpers;
-using ERP.API.RegraDeNegocio.Regras.Administrativo;
 using ERP.API.RegraDeNegocio.Regras.Financeiro;
-using ERP.API.RegraDeNegocio.ERPMix;
-using ERP.API.Dominio.Entidades.ERPMix;
-using ERP.API.Relatorios.Impressora;
 using ERP.API.Dominio.Entidades;
-using ERP.API.Dominio.Entidades.Administrativo;
 
 namespace ERP.API.RegraDeNegocio.Regras.Logistica
 {

@@ -19,16 +19,16 @@ namespace ERP.API.RegraDeNegocio.Ambiente
 
             if (usuario != null)
             {
-                SIS_Permissao_Acesso permissaoAcesso = NHibernate.Linq.LinqExtensionMethods.Query<SIS_Permissao_Acesso>(repositorio.RepositorioSession).Where(x => x.Rotulo == rotulo).FirstOrDefault();
+                SIS_Permissao_Acesso permissaoAcesso = repositorio.RepositorioSession.Query<SIS_Permissao_Acesso>().Where(x => x.Rotulo == rotulo).FirstOrDefault();
                 if (permissaoAcesso != null)
                 {                    
-                    if (permissaoAcesso.Tipo_Permissao == TipoPermissao.Busca_Total_Liberada) 
+                    if (permissaoAcesso.Tipo_Permissao == TipoPermissao.FuncionalidadeLivre) 
                     {
                         temAcesso = true;
                     }
                     else
                     {
-                        var acesso = NHibernate.Linq.LinqExtensionMethods.Query<SIS_Permissao_Acesso_Perfil_Usuario>(repositorio.RepositorioSession).Where(x => x.Id_Perfil_Usuario == usuario.Perfil_Usuario.Id_Perfil_Usuario && x.Id_Permissao_Acesso == permissaoAcesso.Id_Permissao_Acesso).FirstOrDefault();
+                        var acesso = repositorio.RepositorioSession.Query<SIS_Permissao_Acesso_Perfil_Usuario>().Where(x => x.Id_Perfil_Usuario == usuario.Perfil_Usuario.Id_Perfil_Usuario && x.Id_Permissao_Acesso == permissaoAcesso.Id_Permissao_Acesso).FirstOrDefault();
                         if (acesso != null)
                         {                            
                             temAcesso = true;

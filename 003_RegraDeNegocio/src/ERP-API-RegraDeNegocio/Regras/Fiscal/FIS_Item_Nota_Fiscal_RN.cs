@@ -6,10 +6,6 @@ using NHibernate.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ERP.API_RegraDeNegocio.Enumerados;
-using QuariMex.Wrapper;
-using QuariMex.Wrapper.DTO;
-using QuariMex.Wrapper.Settings;
 using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 
@@ -25,15 +21,15 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Inserir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
 
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
 
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
             }

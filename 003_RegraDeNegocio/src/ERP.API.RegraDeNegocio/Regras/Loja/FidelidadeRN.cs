@@ -1,24 +1,14 @@
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Comercial;
-using ERP.API.Dominio.Entidades.Configuracoes;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
-using ERP.API.Dominio.Entidades.Servicos;
-using ERP.API.Dominio.Entidades.Tributos;
 using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Fiscal;
-using ERP.API.Dominio.Models.Fiscal.NotaFiscal;
 using ERP.API.Framework.Repositorio;
 using ERP.API.RegraDeNegocio.Regras.Fiscal;
-using ERP.API.RegraDeNegocio.Regras.Fiscal.CTe;
-using ERP.API.RegraDeNegocio.Regras.Fiscal.NFe;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
-using ERP.API.RegraDeNegocio.Tributos;
-using ERP.API.RegraDeNegocio.Tributos.ICMSInterno;
-using ERP.API.RegraDeNegocio.Validacoes.Fiscal.CTe;
-using ERP.API.RegraDeNegocio.Validacoes.Fiscal.NFe;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Linq;
@@ -131,23 +121,23 @@ namespace ERP.API.RegraDeNegocio.Regras
                     {
                         switch (tipoUso)
                         {
-                            case TipoUsoFidelidade.Compra:
+                            case TipoUsoFidelidade.CompraCliente:
                                 pontosOperacao = CalcularPontuacaoOperacao(session, regraCliente.Regra_Fidelidade, pessoa, valorOperacao, out valorSobraAcumulado);
 
-                                HistoricoComrpaCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, pontosOperacao, valorOperacao, valorSobraAcumulado, TipoUsoFidelidade.Compra);
+                                HistoricoComrpaCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, pontosOperacao, valorOperacao, valorSobraAcumulado, TipoUsoFidelidade.CompraCliente);
 
                                 break;
-                            case TipoUsoFidelidade.CompraMaisUsoFidelidade:
+                            case TipoUsoFidelidade.UsoPontosCliente:
                                 pontosOperacao = CalcularPontuacaoOperacao(session, regraCliente.Regra_Fidelidade, pessoa, valorOperacao, out valorSobraAcumulado);
                                 pontosUtilizados = CalcularPontuacaoUtilizada(session, regraCliente.Regra_Fidelidade, pessoa, valorFidelidadeUsado, out novoValorAcumuladoSobra);
 
-                                HistoricoUsoFidelidadeCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, valorFidelidadeUsado, pontosOperacao, pontosUtilizados, valorOperacao, valorSobraAcumulado, novoValorAcumuladoSobra, TipoUsoFidelidade.CompraMaisUsoFidelidade);
+                                HistoricoUsoFidelidadeCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, valorFidelidadeUsado, pontosOperacao, pontosUtilizados, valorOperacao, valorSobraAcumulado, novoValorAcumuladoSobra, TipoUsoFidelidade.UsoPontosCliente);
 
                                 break;
-                            case TipoUsoFidelidade.EstornoCompra:
+                            case TipoUsoFidelidade.Estorno:
                                 pontosOperacao = CalcularPontuacaoOperacao(session, regraCliente.Regra_Fidelidade, pessoa, valorOperacao, out valorSobraAcumulado);
 
-                                HistoricoEstornoCompraCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, pontosOperacao, valorOperacao, valorSobraAcumulado, TipoUsoFidelidade.EstornoCompra);
+                                HistoricoEstornoCompraCliente(session, pessoa, idOperacaoPdv, idNotaFiscal, pontosOperacao, valorOperacao, valorSobraAcumulado, TipoUsoFidelidade.Estorno);
 
                                 break;
                             default:
@@ -210,11 +200,11 @@ namespace ERP.API.RegraDeNegocio.Regras
             PES_Pessoa_Historico_Pontuacao compraHistorico = null;
             if (novoHistorico.Operacao_Pdv != null)
             {
-                compraHistorico = session.Query<PES_Pessoa_Historico_Pontuacao>().Where(x => x.Operacao_Pdv == operacaoPdv && x.Tipo_Uso == (short)TipoUsoFidelidade.Compra).FirstOrDefault();
+                compraHistorico = session.Query<PES_Pessoa_Historico_Pontuacao>().Where(x => x.Operacao_Pdv == operacaoPdv && x.Tipo_Uso == (short)TipoUsoFidelidade.CompraCliente).FirstOrDefault();
             }
             else if (novoHistorico.Nota_Fiscal != null)
             {
-                compraHistorico = session.Query<PES_Pessoa_Historico_Pontuacao>().Where(x => x.Nota_Fiscal == notaFiscal && x.Tipo_Uso == (short)TipoUsoFidelidade.Compra).FirstOrDefault();
+                compraHistorico = session.Query<PES_Pessoa_Historico_Pontuacao>().Where(x => x.Nota_Fiscal == notaFiscal && x.Tipo_Uso == (short)TipoUsoFidelidade.CompraCliente).FirstOrDefault();
             }
 
 

@@ -1,9 +1,7 @@
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Comercial;
-using ERP.API.Dominio.Entidades.Configuracoes;
 using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
-using ERP.API.Dominio.Entidades.Tributos;
 using ERP.API.Framework.Repositorio;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
 using NHibernate;

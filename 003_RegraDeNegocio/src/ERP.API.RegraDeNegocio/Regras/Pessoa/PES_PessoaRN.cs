@@ -35,12 +35,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 		{
 			switch (_tipoDeValidacao)
 			{
-				case TipoDeValidacao.Incluir:
+				case TipoDeValidacao.AoIncluir:
 					ValidarAoIncluir();
 					break;
-				case TipoDeValidacao.Alterar:
+				case TipoDeValidacao.AoAtualizar:
 					break;
-				case TipoDeValidacao.Remover:
+				case TipoDeValidacao.AoExcluir:
 					break;
 			}
 
@@ -398,7 +398,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 
 			decimal somaDevedor = 0;
 
-			var valoresDevedor = repositorio.Consulta<FIN_Documento_Receber>(x => x.Pessoa == entidade && x.Situacao == (int)SituacaoDocumentoReceber.Aberto);
+			var valoresDevedor = repositorio.Consulta<FIN_Documento_Receber>(x => x.Pessoa == entidade && x.Situacao == SituacaoDocFinanceiro.Aberto);
 			if (valoresDevedor.Count() > 0)
 			{
 				somaDevedor = valoresDevedor.Sum(x => x.Saldo);
@@ -426,7 +426,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 
 			decimal somaDevedor = 0;
 
-			var valoresDevedor = repositorio.Consulta<FIN_Documento_Receber>(x => x.Pessoa == entidade && x.Situacao == (int)SituacaoDocumentoReceber.Aberto);
+			var valoresDevedor = repositorio.Consulta<FIN_Documento_Receber>(x => x.Pessoa == entidade && x.Situacao == SituacaoDocFinanceiro.Aberto);
 			if (valoresDevedor.Count() > 0)
 			{
 				somaDevedor = valoresDevedor.Sum(x => x.Saldo);

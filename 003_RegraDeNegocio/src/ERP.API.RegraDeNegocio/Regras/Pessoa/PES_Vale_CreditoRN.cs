@@ -28,12 +28,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 		{
 			switch (_tipoDeValidacao)
 			{
-				case TipoDeValidacao.Incluir:
+				case TipoDeValidacao.AoIncluir:
 					ValidarAoIncluir();
 					break;
-				case TipoDeValidacao.Alterar:
+				case TipoDeValidacao.AoAtualizar:
 					break;
-				case TipoDeValidacao.Remover:
+				case TipoDeValidacao.AoExcluir:
 					break;
 			}
 

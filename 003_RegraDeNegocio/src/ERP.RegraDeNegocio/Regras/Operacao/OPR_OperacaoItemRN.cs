@@ -7,7 +7,6 @@ using ERP.API.Dominio.Entidades.Operacao;
 using static ERP.API.Dominio.Enumerados;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework;
-using ERP.API.RegraDeNegocio.Base;
 using ERP.API.RegraDeNegocio.Regras.Fiscal;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
 using System;
@@ -25,6 +24,11 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
         public OPR_OperacaoItemRN(IModel model, TipoDeValidacao tipoVal, IList<RegraInvalida> inconformidades)
             : base(model, tipoVal, inconformidades) { }
         #endregion
+
+        public override IList<RegraInvalida> Validar()
+        {
+            return _inconformidades;
+        }
 
         #region Métodos Utilizados
         /// <summary>
@@ -113,7 +117,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
             item.Valor_Total_Liquido_Comercial = valorTotalComercial;
 
 
-            FIS_Nop nop = FIS_TributacaoRN.RetornaNopPorTipo(session, produtoVariacao.Produto, operacao.Filial, operacao.Pessoa != null ? operacao.Pessoa : null, TipoOperacaoNotaFiscal.Saida, TipoOrigemEmissaoNfe.Operacao);
+            FIS_Nop nop = FIS_TributacaoRN.RetornaNopPorTipo(session, produtoVariacao.Produto, operacao.Filial, operacao.Pessoa != null ? operacao.Pessoa : null, TipoOperacaoNotaFiscal.Venda, TipoOrigemEmissaoNfe.OperacaoPdv);
             TributacaoRetorno tributacao = FIS_TributacaoRN.RetornaTributacaoProduto(session, nop, produtoVariacao.Produto, operacao.Filial, operacao.Pessoa != null ? operacao.Pessoa : null);
 
             item.Nop = tributacao.Nop;
@@ -202,15 +206,15 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
                 idTabelaPreco = operacao.Tabela_Preco.Id_Tabela_Preco;
             }
 
-            if (tipoPrecoVenda == TipoPrecoVenda.Varejo)
+            if (tipoPrecoVenda == TipoPrecoVenda.PrecoVendaVarejo)
             {
                 precoKit = itens.Sum(x => x.ProdutoItemKit.Preco_Venda);
-                LGT_ProdutoRN.RetornarPrecoProduto(produto.Id_Produto, filial.Id_Filial, false, idTabelaPreco, TipoPromocao.Venda, false, out vlBrutoKit, out vlLiquidoKit, out casasDecimais);
+                LGT_ProdutoRN.RetornarPrecoProduto(produto.Id_Produto, filial.Id_Filial, false, idTabelaPreco, TipoPromocao.Geral, false, out vlBrutoKit, out vlLiquidoKit, out casasDecimais);
             }
-            if (tipoPrecoVenda == TipoPrecoVenda.Atacado)
+            if (tipoPrecoVenda == TipoPrecoVenda.PrecoVendaAtacado)
             {
                 precoKit = itens.Sum(x => x.ProdutoItemKit.Preco_Venda_Atacado);
-                LGT_ProdutoRN.RetornarPrecoProduto(produto.Id_Produto, filial.Id_Filial, true, idTabelaPreco, TipoPromocao.Venda, false, out vlBrutoKit, out vlLiquidoKit, out casasDecimais);
+                LGT_ProdutoRN.RetornarPrecoProduto(produto.Id_Produto, filial.Id_Filial, true, idTabelaPreco, TipoPromocao.Geral, false, out vlBrutoKit, out vlLiquidoKit, out casasDecimais);
             }
 
             int i = 1;
@@ -234,7 +238,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
                     throw new Exception("Item do kit com quantidade 0");
                 }
                 decimal valorUnItem = itemKit.ProdutoItemKit.Preco_Venda;
-                if (tipoPrecoVenda == TipoPrecoVenda.Atacado)
+                if (tipoPrecoVenda == TipoPrecoVenda.PrecoVendaAtacado)
                 {
                     valorUnItem = itemKit.ProdutoItemKit.Preco_Venda_Atacado;
                 }

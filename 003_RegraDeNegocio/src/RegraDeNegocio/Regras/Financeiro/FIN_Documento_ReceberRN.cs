@@ -25,13 +25,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
             }
@@ -260,57 +260,57 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
 
             switch (filtroSituacao)
             {
-                case SituacaoDocumento.Abatido:
+                case SituacaoDocumento.AbertosDataEmissao:
                     filtrarDataEmissao = true;
                     filtrarEmAberto = true;
                     break;
-                case SituacaoDocumento.Aberto:
+                case SituacaoDocumento.AbertosDataVencimento:
                     filtrarDataVencimento = true;
                     filtrarEmAberto = true;
                     break;
-                case SituacaoDocumento.Abatido_Parcialmente_Quitado:
+                case SituacaoDocumento.AbertosQuitadosDataEmissao:
                     filtrarDataEmissao = true;
                     filtrarEmAberto = true;
                     filtrarQuitado = true;
                     break;
-                case SituacaoDocumento.Aberto_Parcialmente_Quitado:
+                case SituacaoDocumento.AbertosQuitadosDataVencimento:
                     filtrarDataVencimento = true;
                     filtrarEmAberto = true;
                     filtrarQuitado = true;
                     break;
-                case SituacaoDocumento.Aberto_Parcialmente_Quitado_Abatido:
+                case SituacaoDocumento.AbertosQuitadosEstornadoDataVencimento:
                     filtrarDataVencimento = true;
                     filtrarEmAberto = true;
                     filtrarQuitado = true;
                     filtrarEstornado = true;
                     break;
-                case SituacaoDocumento.Abatido_Parcialmente_Quitado_Estornado:
+                case SituacaoDocumento.AbertosQuitadosEstornadosDataEmissao:
                     filtrarDataEmissao = true;
                     filtrarEmAberto = true;
                     filtrarQuitado = true;
                     filtrarEstornado = true;
                     break;
-                case SituacaoDocumento.Estornado:
+                case SituacaoDocumento.EstornadosDataEmissao:
                     filtrarDataEmissao = true;
                     filtrarEstornado = true;
                     break;
-                case SituacaoDocumento.Estornado_Parcialmente_Quitado:
+                case SituacaoDocumento.EstornadosDataEstorno:
                     filtrarDataEstorno = true;
                     filtrarEstornado = true;
                     break;
-                case SituacaoDocumento.Aberto_Parcialmente_Quitado_Estornado:
+                case SituacaoDocumento.EstornadosDataVencimento:
                     filtrarDataVencimento = true;
                     filtrarEstornado = true;
                     break;
-                case SituacaoDocumento.Quitado:
+                case SituacaoDocumento.QuitadosDataEmissao:
                     filtrarDataEmissao = true;
                     filtrarQuitado = true;
                     break;
-                case SituacaoDocumento.Quitado_Estornado:
+                case SituacaoDocumento.QuitadosDataQuitacao:
                     filtrarDataQuitacao = true;
                     filtrarQuitado = true;
                     break;
-                case SituacaoDocumento.Quitado_Parcialmente_Estornado:
+                case SituacaoDocumento.QuitadosDataVencimento:
                     filtrarDataVencimento = true;
                     filtrarQuitado = true;
                     break;

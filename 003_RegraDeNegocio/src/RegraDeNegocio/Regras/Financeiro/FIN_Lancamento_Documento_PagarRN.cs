@@ -15,13 +15,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
                 default:
@@ -55,23 +55,23 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
             decimal totalDebito = 0;
             decimal novoSaldo = 0;
 
-            var listaLancamentosDebito = NHibernate.Linq.LinqExtensionMethods.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Pagar>(session)
+            var listaLancamentosDebito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Pagar>()
                 .Where(x => x.Documento_Pagar.Id_Documento_Pagar == documento.Id_Documento_Pagar)
                 .Where(x => x.Data_Hora_Pagamento.HasValue == true)
                 .Where(x => x.Lancamento_Referencia_Estorno == null)
                 .Where(x => x.Tipo_Lancamento_Financeiro != null)
                 .Where(x => x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true)
-                .Where(x => x.Operacao == DebitoCredito.Credito)
+                .Where(x => x.Operacao == OperacaoDocFinanceiro.Mais)
                 .Where(x => x.Data_Hora_Pagamento >= new DateTime(1990, 1, 1))
             .ToList();
 
-            var listaLancamentosCredito = NHibernate.Linq.LinqExtensionMethods.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Pagar>(session)
+            var listaLancamentosCredito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Pagar>()
                 .Where(x => x.Documento_Pagar.Id_Documento_Pagar == documento.Id_Documento_Pagar)
                 .Where(x => x.Data_Hora_Pagamento.HasValue == true)
                 .Where(x => x.Lancamento_Referencia_Estorno == null)
                 .Where(x => x.Tipo_Lancamento_Financeiro != null)
                 .Where(x => x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true)
-                .Where(x => x.Operacao == DebitoCredito.Debito)
+                .Where(x => x.Operacao == OperacaoDocFinanceiro.Menos)
                 .Where(x => x.Data_Hora_Pagamento >= new DateTime(1990, 1, 1))
             .ToList();
 

@@ -16,13 +16,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
                 default:
@@ -56,8 +56,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
             decimal totalDebito = 0;
             decimal novoSaldo = 0;
 
-            var listaLancamentosDebito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Receber>().Where(x => x.Documento_Receber.Id_Documento_Receber == documento.Id_Documento_Receber && x.Data_Hora_Recebimento.HasValue == true && x.Lancamento_Referencia_Estorno == null && x.Tipo_Lancamento_Financeiro != null && x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true && x.Operacao == DebitoCredito.Credito && x.Data_Hora_Recebimento >= new DateTime(1990, 1, 1)).ToList();
-            var listaLancamentosCredito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Receber>().Where(x => x.Documento_Receber.Id_Documento_Receber == documento.Id_Documento_Receber && x.Data_Hora_Recebimento.HasValue == true && x.Lancamento_Referencia_Estorno == null && x.Tipo_Lancamento_Financeiro != null && x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true && x.Operacao == DebitoCredito.Debito && x.Data_Hora_Recebimento >= new DateTime(1990, 1, 1)).ToList();
+            var listaLancamentosDebito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Receber>().Where(x => x.Documento_Receber.Id_Documento_Receber == documento.Id_Documento_Receber && x.Data_Hora_Recebimento.HasValue == true && x.Lancamento_Referencia_Estorno == null && x.Tipo_Lancamento_Financeiro != null && x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true && x.Operacao == OperacaoDocFinanceiro.Mais && x.Data_Hora_Recebimento >= new DateTime(1990, 1, 1)).ToList();
+            var listaLancamentosCredito = session.Query<ERP.API.Dominio.Entidades.Financeiro.FIN_Lancamento_Documento_Receber>().Where(x => x.Documento_Receber.Id_Documento_Receber == documento.Id_Documento_Receber && x.Data_Hora_Recebimento.HasValue == true && x.Lancamento_Referencia_Estorno == null && x.Tipo_Lancamento_Financeiro != null && x.Tipo_Lancamento_Financeiro.Altera_Valor_Documento == true && x.Operacao == OperacaoDocFinanceiro.Menos && x.Data_Hora_Recebimento >= new DateTime(1990, 1, 1)).ToList();
 
             if (listaLancamentosDebito.Count() > 0)
             {

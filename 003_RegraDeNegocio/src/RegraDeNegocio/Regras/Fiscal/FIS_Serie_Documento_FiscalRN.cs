@@ -20,14 +20,14 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Inserir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
 
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
 
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     break;
 
             }

@@ -42,14 +42,14 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Inserir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
 
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
 
-                case TipoDeValidacao.Excluir:
+                case TipoDeValidacao.AoExcluir:
                     break;
 
             }
@@ -133,7 +133,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             FIS_Nop nop = null;
             switch (tipoOperacaoNotaFiscal)
             {
-                case TipoOperacaoNotaFiscal.VendaGeral:
+                case TipoOperacaoNotaFiscal.Venda:
                     nop = configFilial.Nop_Venda_Geral;
                     if (nop == null)
                     {
@@ -143,7 +143,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                         }
                     }
 
-                    if (origemEmissao == TipoOrigemEmissaoNfe.Emissao_Pdv)
+                    if (origemEmissao == TipoOrigemEmissaoNfe.OperacaoPdv)
                     {
                         nop = configFilial.Nop_Venda_Ecf;
                         if (nop == null)
@@ -162,7 +162,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                     break;
 
-                case TipoOperacaoNotaFiscal.EntradaDevolucaoCompra:
+                case TipoOperacaoNotaFiscal.Devolucao:
                     nop = configFilial.Nop_Devolucao_Compra;
                     if (nop == null)
                     {
@@ -174,7 +174,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                     break;
 
-                case TipoOperacaoNotaFiscal.SaidaTransferencia:
+                case TipoOperacaoNotaFiscal.Transferencia_Saida:
                     nop = configFilial.Nop_Saida_Transferencia;
                     if (nop == null)
                     {
@@ -185,7 +185,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.SaidaConsignacao:
+                case TipoOperacaoNotaFiscal.Consignacao:
                     nop = configFilial.Nop_Saida_Consignacao;
                     if (nop == null)
                     {
@@ -196,7 +196,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.SaidaDevolucaoVenda:
+                case TipoOperacaoNotaFiscal.Compra:
                     nop = configFilial.Nop_Compra_Geral;
                     if (nop == null)
                     {
@@ -207,7 +207,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.EntradaDevolucaoVenda:
+                case TipoOperacaoNotaFiscal.Devolucao_Venda:
                     nop = configFilial.Nop_Devolucao_Venda;
                     if (nop == null)
                     {
@@ -218,7 +218,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.EntradaConsignacao:
+                case TipoOperacaoNotaFiscal.Retorno_consignacao:
                     nop = configFilial.Nop_Entrada_Consignacao;
                     if (nop == null)
                     {
@@ -229,7 +229,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.EntradaTransferencia:
+                case TipoOperacaoNotaFiscal.Transferencia_Entrada:
                     nop = configFilial.Nop_Entrada_Transferencia;
                     if (nop == null)
                     {
@@ -240,15 +240,15 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     break;
 
-                case TipoOperacaoNotaFiscal.SaidaRemessa:
+                case TipoOperacaoNotaFiscal.Remessa:
                     nop = configFilial.Nop_Saida_Remessa;
                     break;
 
-                case TipoOperacaoNotaFiscal.EntradaRemessa:
+                case TipoOperacaoNotaFiscal.Remessa_Entrada:
                     nop = configFilial.Nop_Entrada_Remessa;
                     break;
 
-                case TipoOperacaoNotaFiscal.VendaTipo99:
+                case TipoOperacaoNotaFiscal.Outros:
                     nop = configFilial.Nop_Venda_Geral;
                     if (nop == null)
                     {
@@ -265,7 +265,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                     break;
 
-                case TipoOperacaoNotaFiscal.VendaTipo5:
+                case TipoOperacaoNotaFiscal.Perdas:
                     break;
             }
 
@@ -281,10 +281,10 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                         switch (nop.Operacao_Nop)
                         {
-                            case OperacaoNop.Entrada:
+                            case OperacaoNop.EntradaInterna:
                                 codigoNop = "2" + nop.Codigo_Nop.Substring(1);
                                 break;
-                            case OperacaoNop.Saida:
+                            case OperacaoNop.SaidaInterna:
                                 codigoNop = "6" + nop.Codigo_Nop.Substring(1);
                                 break;
                         }
@@ -427,7 +427,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             tributacao.Situacao_Tributaria_Icms = tributacaoEstado.Situacao_Tributaria_Icms_Saida;
             tributacao.Aliquota_ICMS = tributacaoEstado.Aliquota_Icms_Saida;
 
-            if (filialConfiguracao.Codigo_Regime_Tributario != null && (filialConfiguracao.Codigo_Regime_Tributario.Value == CodigoRegimeTributario.SimplesNacionalExcessoReceita || filialConfiguracao.Codigo_Regime_Tributario.Value == CodigoRegimeTributario.SimplesNacional))
+            if (filialConfiguracao.Codigo_Regime_Tributario != null && (filialConfiguracao.Codigo_Regime_Tributario.Value == CodigoRegimeTributario.SimplesNacionalSublimite || filialConfiguracao.Codigo_Regime_Tributario.Value == CodigoRegimeTributario.SimplesNacional))
             {
                 tributacao.Aliquota_ICMS = 0;
             }

@@ -164,7 +164,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     if (natureza == 3)
                     {
                         idLocalContrapartida = documento.Local_Estoque.Id_Local_Estoque;
-                        if (cmeDocumento.Operacao == OperacaoCme.Saida || cmeDocumento.Operacao == OperacaoCme.TransferenciaSaida)
+                        if (cmeDocumento.Operacao == OperacaoCme.Saida || cmeDocumento.Operacao == OperacaoCme.SaidaTransferencia)
                         {
                             operacaoDocumento = OperacaoDocumentoEstoque.Saida;
                             idLocalContrapartida = idLocalDestino;
@@ -301,10 +301,10 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 case TipoValoracaoCme.Custo:
                                     precoValoracao = itemPai.ProdutoItemKit.Preco_Custo;
                                     break;
-                                case TipoValoracaoCme.PrecoVenda:
+                                case TipoValoracaoCme.Venda:
                                     precoValoracao = itemPai.ProdutoItemKit.Preco_Venda;
                                     break;
-                                case TipoValoracaoCme.PrecoVendaAtacado:
+                                case TipoValoracaoCme.VendaAtacado:
                                     precoValoracao = itemPai.ProdutoItemKit.Preco_Venda_Atacado;
                                     break;
                             }

@@ -1,6 +1,5 @@
 using ERP.API.Dominio;
 using static ERP.API.Dominio.Enumerados;
-using ERP.API.Dominio.Interfaces;
 using ERP.API.Dominio.Models;
 using ERP.API.Dominio.Models.Logistica;
 using ERP.API.Dominio.Models.Sistema;
@@ -23,12 +22,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
-                case TipoDeValidacao.Remover:
+                case TipoDeValidacao.AoExcluir:
                     break;
 
             }
@@ -60,7 +59,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 _inconformidades.Add(new RegraInvalida("- O nome deve conter no máximo 40 caracteres."));
             }
 
-            if (cme.Operacao == OperacaoCme.OperacaoCmeNaoPreenchido)
+            if (cme.Operacao == 0)
             {
                 _inconformidades.Add(new RegraInvalida("- Informe a operação do CME."));
             }
@@ -70,7 +69,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 _inconformidades.Add(new RegraInvalida("- Selecione uma operação válida."));
             }
 
-            if(cme.Operacao == OperacaoCme.CMEPadrao)
+            if(cme.Operacao == (short)OperacaoCme.SaidaTransferencia)
             {
                if(cme.IdCmeContraPartida == -2)
                 {
@@ -78,7 +77,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 }
             }
 
-            if (cme.TipoValoracao == TipoValoracaoCme.CmeNaoPreenchido)
+            if (cme.TipoValoracao == 0)
             {
                 _inconformidades.Add(new RegraInvalida("- Selecione o tipo de valoração."));
             }

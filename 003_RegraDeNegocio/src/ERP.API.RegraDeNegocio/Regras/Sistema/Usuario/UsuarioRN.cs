@@ -22,9 +22,9 @@ namespace ERP.API.RegraDeNegocio.Regras.Sistema.Usuario
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir: ValidarAoIncluir(); break;
-                case TipoDeValidacao.Atualizar: ValidarAoAtualizar(); break;
-                case TipoDeValidacao.Destruir: break;
+                case TipoDeValidacao.AoIncluir: ValidarAoIncluir(); break;
+                case TipoDeValidacao.AoAtualizar: ValidarAoAtualizar(); break;
+                case TipoDeValidacao.AoExcluir: break;
             }
 
             return _inconformidades;

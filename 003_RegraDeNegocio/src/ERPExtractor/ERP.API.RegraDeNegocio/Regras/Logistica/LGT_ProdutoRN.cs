@@ -5,7 +5,6 @@ using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Operacao;
 using static ERP.API.Dominio.Enumerados;
 using ERP.API.Framework.Repositorio;
-using ERP.API.RegraDeNegocio.Utilidades;
 using NHibernate;
 using NHibernate.Linq;
 using System;
@@ -24,12 +23,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
         {
             switch (this._tipoDeValidacao)
             {
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Incluir:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Alterar:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoAtualizar:
                     break;
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Excluir:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoExcluir:
                     break;
             }
             return this._inconformidades;
@@ -127,46 +126,46 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
             IRepositorio<IEntidade> rep = RepositorioFactory<IEntidade>.CriarRepositorio();
             double descontoTabela = 0;
             double percentualPromocional = 0;
-            TipoPrecoVenda tipoPreco = TipoPrecoVenda.Varejo;
+            TipoPrecoVenda tipoPreco = TipoPrecoVenda.PrecoVendaVarejo;
             FIL_Configuracao_Filial config = rep.Retorna<FIL_Configuracao_Filial>(idFilial);
             if (config != null)
             {
                 if (config.Tipo_Preco_Venda != null)
                 {
-                    if (config.Tipo_Preco_Venda == TipoPrecoVenda.Atacado)
+                    if (config.Tipo_Preco_Venda == TipoPrecoVenda.PrecoVendaAtacado)
                     {
                         if (forcarTrocaTipoPreco)
                         {
-                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaVarejo);
-                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaVarejo, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                            tipoPreco = TipoPrecoVenda.Varejo;
+                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVenda);
+                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVenda, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                            tipoPreco = TipoPrecoVenda.PrecoVendaVarejo;
                         }
                         else
                         {
-                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                            tipoPreco = TipoPrecoVenda.Atacado;
+                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                            tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                         }
                     }
                     else
                     {
                         if (forcarTrocaTipoPreco)
                         {
-                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                            tipoPreco = TipoPrecoVenda.Atacado;
+                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                            tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                         }
                         else if (usarPrecoAtacadoPorQuantidade)
                         {
-                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                            tipoPreco = TipoPrecoVenda.Atacado;
+                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                            tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                         }
                         else
                         {
-                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaVarejo);
-                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaVarejo, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                            tipoPreco = TipoPrecoVenda.Varejo;
+                            precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVenda);
+                            precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVenda, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                            tipoPreco = TipoPrecoVenda.PrecoVendaVarejo;
                         }
                     }
                 }
@@ -174,21 +173,21 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 {
                     if (forcarTrocaTipoPreco)
                     {
-                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                        tipoPreco = TipoPrecoVenda.Atacado;
+                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                        tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                     }
                     else if (usarPrecoAtacadoPorQuantidade)
                     {
-                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                        tipoPreco = TipoPrecoVenda.Atacado;
+                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                        tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                     }
                     else
                     {
-                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaVarejo);
-                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaVarejo, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                        tipoPreco = TipoPrecoVenda.Varejo;
+                        precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVenda);
+                        precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVenda, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                        tipoPreco = TipoPrecoVenda.PrecoVendaVarejo;
                     }
                 }
 
@@ -197,21 +196,21 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
             {
                 if (forcarTrocaTipoPreco)
                 {
-                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                    tipoPreco = TipoPrecoVenda.Atacado;
+                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                    tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                 }
                 else if (usarPrecoAtacadoPorQuantidade)
                 {
-                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaAtacado);
-                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                    tipoPreco = TipoPrecoVenda.Atacado;
+                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVendaAtacado);
+                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVendaAtacado, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                    tipoPreco = TipoPrecoVenda.PrecoVendaAtacado;
                 }
                 else
                 {
-                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.VendaVarejo);
-                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.VendaVarejo, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
-                    tipoPreco = TipoPrecoVenda.Varejo;
+                    precoVenda = LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoVenda);
+                    precoVendaPromocional = LGT_ProdutoRN.CarregarPrecoPromocao(idProduto, TipoPrecoProduto.PrecoVenda, tipoPromocao, idFilial, out idPromocao, out percentualPromocional);
+                    tipoPreco = TipoPrecoVenda.PrecoVendaVarejo;
                 }
             }
 
@@ -262,7 +261,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     //promoção
                     if (tabelaPreco.Tipo_Tabela_Preco == 3)
                     {
-                        double preco_varejo = Math.Round((LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.Custo) * (1 + (descontoTabela / 100))), 3);
+                        double preco_varejo = Math.Round((LGT_ProdutoRN.CarregarPrecosProduto(idProduto, TipoPrecoProduto.PrecoCusto) * (1 + (descontoTabela / 100))), 3);
                         precoVenda = preco_varejo;
                         precoVendaPromocional = Math.Round((precoVenda * (1 - (percentualPromocional / 100))), 3);
                     }
@@ -282,13 +281,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
                 switch (tipoPreco)
                 {
-                    case TipoPrecoProduto.Aquisicao:
+                    case TipoPrecoProduto.PrecoAquisicao:
                         return (double)produto.Preco_Aquisicao;
-                    case TipoPrecoProduto.Custo:
+                    case TipoPrecoProduto.PrecoCusto:
                         return (double)produto.Preco_Custo;
-                    case TipoPrecoProduto.VendaVarejo:
+                    case TipoPrecoProduto.PrecoVenda:
                         return (double)produto.Preco_Venda;
-                    case TipoPrecoProduto.VendaAtacado:
+                    case TipoPrecoProduto.PrecoVendaAtacado:
                         return (double)produto.Preco_Venda_Atacado;
                 }
             }
@@ -317,11 +316,11 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         case 1:
                             switch (tipoPreco)
                             {
-                                case TipoPrecoProduto.VendaVarejo:
+                                case TipoPrecoProduto.PrecoVenda:
                                     preco = (double)promocaoProduto.Preco_Promocional_Varejo;
                                     idPromocao = promocaoProduto.Promocao.Id_Promocao;
                                     break;
-                                case TipoPrecoProduto.VendaAtacado:
+                                case TipoPrecoProduto.PrecoVendaAtacado:
                                     preco = (double)promocaoProduto.Preco_Promocional_Atacado;
                                     idPromocao = promocaoProduto.Promocao.Id_Promocao;
                                     break;
@@ -330,12 +329,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         case 2:
                             switch (tipoPreco)
                             {
-                                case TipoPrecoProduto.VendaVarejo:
+                                case TipoPrecoProduto.PrecoVenda:
                                     percentual = (double)promocaoProduto.Percentual_Promocional_Varejo;
                                     preco = Math.Round(precoProduto * (1 - (percentual / 100)), 2);
                                     idPromocao = promocaoProduto.Promocao.Id_Promocao;
                                     break;
-                                case TipoPrecoProduto.VendaAtacado:
+                                case TipoPrecoProduto.PrecoVendaAtacado:
                                     percentual = (double)promocaoProduto.Percentual_Promocional_Atacado;
                                     preco = Math.Round(precoProduto * (1 - (percentual / 100)), 2);
                                     idPromocao = promocaoProduto.Promocao.Id_Promocao;
@@ -360,12 +359,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             {
                                 switch (tipoPreco)
                                 {
-                                    case TipoPrecoProduto.VendaVarejo:
+                                    case TipoPrecoProduto.PrecoVenda:
                                         percentual = (double)promocaoHierarquia.Percentual_Promocional_Varejo;
                                         preco = Math.Round(precoProduto * (1 - (percentual / 100)), 2);
                                         idPromocao = promocaoHierarquia.Promocao.Id_Promocao;
                                         break;
-                                    case TipoPrecoProduto.VendaAtacado:
+                                    case TipoPrecoProduto.PrecoVendaAtacado:
                                         percentual = (double)promocaoHierarquia.Percentual_Promocional_Atacado;
                                         preco = Math.Round(precoProduto * (1 - (percentual / 100)), 2);
                                         idPromocao = promocaoHierarquia.Promocao.Id_Promocao;
@@ -473,7 +472,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 }
                 else
                 {
-                    if (tipoPrecoVenda == TipoPrecoVenda.Varejo)
+                    if (tipoPrecoVenda == TipoPrecoVenda.PrecoVendaVarejo)
                     {
                         desconto = (double)tabelaPrecoProduto.Preco_Varejo;
                     }
@@ -550,25 +549,25 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
             switch (tipoPrecoProduto)
             {
-                case TipoPrecoProduto.Aquisicao:
+                case TipoPrecoProduto.PrecoAquisicao:
                     produto.Preco_Aquisicao = novoValor;
                     historicoPrecoProduto.Preco_Aquisicao = novoValor;
                     historicoPrecoProduto.Preco_Aquisicao_Atualizado = true;
 
                     break;
-                case TipoPrecoProduto.Custo:
+                case TipoPrecoProduto.PrecoCusto:
                     produto.Preco_Custo = novoValor;
                     historicoPrecoProduto.Preco_Custo = novoValor;
                     historicoPrecoProduto.Preco_Custo_Atualizado = true;
 
                     break;
-                case TipoPrecoProduto.VendaVarejo:
+                case TipoPrecoProduto.PrecoVenda:
                     produto.Preco_Venda = novoValor;
                     historicoPrecoProduto.Preco_Venda = novoValor;
                     historicoPrecoProduto.Preco_Venda_Atualizado = true;
 
                     break;
-                case TipoPrecoProduto.VendaAtacado:
+                case TipoPrecoProduto.PrecoVendaAtacado:
                     produto.Preco_Venda_Atacado = novoValor;
                     historicoPrecoProduto.Preco_Venda_Atacado = novoValor;
                     historicoPrecoProduto.Preco_Venda_Atacado_Atualizado = true;

@@ -16,12 +16,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
         {
             switch (this._tipoDeValidacao)
             {
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Incluir:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Alterar:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoAtualizar:
                     break;
-                case ERP.API.Dominio.Enumerados.TipoDeValidacao.Excluir:
+                case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoExcluir:
                     break;
             }
             return this._inconformidades;

@@ -111,13 +111,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         case OperacaoCme.Entrada:
                             docEstoque.Operacao = OperacaoDocumentoEstoque.Entrada;
                             break;
-                        case OperacaoCme.Ajuste_Entrada:
+                        case OperacaoCme.EntradaTransferencia:
                             docEstoque.Operacao = OperacaoDocumentoEstoque.Entrada;
                             break;
                         case OperacaoCme.Saida:
                             docEstoque.Operacao = OperacaoDocumentoEstoque.Saida;
                             break;
-                        case OperacaoCme.Ajuste_Saida:
+                        case OperacaoCme.SaidaTransferencia:
                             docEstoque.Operacao = OperacaoDocumentoEstoque.Saida;
                             break;
                     }
@@ -319,16 +319,16 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         decimal valor = 0;
                         switch (documentoEstoque.Cme.Tipo_Valoracao)
                         {
-                            case TipoValoracaoCme.Ultima_Compra:
+                            case TipoValoracaoCme.Aquisicao:
                                 valor = produto.Preco_Aquisicao;
                                 break;
-                            case TipoValoracaoCme.Ultimo_Custo:
+                            case TipoValoracaoCme.Custo:
                                 valor = produto.Preco_Custo;
                                 break;
-                            case TipoValoracaoCme.Preco_Venda:
+                            case TipoValoracaoCme.Venda:
                                 valor = produto.Preco_Venda;
                                 break;
-                            case TipoValoracaoCme.Preco_Venda_Atacado:
+                            case TipoValoracaoCme.VendaAtacado:
                                 valor = produto.Preco_Venda_Atacado;
                                 break;
                         }
@@ -364,16 +364,16 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 decimal valorItemQtd = 0;
                 switch (documentoEstoque.Cme.Tipo_Valoracao)
                 {
-                    case TipoValoracaoCme.Ultima_Compra:
+                    case TipoValoracaoCme.Aquisicao:
                         valorItemQtd = prodKit.ProdutoItemKit.Preco_Aquisicao;
                         break;
-                    case TipoValoracaoCme.Ultimo_Custo:
+                    case TipoValoracaoCme.Custo:
                         valorItemQtd = prodKit.ProdutoItemKit.Preco_Custo;
                         break;
-                    case TipoValoracaoCme.Preco_Venda:
+                    case TipoValoracaoCme.Venda:
                         valorItemQtd = prodKit.ProdutoItemKit.Preco_Venda;
                         break;
-                    case TipoValoracaoCme.Preco_Venda_Atacado:
+                    case TipoValoracaoCme.VendaAtacado:
                         valorItemQtd = prodKit.ProdutoItemKit.Preco_Venda_Atacado;
                         break;
                 }
@@ -479,16 +479,16 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     decimal valor = 0;
                     switch (documentoEstoque.Cme.Tipo_Valoracao)
                     {
-                        case TipoValoracaoCme.Ultima_Compra:
+                        case TipoValoracaoCme.Aquisicao:
                             valor = produto.Preco_Aquisicao;
                             break;
-                        case TipoValoracaoCme.Ultimo_Custo:
+                        case TipoValoracaoCme.Custo:
                             valor = produto.Preco_Custo;
                             break;
-                        case TipoValoracaoCme.Preco_Venda:
+                        case TipoValoracaoCme.Venda:
                             valor = produto.Preco_Venda;
                             break;
-                        case TipoValoracaoCme.Preco_Venda_Atacado:
+                        case TipoValoracaoCme.VendaAtacado:
                             valor = produto.Preco_Venda_Atacado;
                             break;
                     }

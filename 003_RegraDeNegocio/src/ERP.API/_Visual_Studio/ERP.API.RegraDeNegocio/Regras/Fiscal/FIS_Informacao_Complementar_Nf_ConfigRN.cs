@@ -3,10 +3,8 @@ using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Operacao;
 using ERP.API.Dominio.Entidades.Sistema;
 using static ERP.API.Dominio.Enumerados;
-using ERP.API.Dominio.Exceptions;
 using ERP.API.Dominio.Models;
 using ERP.API.Framework.Repositorio;
-using ERP.API.RegraDeNegocio.ModelosValidacao;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Linq;
@@ -51,13 +49,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             switch (_tipoDeValidacao)
             {
-                case Dominio.Enumerados.TipoDeValidacao.INCLUIR:
+                case Dominio.Enumerados.TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case Dominio.Enumerados.TipoDeValidacao.ATUALIZAR:
+                case Dominio.Enumerados.TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
-                case Dominio.Enumerados.TipoDeValidacao.EXCLUIR:
+                case Dominio.Enumerados.TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
                 default:
@@ -103,7 +101,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             bool result = false;
             var infoComplementarConfigs = session.Query<FIS_Informacao_Complementar_Nf_Config>().Where(x =>
-                    x.Tipo_Informacao_Adicional == (byte?)Informacao_Complementar_Nota_Fiscal.ADICIONAL_PROCONSUMIDOR
+                    x.Tipo_Informacao_Adicional == (byte?)TipoMensagemInfoComplementarNota.Nota
                     && x.Id_Modelo_Documento_Fiscal == notaFiscal.Modelo_Documento_Fiscal.Id_Modelo_Documento_Fiscal);
 
             foreach (var infoAdicNotaConfig in infoComplementarConfigs)
@@ -212,7 +210,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             bool resultProduto = false;
             bool cstInf = false;
             var infoComplementarConfigs = session.Query<FIS_Informacao_Complementar_Nf_Config>().Where(x =>
-                    x.Tipo_Informacao_Adicional == (byte?)Informacao_Complementar_Nota_Fiscal.ADICIONAL_ITEM);
+                    x.Tipo_Informacao_Adicional == (byte?)TipoMensagemInfoComplementarNota.Produto);
 
             foreach (var infoAdicNotaConfig in infoComplementarConfigs)
             {

@@ -26,13 +26,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Geral
         {
             switch (this._tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     break;
 
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
 
-                case TipoDeValidacao.Deletar:
+                case TipoDeValidacao.AoExcluir:
                     break;
 
                 default:

@@ -24,12 +24,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
         {
             switch (this._tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
-                case TipoDeValidacao.Deletar:
+                case TipoDeValidacao.AoExcluir:
                     break;
                 default:
                     break;

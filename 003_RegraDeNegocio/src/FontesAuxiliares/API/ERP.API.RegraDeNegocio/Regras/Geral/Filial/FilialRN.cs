@@ -27,12 +27,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Geral.Filial
         {
             switch (this._tipoDeValidacao)
             {
-                case TipoDeValidacao.Incluir:
+                case TipoDeValidacao.AoIncluir:
                     this.ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizar:
+                case TipoDeValidacao.AoAtualizar:
                     break;
-                case TipoDeValidacao.Deletar:
+                case TipoDeValidacao.AoExcluir:
                     break;
                 default:
                     break;
