@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using ERP.API.Dominio;
+using ERP.API.Dominio.Entidades.Fiscal;
+using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
 using ERP.API.Dominio.Entidades.Sistema;
 using ERP.API.Framework.Repositorio;
@@ -20,6 +22,11 @@ namespace Testes.RegraDeNegocio
         public static SIS_Usuario Usuario;
         public static PES_Pessoa Cliente, Fornecedor;
         public static PES_Cidade Campinas, Niteroi;
+        public static LGT_Hierarquia_Produto Hierarquia;
+        static LGT_Marca_Produto marca;
+        static LGT_Unidade_Medida unidade;
+        static LGT_Ncm ncm;
+        static FIS_Situacao_Tributaria_Ipi ipi;
 
         public static void Preparar()
         {
@@ -36,6 +43,11 @@ namespace Testes.RegraDeNegocio
                 Usuario = Salva(new SIS_Usuario { Login = "rn", Nome = "Usuário RN", Ativo = true, Filial_Trabalho = Filial, Perfil_Usuario = rep.Salva(new SIS_Perfil_Usuario { Nome = "Caixa" }) });
                 Fornecedor = Pessoa("Fornecedor RN", Campinas);
                 Cliente = Pessoa("Cliente RN", Niteroi);
+                marca = rep.Salva(new LGT_Marca_Produto { Nome = "Serra" });
+                unidade = rep.Salva(new LGT_Unidade_Medida { Sigla = "UN", Nome = "Unidade", Unidade_Primaria = true });
+                Hierarquia = rep.Salva(new LGT_Hierarquia_Produto { Id_Hierarquia_Produto = "01", Nome = "Mercearia", Sequencia = 1 });
+                ncm = rep.Salva(new LGT_Ncm { Id_Ncm = "09012100", Nome = "Café torrado" });
+                ipi = rep.Salva(new FIS_Situacao_Tributaria_Ipi { Id_Situacao_Tributaria_Ipi = 53, Codigo_Situacao_Tributaria_Ipi = "53", Nome = "Saída não tributada" });
             }
         }
 
@@ -45,6 +57,16 @@ namespace Testes.RegraDeNegocio
             foreach (var p in typeof(T).GetProperties().Where(x => x.PropertyType == typeof(string) && x.CanWrite && x.GetValue(entidade) == null))
                 p.SetValue(entidade, "");
             return Rep.Salva(entidade);
+        }
+
+        public static LGT_Produto Produto(int id, decimal precoVenda)
+        {
+            return Salva(new LGT_Produto
+            {
+                Id_Produto = id, Nome = "Produto " + id, Preco_Venda = precoVenda, Preco_Venda_Atacado = precoVenda - 1, Preco_Custo = precoVenda / 2, Preco_Aquisicao = precoVenda / 2,
+                Data_Hora_Cadastro = DateTime.Now, Pessoa_Fornecedor = Fornecedor, Usuario_Cadastro = Usuario, Marca_Produto = marca, Unidade_Medida = unidade,
+                Hierarquia_Produto = Hierarquia, Ncm = ncm, Situacao_Tributaria_Ipi = ipi
+            });
         }
 
         public static PES_Pessoa Pessoa(string nome, PES_Cidade cidade)

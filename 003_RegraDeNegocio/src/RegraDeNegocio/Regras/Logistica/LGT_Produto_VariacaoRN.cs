@@ -32,7 +32,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
         public static short GerarCodigoVariacao(LGT_Produto produto)
         {
-            short? variacao =  RepositorioFactory<IEntidade>.CriarRepositorio().Consulta<LGT_Produto_Variacao>(x=>x.Produto == produto).Max(x=>x.Id_Variacao);
+            short? variacao =  RepositorioFactory<IEntidade>.CriarRepositorio().Consulta<LGT_Produto_Variacao>(x=>x.Produto == produto).Max(x=>(short?)x.Id_Variacao);
 
             if (variacao.HasValue)
             {
