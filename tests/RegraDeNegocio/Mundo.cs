@@ -2,11 +2,13 @@ using System;
 using System.Linq;
 using ERP.API.Dominio;
 using ERP.API.Dominio.Entidades.Fiscal;
+using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.Dominio.Entidades.Pessoas;
 using ERP.API.Dominio.Entidades.Sistema;
 using ERP.API.Framework.Repositorio;
 using Testes.ERPFramework;
+using static ERP.API.Dominio.Enumerados;
 
 namespace Testes.RegraDeNegocio
 {
@@ -19,6 +21,7 @@ namespace Testes.RegraDeNegocio
         public static IRepositorio<IEntidade> Rep => RepositorioFactory<IEntidade>.CriarRepositorio();
         public static EMP_Empresa Empresa;
         public static FIL_Filial Filial;
+        public static FIL_Configuracao_Filial ConfigFilial;
         public static SIS_Usuario Usuario;
         public static PES_Pessoa Cliente, Fornecedor;
         public static PES_Cidade Campinas, Niteroi;
@@ -40,6 +43,7 @@ namespace Testes.RegraDeNegocio
                 Niteroi = rep.Salva(new PES_Cidade { Nome = "Niterói", Id_Ibge = "3303302", Uf = rep.Salva(new PES_Uf { Uf = "RJ", Nome = "Rio de Janeiro", Id_Ibge = "33", Pais = pais }) });
                 Empresa = rep.Salva(new EMP_Empresa { Nome = "Empresa RN" });
                 Filial = Salva(new FIL_Filial { Codigo_Filial = 1, Razao_Social = "RN Comércio Ltda", Nome_Fantasia = "Loja RN", Apelido = "RN", Cnpj = "11222333000181", Cidade = Campinas, Empresa = Empresa });
+                ConfigFilial = Salva(new FIL_Configuracao_Filial { Id_Filial = Filial.Id_Filial, Tipo_Preco_Venda = TipoPrecoVenda.PrecoVendaVarejo });
                 Usuario = Salva(new SIS_Usuario { Login = "rn", Nome = "Usuário RN", Ativo = true, Filial_Trabalho = Filial, Perfil_Usuario = rep.Salva(new SIS_Perfil_Usuario { Nome = "Caixa" }) });
                 Fornecedor = Pessoa("Fornecedor RN", Campinas);
                 Cliente = Pessoa("Cliente RN", Niteroi);
@@ -59,13 +63,13 @@ namespace Testes.RegraDeNegocio
             return Rep.Salva(entidade);
         }
 
-        public static LGT_Produto Produto(int id, decimal precoVenda)
+        public static LGT_Produto Produto(int id, decimal precoVenda, LGT_Hierarquia_Produto hierarquia = null)
         {
             return Salva(new LGT_Produto
             {
                 Id_Produto = id, Nome = "Produto " + id, Preco_Venda = precoVenda, Preco_Venda_Atacado = precoVenda - 1, Preco_Custo = precoVenda / 2, Preco_Aquisicao = precoVenda / 2,
                 Data_Hora_Cadastro = DateTime.Now, Pessoa_Fornecedor = Fornecedor, Usuario_Cadastro = Usuario, Marca_Produto = marca, Unidade_Medida = unidade,
-                Hierarquia_Produto = Hierarquia, Ncm = ncm, Situacao_Tributaria_Ipi = ipi
+                Hierarquia_Produto = hierarquia ?? Hierarquia, Ncm = ncm, Situacao_Tributaria_Ipi = ipi
             });
         }
 
