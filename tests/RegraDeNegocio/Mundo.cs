@@ -22,6 +22,12 @@ namespace Testes.RegraDeNegocio
         public static EMP_Empresa Empresa;
         public static FIL_Filial Filial;
         public static FIL_Configuracao_Filial ConfigFilial;
+        public static EMP_Configuracao_Empresa ConfigEmpresa;
+        public static FIS_Situacao_Tributaria_Icms Cst00, Cst10;
+        public static FIS_Situacao_Tributaria_Pis Pis;
+        public static FIS_Situacao_Tributaria_Cofins Cofins;
+        public static FIS_Regra_Tributacao RegraNormal, RegraSt;
+        public static FIS_Nop NopVenda, NopVendaFora, NopPdv;
         public static SIS_Usuario Usuario;
         public static PES_Pessoa Cliente, Fornecedor;
         public static PES_Cidade Campinas, Niteroi;
@@ -43,7 +49,19 @@ namespace Testes.RegraDeNegocio
                 Niteroi = rep.Salva(new PES_Cidade { Nome = "Niterói", Id_Ibge = "3303302", Uf = rep.Salva(new PES_Uf { Uf = "RJ", Nome = "Rio de Janeiro", Id_Ibge = "33", Pais = pais }) });
                 Empresa = rep.Salva(new EMP_Empresa { Nome = "Empresa RN" });
                 Filial = Salva(new FIL_Filial { Codigo_Filial = 1, Razao_Social = "RN Comércio Ltda", Nome_Fantasia = "Loja RN", Apelido = "RN", Cnpj = "11222333000181", Cidade = Campinas, Empresa = Empresa });
-                ConfigFilial = Salva(new FIL_Configuracao_Filial { Id_Filial = Filial.Id_Filial, Tipo_Preco_Venda = TipoPrecoVenda.PrecoVendaVarejo });
+                Cst00 = rep.Salva(new FIS_Situacao_Tributaria_Icms { Id_Situacao_Tributaria_Icms = 1, Codigo_Situacao_Tributaria = "00", Nome = "Tributada" });
+                Cst10 = rep.Salva(new FIS_Situacao_Tributaria_Icms { Id_Situacao_Tributaria_Icms = 2, Codigo_Situacao_Tributaria = "10", Nome = "Tributada com ST" });
+                Pis = rep.Salva(new FIS_Situacao_Tributaria_Pis { Id_Situacao_Tributaria_Pis = 1, Codigo_Situacao_Tributaria_Pis = "01", Nome = "Tributável" });
+                Cofins = rep.Salva(new FIS_Situacao_Tributaria_Cofins { Id_Situacao_Tributaria_Cofins = 1, Codigo_Situacao_Tributaria_Cofins = "01", Nome = "Tributável" });
+                RegraNormal = rep.Salva(new FIS_Regra_Tributacao { Nome = "Normal" });
+                RegraSt = rep.Salva(new FIS_Regra_Tributacao { Nome = "ST" });
+                foreach (var e in new[] { Tuple.Create(RegraNormal, "SP", Cst00, 18m), Tuple.Create(RegraNormal, "RJ", Cst00, 12m), Tuple.Create(RegraSt, "RJ", Cst10, 12m), Tuple.Create(RegraSt, "SP", Cst10, 18m) })
+                    rep.Salva(new FIS_Regra_Tributacao_Estado { Regra_Tributacao = e.Item1, Uf_Filial = "SP", Uf_Entidade = e.Item2, Situacao_Tributaria_Icms_Entrada = e.Item3, Situacao_Tributaria_Icms_Saida = e.Item3, Aliquota_Icms_Saida = e.Item4 });
+                NopVenda = Nop("5102", OperacaoNop.SaidaInterna, RegraNormal);
+                NopVendaFora = Nop("6102", OperacaoNop.SaidaInterEstadual, RegraNormal);
+                NopPdv = Nop("5405", OperacaoNop.SaidaInterna, RegraNormal);
+                ConfigEmpresa = rep.Salva(new EMP_Configuracao_Empresa { Id_Empresa = Empresa.Id_Empresa, Id_Nop_Venda_Ecf = NopPdv.Id_Nop });
+                ConfigFilial = Salva(new FIL_Configuracao_Filial { Id_Filial = Filial.Id_Filial, Tipo_Preco_Venda = TipoPrecoVenda.PrecoVendaVarejo, Nop_Venda_Geral = NopVenda, Situacao_Tributaria_Pis = Pis, Aliquota_Pis = 0.65m, Situacao_Tributaria_Cofins = Cofins, Aliquota_Cofins = 3 });
                 Usuario = Salva(new SIS_Usuario { Login = "rn", Nome = "Usuário RN", Ativo = true, Filial_Trabalho = Filial, Perfil_Usuario = rep.Salva(new SIS_Perfil_Usuario { Nome = "Caixa" }) });
                 Fornecedor = Pessoa("Fornecedor RN", Campinas);
                 Cliente = Pessoa("Cliente RN", Niteroi);
@@ -71,6 +89,12 @@ namespace Testes.RegraDeNegocio
                 Data_Hora_Cadastro = DateTime.Now, Pessoa_Fornecedor = Fornecedor, Usuario_Cadastro = Usuario, Marca_Produto = marca, Unidade_Medida = unidade,
                 Hierarquia_Produto = hierarquia ?? Hierarquia, Ncm = ncm, Situacao_Tributaria_Ipi = ipi
             });
+        }
+
+        public static FIS_Nop Nop(string codigo, OperacaoNop operacao, FIS_Regra_Tributacao regra)
+        {
+            var cfop = Rep.Consulta<FIS_Cfop>(x => x.Id_Cfop == codigo.Substring(0, 4)).FirstOrDefault() ?? Salva(new FIS_Cfop { Id_Cfop = codigo.Substring(0, 4), Nome = codigo });
+            return Salva(new FIS_Nop { Codigo_Nop = codigo, Nome = "Venda " + codigo, Ativa = true, Cfop = cfop, Regra_Tributacao = regra, Operacao_Nop = operacao, Incide_Pis = true, Incide_Cofins = true, Situacao_Tributaria_Pis = Pis, Aliquota_Pis = 1.65m, Situacao_Tributaria_Cofins = Cofins, Aliquota_Cofins = 7.6m });
         }
 
         public static PES_Pessoa Pessoa(string nome, PES_Cidade cidade)

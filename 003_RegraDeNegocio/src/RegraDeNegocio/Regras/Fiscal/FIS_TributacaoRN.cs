@@ -97,7 +97,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                 if (mva > 0)
                 {
-                    percentualReducaoMva = 100m - Math.Round(mvaReduzido / mva);
+                    percentualReducaoMva = 100m - Math.Round(mvaReduzido * 100 / mva);
                 }
             }
         }
