@@ -97,6 +97,14 @@ namespace Testes.RegraDeNegocio
             return Salva(new FIS_Nop { Codigo_Nop = codigo, Nome = "Venda " + codigo, Ativa = true, Cfop = cfop, Regra_Tributacao = regra, Operacao_Nop = operacao, Incide_Pis = true, Incide_Cofins = true, Situacao_Tributaria_Pis = Pis, Aliquota_Pis = 1.65m, Situacao_Tributaria_Cofins = Cofins, Aliquota_Cofins = 7.6m });
         }
 
+        /// <summary>Produto com a variação 1</summary>
+        public static LGT_Produto_Variacao Variacao(int id, decimal precoVenda, FIS_Nop nopVenda = null)
+        {
+            var produto = Produto(id, precoVenda);
+            produto.Nop_Venda = nopVenda;
+            return Salva(new LGT_Produto_Variacao { Produto = Salva(produto), Id_Variacao = 1, Nome = "Única" });
+        }
+
         public static PES_Pessoa Pessoa(string nome, PES_Cidade cidade)
         {
             return Salva(new PES_Pessoa { Nome = nome, Data_Hora_Cadastro = DateTime.Now, Flag_Cliente = true, Usuario_Cadastro = Usuario, Cidade = cidade, Id_Potencial = 1 });
