@@ -15,6 +15,7 @@ namespace ERP.API.Dominio.Mapeamento.Logistica
                 this.References(x => x.Local_Estoque)
                     .Columns("id_filial", "id_local_estoque")
                     .Not.Nullable();
+            this.Map(x => x.Id_Filial, "id_filial").Not.Insert().Not.Update();
 
             this.Map(x => x.Descricao, "descricao").Length(200);
             this.Map(x => x.Codigo_Composto, "codigo_composto")

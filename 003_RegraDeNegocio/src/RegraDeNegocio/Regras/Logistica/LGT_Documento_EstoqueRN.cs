@@ -357,7 +357,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                     session.Flush();
                                 }
                                 var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                                saldoEstoqueDiario.Saldo_Data = item.Quantidade_Primaria;
+                                saldoEstoqueDiario.Saldo_Data += item.Quantidade_Primaria;
                                 session.SaveOrUpdate(saldoEstoqueDiario);
                                 session.Flush();
                             }
@@ -366,7 +366,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 // saída
                                 var enderecoEstoque = session.Query<LGT_Endereco_Estoque>().First(x => x.Id_Endereco_Estoque == idEnderecoEstoqueItemKit);
                                 var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                                saldoEstoqueDiario.Saldo_Data = (-item.Quantidade_Primaria);
+                                saldoEstoqueDiario.Saldo_Data -= item.Quantidade_Primaria;
                                 session.SaveOrUpdate(saldoEstoqueDiario);
                                 session.Flush();
                             }
@@ -421,7 +421,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 session.Flush();
                             }
                             var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                            saldoEstoqueDiario.Saldo_Data = item.Quantidade_Primaria;
+                            saldoEstoqueDiario.Saldo_Data += item.Quantidade_Primaria;
                             session.SaveOrUpdate(saldoEstoqueDiario);
                             session.Flush();
                         }
@@ -430,7 +430,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             // saída
                             var enderecoEstoque = session.Query<LGT_Endereco_Estoque>().First(x => x.Id_Endereco_Estoque == idEnderecoEstoque);
                             var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                            saldoEstoqueDiario.Saldo_Data = (-item.Quantidade_Primaria);
+                            saldoEstoqueDiario.Saldo_Data -= item.Quantidade_Primaria;
                             session.SaveOrUpdate(saldoEstoqueDiario);
                             session.Flush();
                         }
@@ -497,7 +497,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 session.Flush();
                             }
                             var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                            saldoEstoqueDiario.Saldo_Data = item.Quantidade_Primaria;
+                            saldoEstoqueDiario.Saldo_Data += item.Quantidade_Primaria;
                             session.SaveOrUpdate(saldoEstoqueDiario);
                             session.Flush();
                         }
@@ -506,7 +506,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             // saída
                             var enderecoEstoque = session.Query<LGT_Endereco_Estoque>().First(x => x.Id_Endereco_Estoque == idEnderecoEstoque);
                             var saldoEstoqueDiario = session.Query<LGT_Saldo_Estoque_Diario>().First(x => x.Produto == item.Produto && x.Id_Variacao == item.Id_Variacao && x.Endereco_Estoque == enderecoEstoque);
-                            saldoEstoqueDiario.Saldo_Data = (-item.Quantidade_Primaria);
+                            saldoEstoqueDiario.Saldo_Data -= item.Quantidade_Primaria;
                             session.SaveOrUpdate(saldoEstoqueDiario);
                             session.Flush();
                         }

@@ -596,9 +596,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
                     var saldoEstoque = session.QueryOver<LGT_Saldo_Estoque>()
                         .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                        .JoinAlias(p => p.ProdutoVariacao.Produto, () => aliasProduto)
                         .JoinAlias(e => e.Endereco_Estoque, () => aliasEnderecoEstoque)
-                        .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProduto.Id_Produto == idProduto && aliasEnderecoEstoque.Id_Endereco_Estoque == enderecoEstoque.Id_Endereco_Estoque)
+                        .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProdutoVariacao.Produto.Id_Produto == idProduto && aliasEnderecoEstoque.Id_Endereco_Estoque == enderecoEstoque.Id_Endereco_Estoque)
                         .SingleOrDefault();
 
                     if (saldoEstoque != null)
@@ -623,8 +622,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
                     var qry = session.QueryOver<LGT_Saldo_Estoque>()
                         .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                        .JoinAlias(p => p.ProdutoVariacao.Produto, () => aliasProduto)
-                        .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProduto.Id_Produto == idProduto);
+                        .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProdutoVariacao.Produto.Id_Produto == idProduto);
 
                     if (localEstoque != null)
                     {
@@ -664,8 +662,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
 
                 var qry = session.QueryOver<LGT_Saldo_Estoque>()
                     .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                    .JoinAlias(() => aliasProdutoVariacao.Produto, () => aliasProduto)
-                    .Where(() => aliasProduto.Id_Produto == produto.Id_Produto);
+                    .Where(() => aliasProdutoVariacao.Produto.Id_Produto == produto.Id_Produto);
 
                 if (idFilial > 0)
                 {
@@ -738,16 +735,15 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     {
                         var qrySaldoStq = repositorio.RepositorioSession.QueryOver<LGT_Saldo_Estoque>()
                             .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                            .JoinAlias(p => p.ProdutoVariacao.Produto, () => aliasProduto)
                             .JoinAlias(p => p.Endereco_Estoque, () => aliasEnderecoEstoque)
-                            .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProduto.Id_Produto == produtoVariacao.Produto.Id_Produto);
+                            .Where(() => aliasProdutoVariacao.Id_Variacao == produtoVariacao.Id_Variacao && aliasProdutoVariacao.Produto.Id_Produto == produtoVariacao.Produto.Id_Produto);
 
                         if (configFilial.Id_Local_Estoque_Pedido_Venda.HasValue)
                         {
                             var localReservaPedido = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Pedido_Venda.Value && x.Filial == filial).FirstOrDefault();
                             if (localReservaPedido != null)
                             {
-                                var saldoStqVenda = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
+                                var saldoStqVenda = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
                                 if (saldoStqVenda.Count() > 0)
                                 {
                                     repositorio.Atualizar(saldoStqVenda.FirstOrDefault());
@@ -760,7 +756,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             var localReservaConsig = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Consignacao.Value && x.Filial == filial).FirstOrDefault();
                             if (localReservaConsig != null)
                             {
-                                var saldoStqConsig = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
+                                var saldoStqConsig = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
                                 if (saldoStqConsig.Count() > 0)
                                 {
                                     repositorio.Atualizar(saldoStqConsig.FirstOrDefault());
@@ -773,7 +769,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             var localReservaOrdemServ = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Ordem_Servico.Value && x.Filial == filial).FirstOrDefault();
                             if (localReservaOrdemServ != null)
                             {
-                                var saldoStqOrdemServ = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
+                                var saldoStqOrdemServ = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
                                 if (saldoStqOrdemServ.Count() > 0)
                                 {
                                     repositorio.Atualizar(saldoStqOrdemServ.FirstOrDefault());
@@ -786,7 +782,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             var localReservaLojaVirtual = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Loja_Virtual.Value && x.Filial == filial).FirstOrDefault();
                             if (localReservaLojaVirtual != null)
                             {
-                                var saldoStqLojaVirtual = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
+                                var saldoStqLojaVirtual = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
                                 if (saldoStqLojaVirtual.Count() > 0)
                                 {
                                     repositorio.Atualizar(saldoStqLojaVirtual.FirstOrDefault());
@@ -807,9 +803,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 {
                                     var qrySaldoStq = repositorio.RepositorioSession.QueryOver<LGT_Saldo_Estoque>()
                                         .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                                        .JoinAlias(p => p.ProdutoVariacao.Produto, () => aliasProduto)
                                         .JoinAlias(p => p.Endereco_Estoque, () => aliasEnderecoEstoque)
-                                        .Where(() => aliasProduto.Id_Produto == produto.Id_Produto);
+                                        .Where(() => aliasProdutoVariacao.Produto.Id_Produto == produto.Id_Produto);
 
                                     if (qrySaldoStq != null)
                                     {
@@ -818,7 +813,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                             var localReservaPedido = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Pedido_Venda.Value && x.Filial == filial).FirstOrDefault();
                                             if (localReservaPedido != null)
                                             {
-                                                var saldoStqVenda = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
+                                                var saldoStqVenda = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
                                                 if (saldoStqVenda.Count() > 0)
                                                 {
                                                     repositorio.Atualizar(saldoStqVenda.FirstOrDefault());
@@ -831,7 +826,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                             var localReservaConsig = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Consignacao.Value && x.Filial == filial).FirstOrDefault();
                                             if (localReservaConsig != null)
                                             {
-                                                var saldoStqConsig = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
+                                                var saldoStqConsig = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
                                                 if (saldoStqConsig.Count() > 0)
                                                 {
                                                     repositorio.Atualizar(saldoStqConsig.FirstOrDefault());
@@ -844,7 +839,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                             var localReservaOrdemServ = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Ordem_Servico.Value && x.Filial == filial).FirstOrDefault();
                                             if (localReservaOrdemServ != null)
                                             {
-                                                var saldoStqOrdemServ = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
+                                                var saldoStqOrdemServ = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
                                                 if (saldoStqOrdemServ.Count() > 0)
                                                 {
                                                     repositorio.Atualizar(saldoStqOrdemServ.FirstOrDefault());
@@ -857,7 +852,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                             var localReservaLojaVirtual = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Loja_Virtual.Value && x.Filial == filial).FirstOrDefault();
                                             if (localReservaLojaVirtual != null)
                                             {
-                                                var saldoStqLojaVirtual = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
+                                                var saldoStqLojaVirtual = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
                                                 if (saldoStqLojaVirtual.Count() > 0)
                                                 {
                                                     repositorio.Atualizar(saldoStqLojaVirtual.FirstOrDefault());
@@ -876,9 +871,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                             {
                                 var qrySaldoStq = repositorio.RepositorioSession.QueryOver<LGT_Saldo_Estoque>()
                                     .JoinAlias(p => p.ProdutoVariacao, () => aliasProdutoVariacao)
-                                    .JoinAlias(p => p.ProdutoVariacao.Produto, () => aliasProduto)
                                     .JoinAlias(p => p.Endereco_Estoque, () => aliasEnderecoEstoque)
-                                    .Where(() => aliasProduto.Id_Produto == produto.Id_Produto);
+                                    .Where(() => aliasProdutoVariacao.Produto.Id_Produto == produto.Id_Produto);
 
                                 if (qrySaldoStq != null)
                                 {
@@ -887,7 +881,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                         var localReservaPedido = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Pedido_Venda.Value && x.Filial == filial).FirstOrDefault();
                                         if (localReservaPedido != null)
                                         {
-                                            var saldoStqVenda = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
+                                            var saldoStqVenda = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaPedido).List();
                                             if (saldoStqVenda.Count() > 0)
                                             {
                                                 repositorio.Atualizar(saldoStqVenda.FirstOrDefault());
@@ -900,7 +894,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                         var localReservaConsig = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Consignacao.Value && x.Filial == filial).FirstOrDefault();
                                         if (localReservaConsig != null)
                                         {
-                                            var saldoStqConsig = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
+                                            var saldoStqConsig = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaConsig).List();
                                             if (saldoStqConsig.Count() > 0)
                                             {
                                                 repositorio.Atualizar(saldoStqConsig.FirstOrDefault());
@@ -913,7 +907,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                         var localReservaOrdemServ = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Ordem_Servico.Value && x.Filial == filial).FirstOrDefault();
                                         if (localReservaOrdemServ != null)
                                         {
-                                            var saldoStqOrdemServ = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
+                                            var saldoStqOrdemServ = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaOrdemServ).List();
                                             if (saldoStqOrdemServ.Count() > 0)
                                             {
                                                 repositorio.Atualizar(saldoStqOrdemServ.FirstOrDefault());
@@ -926,7 +920,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                         var localReservaLojaVirtual = repositorio.Consulta<LGT_Local_Estoque>().Where(x => x.Id_Local_Estoque == configFilial.Id_Local_Estoque_Loja_Virtual.Value && x.Filial == filial).FirstOrDefault();
                                         if (localReservaLojaVirtual != null)
                                         {
-                                            var saldoStqLojaVirtual = qrySaldoStq.Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
+                                            var saldoStqLojaVirtual = qrySaldoStq.Clone().Where(() => aliasEnderecoEstoque.Local_Estoque == localReservaLojaVirtual).List();
                                             if (saldoStqLojaVirtual.Count() > 0)
                                             {
                                                 repositorio.Atualizar(saldoStqLojaVirtual.FirstOrDefault());
