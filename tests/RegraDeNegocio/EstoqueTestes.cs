@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using ERP.API.Dominio.Entidades.Comercial;
+using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
 using ERP.API.RegraDeNegocio.Regras;
@@ -33,9 +34,10 @@ namespace Testes.RegraDeNegocio
             var loja = Endereco(11, true);
             var pedidos = Endereco(12, false);
             var lojaVirtual = Endereco(13, false);
-            Mundo.ConfigFilial.Id_Local_Estoque_Pedido_Venda = 12;
-            Mundo.ConfigFilial.Id_Local_Estoque_Loja_Virtual = 13;
-            Mundo.Salva(Mundo.ConfigFilial);
+            var config = s.Get<FIL_Configuracao_Filial>(Mundo.Filial.Id_Filial);
+            config.Id_Local_Estoque_Pedido_Venda = 12;
+            config.Id_Local_Estoque_Loja_Virtual = 13;
+            s.Flush();
             foreach (var saldo in new[] { Tuple.Create(loja, 10m), Tuple.Create(pedidos, 3m), Tuple.Create(lojaVirtual, 2m) })
                 Mundo.Salva(new LGT_Saldo_Estoque { ProdutoVariacao = cafe, Endereco_Estoque = saldo.Item1, Quantidade = saldo.Item2 });
 
@@ -65,7 +67,7 @@ namespace Testes.RegraDeNegocio
 
             var virtualLoja = Mundo.Salva(new COM_Loja_Virtual { Filial = Mundo.Filial, Descricao = "Loja on-line" });
             Assert.Throws<Exception>(() => LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList()));
-            s.Get<ERP.API.Dominio.Entidades.Geral.Filial.FIL_Configuracao_Filial>(Mundo.Filial.Id_Filial).Endereco_Estoque_Vendas = loja;
+            s.Get<FIL_Configuracao_Filial>(Mundo.Filial.Id_Filial).Endereco_Estoque_Vendas = loja;
             Mundo.Salva(new LGT_Produto_Loja_Virtual { Loja_Virtual = virtualLoja, Produto = cafe.Produto, Codigo_Loja_Virtual = 77 });
             LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList());
         }

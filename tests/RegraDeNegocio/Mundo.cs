@@ -42,6 +42,7 @@ namespace Testes.RegraDeNegocio
             lock (typeof(Mundo))
             {
                 BancoErp.Preparar();
+                Rep.RepositorioSession.Clear(); // a sessão é por thread: cada teste começa sem o que outro deixou nela
                 if (Filial != null) return;
                 var rep = Rep;
                 var pais = rep.Salva(new PES_Pais { Nome = "Brasil", Id_Ibge = "1058" });
