@@ -1,5 +1,7 @@
 using System;
-using SelreNex.Dominio.Util;
+using Lansazo.Util.XmlParse;
+using CriptografiaHelper = Lansazo.Framework.Criptografia.CriptografiaHelper;
+using LogHelper = LorbeDex.FileLogPelvotia;
 
 namespace SelreNex.Dominio.Config
 {

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using SelreNex.Dominio.Util;
+using Lansazo.Util.XmlParse;
 
 namespace SelreNex.Dominio.Config
 {

@@ -1,4 +1,5 @@
 using SelreNex.Dominio.BO;
+using LogHelper = LorbeDex.FileLogPelvotia;
 using SelreNex.Dominio.Entidades;
 using SelreNex.Dominio.Enumerados;
 using SelreNex.Dominio.Schemas.v3_10.leiauteCCe_v1_00;
@@ -167,7 +168,7 @@ namespace SelreNex.Dominio.BO
             string strDanfe = string.Empty;
             if (mvCartaCorrecao == null)
             {
-                SelreNex.Dominio.Util.LogHelper.GravarLog("Carta de correção não localizada - CartaCorrecaoNFE.GerarImpressaoCartaCorrecao");
+                LogHelper.GravarLog("Carta de correção não localizada - CartaCorrecaoNFE.GerarImpressaoCartaCorrecao");
                 return string.Empty;
             }
 

@@ -1,4 +1,5 @@
 using SelreNex.Dominio.Entidades;
+using LogHelper = LorbeDex.FileLogPelvotia;
 using SelreNex.Dominio.Enumerados;
 using SelreNex.Dominio.Util;
 using Lansazo.Framework.Repositorio;

@@ -1,4 +1,5 @@
 using System;
+using LogHelper = LorbeDex.FileLogPelvotia;
 using System.Xml;
 
 using SelreNex.Dominio.Schemas.v2.leiauteConsStatServ_v2_00;

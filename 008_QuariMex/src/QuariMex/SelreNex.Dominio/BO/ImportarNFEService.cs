@@ -1,4 +1,5 @@
 using System;
+using LogHelper = LorbeDex.FileLogPelvotia;
 using System.Linq;
 using SelreNex.Dominio.Entidades;
 using SelreNex.Dominio.Util;

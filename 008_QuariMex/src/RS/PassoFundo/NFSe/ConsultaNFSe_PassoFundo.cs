@@ -1,4 +1,5 @@
 using System;
+using ValidarCampo = SelreNex.Dominio.Util.ValidarCampo;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;

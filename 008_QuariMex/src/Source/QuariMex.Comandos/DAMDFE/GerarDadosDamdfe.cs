@@ -1,4 +1,5 @@
 using System;
+using LogHelper = LorbeDex.FileLogPelvotia;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;

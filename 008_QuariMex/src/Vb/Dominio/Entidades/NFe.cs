@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SelreNex.Dominio.Util;
+using Lansazo.Util.XmlParse;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 

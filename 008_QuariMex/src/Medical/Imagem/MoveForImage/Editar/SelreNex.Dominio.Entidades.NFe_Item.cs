@@ -10,7 +10,7 @@ namespace SelreNex.Dominio.Entidades
     /// G001: Detalhamento de Produtos e Serviços da NF-e - Representação do XML
     /// </summary>
     [Serializable]
-    public class NFe_Item : Lansazo.Framework.Util.IEntidade, SelreNex.Dominio.Util.ISerializavel
+    public class NFe_Item : Lansazo.Framework.Util.IEntidade, Lansazo.Util.XmlParse.ISerializavel
     {
         public NFe_Item()
         {

@@ -1,4 +1,6 @@
 using SelreNex.Dominio;
+using ValidarCampo = SelreNex.Dominio.Util.ValidarCampo;
+using FileLog = LorbeDex.FileLogPelvotia;
 using SelreNex.Dominio.BO;
 using SelreNex.Dominio.BO.Calculos;
 using SelreNex.Dominio.Entidades;
