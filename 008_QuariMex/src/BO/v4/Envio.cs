@@ -1,4 +1,3 @@
-using SelreNex.Dominio.Extensions;
 using SelreNex.Dominio.Util;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using QuariMex.Schemas.v4.leiauteConsSitNFe_v4;
 using System.Windows.Forms;
 
 namespace QuariMex.BO.v4

@@ -27,6 +27,13 @@ namespace SelreNex.Dominio.Util
             return ValidarCampoDecimal(valor, casas, separador);
         }
 
+        public static string ValidarCampoDecimal(this decimal? valor, int casas, bool obrigatorio, char separador)
+        {
+            if (valor == null)
+                return obrigatorio ? ValidarCampoDecimal(0m, casas, separador) : null;
+            return ValidarCampoDecimal(valor.Value, casas, obrigatorio, separador);
+        }
+
         public static string ValidarCampoDecimal(this decimal valor, int casas, bool obrigatorio = true)
         {
             return ValidarCampoDecimal(valor, casas, obrigatorio, '.');

@@ -5,8 +5,6 @@ using QuariMex.Schemas.v4.leiauteNFe_v4;
 using System.Xml.Serialization;
 using SelreNex.Dominio.Entidades;
 using SelreNex.Dominio.Util;
-using SelreNex.Dominio.Constantes;
-using SelreNex.Dominio.Validacao.v7;
 using System.Xml.Schema;
 using QuariMex.BO.v4;
 

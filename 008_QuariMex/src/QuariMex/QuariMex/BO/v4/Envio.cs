@@ -1,8 +1,6 @@
 namespace QuariMex.BO.v4
 {
     using System;
-    using SelreNex.Dominio.Interface;
-    using SelreNex.App.v4;
     using QuariMex.Schemas.v4.leiauteNFe_v4;
     using SelreNex.Dominio.Entidades;
     using Schemas.v4;

@@ -2,11 +2,9 @@ using SelreNex.Dominio.Entidades;
 using System.Reflection;
 using System.IO;
 using System.Xml;
-using Lansazo.Util.Security;
 using Lansazo.Framework.Repositorio;
 using NHibernate;
 using Lansazo.Util;
-using Lansazo.Framework.Tenant;
 using SelreNex.Dominio.Enumerados;
 using QuariMex.Entidades.NFSe;
   

@@ -9,10 +9,8 @@ using SelreNex.Dominio.Util;
 using QuariMex.Schemas.v4;
 using QuariMex.Schemas.v4.leiauteNFe_v4;
 using QuariMex.BO.SAT;
-using QuariMex.Dominio.Entidades;
 using QuariMex.Util;
 using Lansazo.Framework.Util;
-using Lansazo.Util.BD.NHibernate;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NHibernate;
@@ -97,7 +95,6 @@ namespace QuariMex.BO.v4 {
         public void TransmitirNFCe(NFe nfe, X509Certificate2 certificado, string url, int timeout, string listaPrefixosGtin, out bool emContigencia) {
             try {
                 emContigencia = false;
-                var mfeBO = new Mfe();
                 string urServidor = NFCe_WebServices.Retorna_URConsultaStatus((Tipo_Cod_Estados_IBGE)(short)nfe.Ide_CodUFEmitente, (Tipo_AmbienteNFe)nfe.Ide_Ambiente);
 
                 int codStatus = 0;
