@@ -34,6 +34,7 @@ namespace Testes.ERPFramework
                 CriarBanco();
                 Ativar();
                 typeof(EMP_Empresa).ToString(); // a fábrica só carrega os mapeamentos de assemblies já carregados
+                typeof(SelreNex.Dominio.NFeMap).ToString(); // e os do QuariMex, que o ERP usa na NF-e
                 var fabrica = ConfigSingleton.GetInstancia().SessionFactory;
                 if (!_tabelasCriadas)
                 {

@@ -100,8 +100,8 @@ namespace SelreNex.Dominio
             Map(x => x.Prod_Issqn_ValorBC, "Prod_Issqn_ValorBC").Precision(19).Scale(5);
             Map(x => x.Prod_Issqn_Valor, "Prod_Issqn_Valor").Precision(19).Scale(5);
             Map(x => x.Prod_Issqn_CodMunGerador, "Prod_Issqn_CodMunGerador");
-            Map(x => x.Prod_Issqn_CodListServ, "Prod_Issqn_CodListServ").Precision(19).Scale(5);
-            Map(x => x.Prod_IsServico, "Prod_IsServico").Default("0");
+            Map(x => x.Prod_Issqn_CodListServ, "Prod_Issqn_CodListServ").Length(255);
+            Map(x => x.Prod_IsServico, "Prod_IsServico").Default("False");
             Map(x => x.Prod_Issqn_ValorDeducao, "Prod_Issqn_ValorDeducao").Precision(15).Scale(2);
             Map(x => x.Prod_Issqn_ValorOutro, "Prod_Issqn_ValorOutro").Precision(15).Scale(2);
             Map(x => x.Prod_Issqn_ValorDescontoIncondicional, "Prod_Issqn_ValorDescontoIncondicional").Precision(15).Scale(2);
