@@ -902,7 +902,7 @@ namespace MelreDor.Termicas.Elgin
         /// <returns></returns>
         public int FormatarTexto(string texto, int tipoLetra, int italico, int sublinhado, int expandido, int enfatizado)
         {
-            return FormatarTexto(texto, (short)tipoLetra, (short)italico, (short)sublinhado, (short)expandido, (short)enfatizado);
+            return printer.PrintText(texto, Constants.ALIGNMENT_LEFT, (sublinhado == 1 ? Constants.TEXT_FONT_UNDERLINE_MODE : Constants.TEXT_NORMAL_MODE) | (enfatizado == 1 ? Constants.TEXT_FONT_BOLD : Constants.TEXT_NORMAL_MODE), Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
         }
 
         public Retorno_Comunicacao IniciarComunicacao(bool rede)

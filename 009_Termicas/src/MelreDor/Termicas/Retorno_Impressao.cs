@@ -1,0 +1,11 @@
+namespace MelreDor.Termicas
+{
+    /// <summary>
+    /// Retorno da impressao de um documento fiscal (ImprimirNFCe, ImprimirCFeSat).
+    /// </summary>
+    public enum Retorno_Impressao
+    {
+        Erro = 0,
+        Sucesso = 1
+    }
+}
