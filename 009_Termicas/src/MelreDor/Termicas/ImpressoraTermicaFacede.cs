@@ -1,0 +1,28 @@
+using Lansazo.Dominio.Entidades;
+using Lansazo.Framework.Util;
+using MelreDor.Termicas.Generica;
+
+namespace MelreDor.Termicas
+{
+    /// <summary>
+    /// Funcoes comuns das impressoras termicas.
+    /// </summary>
+    public static class ImpressoraTermicaFacede
+    {
+        /// <summary>
+        /// Descricao do meio de pagamento da NFC-e / CF-e (codigo tPag: 1 dinheiro, 3 cartao de credito...).
+        /// </summary>
+        public static string RetornaDescricaoFormaPagamento(int formaPagamento)
+        {
+            return EnumHelper.RetornaDescricaoEnum((Enumerados.MeioPagamento)formaPagamento);
+        }
+
+        /// <summary>
+        /// Site de consulta da NFC-e pela chave de acesso, por UF e ambiente.
+        /// </summary>
+        public static string RetornaSiteConsultaNFCe(int codUfEmitente, int ambiente)
+        {
+            return ImpessoraPdfGenerica.RetornaSiteConsultaNFCe(codUfEmitente, ambiente);
+        }
+    }
+}
