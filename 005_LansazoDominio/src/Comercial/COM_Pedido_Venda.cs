@@ -8,6 +8,7 @@ using Lansazo.Dominio.Entidades.Logistica;
 using NHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.PDV;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Comercial
 {

@@ -4,6 +4,7 @@ using System;
 using Lansazo.Dominio.Entidades.Pessoas;
 using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 #endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Comercial
 {

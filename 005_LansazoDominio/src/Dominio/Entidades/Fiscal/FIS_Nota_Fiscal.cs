@@ -6,6 +6,7 @@ using Lansazo.Dominio.Entidades.Comercial;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Dominio.Entidades.OrdemServico;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Fiscal
 {

@@ -3,6 +3,7 @@ using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
 using System;
 using Lansazo.Dominio.Entidades.OrdemServico;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Fiscal
 {

@@ -3,6 +3,7 @@ using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
 using Lansazo.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Comercial
 {

@@ -5,6 +5,7 @@ using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Dominio.Entidades.Logistica;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Comercial
 {

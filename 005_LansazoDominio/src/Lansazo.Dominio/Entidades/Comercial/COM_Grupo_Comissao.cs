@@ -1,6 +1,7 @@
 using System;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Sistema;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Comercial
 {
@@ -20,7 +21,7 @@ namespace Lansazo.Dominio.Entidades.Comercial
         {
           get
           {
-            return Lansazo.Framework.Util.EnumHelper.RetornaDescricaoEnum(Tipo_Grupo_Comissao);
+            return EnumHelper.RetornaDescricaoEnum(Tipo_Grupo_Comissao);
           }
         }
 

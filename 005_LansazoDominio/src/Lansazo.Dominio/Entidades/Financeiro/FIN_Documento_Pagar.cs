@@ -5,7 +5,7 @@ using System.Linq;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
-using Lansazo.Dominio.Entidades.Financeiro.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 
 namespace Lansazo.Dominio.Entidades.Financeiro
 {

@@ -1,5 +1,6 @@
 using Lansazo.Framework.Util;
 using Lansazo.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Financeiro
 {

@@ -4,6 +4,7 @@ using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Financeiro;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Comercial;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Logistica
 {

@@ -2,6 +2,7 @@ using System;
 using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Sistema;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Logistica
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Logistica
 {
@@ -90,7 +91,7 @@ namespace Lansazo.Dominio.Entidades.Logistica
         {
             get
             {
-                return Framework.Util.EnumHelper.RetornaDescricaoDoEnumerado(Situacao, typeof(Enumerados.SituacaoOrdemCompra));
+                return EnumHelper.RetornaDescricaoDoEnumerado(Situacao, typeof(Enumerados.SituacaoOrdemCompra));
             }
         }
 

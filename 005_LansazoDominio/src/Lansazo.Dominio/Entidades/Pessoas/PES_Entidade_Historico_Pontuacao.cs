@@ -4,6 +4,7 @@ using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.PDV;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Pessoas
 {

@@ -3,6 +3,7 @@ using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.PDV;
 using Lansazo.Dominio.Entidades.Sistema;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Pessoas
 {

@@ -1,5 +1,6 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.Pessoas
 {

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using System.Linq;
 using Lansazo.Framework.Util;
@@ -46,26 +47,38 @@ namespace Lansazo.Dominio.Entidades.PDV
         public virtual System.Int16 Situacao_Processamento { get;  set; }
     	public virtual System.Int16 Tipo_Preco_Venda { get;  set; }
     	public virtual System.Nullable<System.Int16> Id_Usuario_Alternacao_Preco_Venda { get;  set; }
+        [StringLength(11)]
     	public virtual System.String Cpf_Cliente { get;  set; }
+        [StringLength(14)]
     	public virtual System.String Cnpj_Cliente { get;  set; }
+        [StringLength(60)]
     	public virtual System.String Nome_Cliente { get;  set; }
+        [StringLength(150)]
     	public virtual System.String Endereco_Cliente { get;  set; }
     	public virtual System.Nullable<System.Int32> Id_Entidade_Guia { get;  set; }
+        [StringLength(20)]
     	public virtual System.String Numero_Fabricacao_Ecf { get;  set; }
+        [StringLength(1)]
         public virtual System.String Mf_Adicional { get;  set; }
+        [StringLength(7)]
         public virtual System.String Tipo_Ecf { get;  set; }
+        [StringLength(20)]
         public virtual System.String Marca_Ecf { get;  set; }
         public virtual System.Nullable<System.Int32> Ccf { get;  set; }
     	public virtual System.Nullable<System.DateTime> Data_Hora_Inicio_Ecf { get;  set; }
     	public virtual System.Nullable<System.Int16> Numero_Proprietario_Ecf { get;  set; }
+        [StringLength(20)]
     	public virtual System.String Modelo_Ecf { get;  set; }
         public virtual System.Nullable<System.Int16> Id_Tabela_Preco { get;  set; }
         public virtual System.Int16 Situacao_Replicacao_Multiloja { get; set; }
         public virtual System.Int16 Numero_Sequencial_Ecf { get; set; }
         public virtual System.DateTime Data_Hora_Software_Ecf { get; set; }
+        [StringLength(10)]
         public virtual System.String Versao_Software_Ecf { get; set; }
         public virtual PES_Entidade Cliente { get; set; }
+        [StringLength(44)]
         public virtual System.String Chave_Nfce { get; set; }
+        [StringLength(3)]
         public virtual System.String Modelo_Nf { get; set; }
         public virtual SIS_Usuario Usuario_Vendedor { get; set; }
         public virtual System.Int16 TipoFidelidade { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Financeiro;
@@ -8,7 +9,9 @@ namespace Lansazo.Dominio.Entidades.PDV
     public class PDV_Operadora_Cartao : IEntidade
     {
         public virtual System.Int16 Id_Operadora_Cartao { get;  set; }
+        [StringLength(30)]
     	public virtual System.String Nome { get; set; }
+        [StringLength(20)]
     	public virtual System.String Nome_Rede { get; set; }
         public virtual System.Int16 Tipo_Transacao { get; set; }
     	public virtual System.Int32 Quantidade_Dias_Primeiro_Venc { get;  set; }

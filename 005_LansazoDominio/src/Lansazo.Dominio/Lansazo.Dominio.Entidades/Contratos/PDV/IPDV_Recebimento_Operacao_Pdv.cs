@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using Lansazo.Framework.Util;
 using Lansazo.Dominio.Entidades.Financeiro;
 
@@ -18,7 +19,9 @@ namespace Lansazo.Dominio.Entidades.PDV
         public virtual Boolean Selecionado { get; set; }
         public virtual Int32? Id_Lancamento_Documento_Receber_Quitacao { get; set; }
         public virtual Int32? Id_Lancamento_Documento_Receber_Acrescimo { get; set; }
+        [StringLength(30)]
         public virtual string Numero_Documento_Receber { get; set; }
+        [StringLength(30)]
         public virtual string Nome_Tipo_Documento_Financeiro { get; set; }
         public virtual Decimal Valor_Desconto { get; set; }
         public virtual Int32? Id_Lancamento_Documento_Receber_Desconto { get; set; }

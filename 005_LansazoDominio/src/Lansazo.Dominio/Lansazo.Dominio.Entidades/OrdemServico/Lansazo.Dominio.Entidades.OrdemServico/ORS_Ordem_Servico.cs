@@ -9,6 +9,7 @@ using Lansazo.Dominio.Entidades.Logistica;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Entidades.Comercial;
 using Lansazo.Dominio.Entidades.Sistema;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
 namespace Lansazo.Dominio.Entidades.OrdemServico
 {

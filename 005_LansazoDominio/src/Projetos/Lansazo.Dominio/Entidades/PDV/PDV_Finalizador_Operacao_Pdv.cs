@@ -2,6 +2,7 @@ namespace Lansazo.Dominio.Entidades.PDV
 {
     using System;
     using Framework.Util;
+    using EnumHelper = ERP.API.Framework.Util.EnumHelper;
     public class PDV_Finalizador_Operacao_Pdv : IEntidade
     {
         public virtual Int32 Id_Finalizador_Operacao_Pdv { get; set; }
@@ -95,52 +96,52 @@ namespace Lansazo.Dominio.Entidades.PDV
                 switch (Id_Finalizador)
                 {
                     case 0:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Indefinido);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Indefinido);
                         break;
                     case 1:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Dinheiro);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Dinheiro);
                         break;
                     case 2:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Cheque);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Cheque);
                         break;
                     case 3:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Devolucao);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Devolucao);
                         break;
                     case 4:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.CartaoCredito);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.CartaoCredito);
                         break;
                     case 5:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.CartaoDebito);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.CartaoDebito);
                         break;
                     case 6:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Pendencia);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Pendencia);
                         break;
                     case 7:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.TEF);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.TEF);
                         break;
                     case 8:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.ValeCredito);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.ValeCredito);
                         break;
                     case 9:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Ticket);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Ticket);
                         break;
                     case 10:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Pacote);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Pacote);
                         break;
                     case 11:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.TransferenciaBancaria);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.TransferenciaBancaria);
                         break;
                     case 96:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.ConsultaCheque);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.ConsultaCheque);
                         break;
                     case 97:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.SobraCaixa);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.SobraCaixa);
                         break;
                     case 98:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.FaltaCaixa);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.FaltaCaixa);
                         break;
                     case 99:
-                        retorno = Framework.Util.EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Ajuste);
+                        retorno = EnumHelper.RetornaDescricaoEnum(Enumerados.Finalizador.Ajuste);
                         break;
                 }
 

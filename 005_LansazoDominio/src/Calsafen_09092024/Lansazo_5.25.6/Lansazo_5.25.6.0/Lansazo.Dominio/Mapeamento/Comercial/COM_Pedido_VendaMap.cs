@@ -75,7 +75,7 @@ namespace Lansazo.Dominio.Mapeamento.Comercial
             Map(x => x.Id_Tabela_Preco, "id_tabela_preco");
             Map(x => x.Hash_Md5, "hash_md5").Length(32).Not.Nullable();
             Map(x => x.Situacao_Impressao, "situacao_impressao").Not.Nullable();
-            Map(x => x.Exportado_Calsafen, "exportado_calsafen");
+            Map(x => x.Exportado_Modamix, "exportado_calsafen");
             Map(x => x.Codigo_Loja_Virtual, "codigo_loja_virtual");
             Map(x => x.Id_Local_Estoque, "id_local_estoque");
             Map(x => x.Origem_Pedido_Venda, "origem_pedido_venda");

@@ -1,0 +1,21 @@
+using System;
+using Lansazo.Framework.Util;
+
+namespace Lansazo.Dominio.Entidades.Sistema
+{
+    public class SIS_Usuario_Filial : IEntidade
+    {
+        public virtual Int16 Id_Usuario { get; set; }
+        public virtual Int16 Id_Filial { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return Id_Filial.GetHashCode() ^ Id_Usuario.GetHashCode();
+        }
+    }
+}
