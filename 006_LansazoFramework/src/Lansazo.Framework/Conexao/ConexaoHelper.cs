@@ -6,6 +6,7 @@ using System.IO;
 using Lansazo.Util.XmlParse;
 using Lansazo.Framework.Util;
 using Lansazo.Framework.Criptografia;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Conexao
 {

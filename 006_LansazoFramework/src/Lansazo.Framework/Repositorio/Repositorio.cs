@@ -7,6 +7,7 @@ using NHibernate.Linq;
 using NHibernate.Transform;
 using Lansazo.Framework.Repositorio.Config;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Repositorio
 {

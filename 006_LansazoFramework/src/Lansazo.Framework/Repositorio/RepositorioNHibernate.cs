@@ -7,6 +7,7 @@ using NHibernate.Criterion;
 using NHibernate.Linq;
 using NHibernate.Transform;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Repositorio
 {

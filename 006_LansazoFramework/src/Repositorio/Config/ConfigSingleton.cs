@@ -1,6 +1,7 @@
 using System;
 using NHibernate;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Repositorio.Config
 {

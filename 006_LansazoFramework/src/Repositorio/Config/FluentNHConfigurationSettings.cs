@@ -10,6 +10,7 @@ using Lansazo.Framework.Conexao;
 using Lansazo.Framework.Util;
 using System.Configuration;
 using Lansazo.Domain.Enumeracoes;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Repositorio.Config
 {

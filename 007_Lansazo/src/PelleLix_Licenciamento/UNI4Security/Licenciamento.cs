@@ -7,6 +7,8 @@ namespace LorbeDex
     using System.Text;
     using System.Xml;
     using TorreZa;
+    using Lansazo.Framework.Criptografia;
+    using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 
     /// <summary>
     /// Classe de apoio para controles de licenciamento.
@@ -136,10 +138,10 @@ namespace LorbeDex
                 if ( xd.DocumentElement.Name != "internal" )
                     return false;
 
-                if ( xd.DocumentElement [Util.DescreverEnum(aplicativo)] == null )
+                if ( xd.DocumentElement [EnumHelper.RetornaDescricaoEnum(aplicativo)] == null )
                     return false;
 
-                XmlElement aplicativoInterno = xd.DocumentElement [Util.DescreverEnum(aplicativo)];
+                XmlElement aplicativoInterno = xd.DocumentElement [EnumHelper.RetornaDescricaoEnum(aplicativo)];
 
                 // valida o hash md5
                 if ( aplicativoInterno ["check"] == null )
@@ -147,7 +149,7 @@ namespace LorbeDex
                 string hashLeitura = aplicativoInterno ["check"].InnerText;
                 aplicativoInterno.RemoveChild(aplicativoInterno ["check"]);
 
-                if ( TorreZa.Criptografia.GeraHashMD5(aplicativoInterno.InnerXml) != hashLeitura )
+                if ( CriptografiaHelper.GeraHashMD5(aplicativoInterno.InnerXml) != hashLeitura )
                     return false;
 
                 // valida a quantidade de chaves
@@ -156,7 +158,7 @@ namespace LorbeDex
 
                 // valida a chave de controle
                 int chaveControle;
-                if ( !int.TryParse(TorreZa.Criptografia.DecryptoV(aplicativoInterno.GetElementsByTagName("K") [TotalChaves - 1].InnerText), out chaveControle) )
+                if ( !int.TryParse(CriptografiaHelper.DecryptoV(aplicativoInterno.GetElementsByTagName("K") [TotalChaves - 1].InnerText), out chaveControle) )
                     return false;
 
                 if ( chaveControle > TotalChaves - ChavesControle )
@@ -166,7 +168,7 @@ namespace LorbeDex
             }
             catch(Exception erro)
             {
-                Lansazo.Framework.Util.FileLog.GravarLog(erro, "Erro: ValidarEstruturaAtivacao");
+                FileLogPelvotia.GravarLog(erro, "Erro: ValidarEstruturaAtivacao");
                 return false;
             }
             finally
@@ -239,9 +241,9 @@ namespace LorbeDex
                 ///
                 /// Cria o elemento referente ao aplicativo 
                 ///
-                if ( xd.GetElementsByTagName(Util.DescreverEnum(aplicativo)).Count > 0 )
-                    xd.DocumentElement.RemoveChild(xd.GetElementsByTagName(Util.DescreverEnum(aplicativo)) [0]);
-                xeAplicativo = xd.CreateElement(Util.DescreverEnum(aplicativo));
+                if ( xd.GetElementsByTagName(EnumHelper.RetornaDescricaoEnum(aplicativo)).Count > 0 )
+                    xd.DocumentElement.RemoveChild(xd.GetElementsByTagName(EnumHelper.RetornaDescricaoEnum(aplicativo)) [0]);
+                xeAplicativo = xd.CreateElement(EnumHelper.RetornaDescricaoEnum(aplicativo));
 
                 int nPontoControle = Rand.Next(1, TotalChaves - ChavesControle);
                 int nDiferencialInstalacao = Rand.Next(100000, 999999);
@@ -252,7 +254,7 @@ namespace LorbeDex
 
                 FileLogPelvotia.GravarLog("Id : " + idEquipamento);
 
-                string hashAtivacao = TorreZa.Criptografia.GeraHashMD5(String.Format("{0}{1}{2}{3}", Util.DescreverEnum(aplicativo), nDiferencialInstalacao, diferencialCliente, idEquipamento));
+                string hashAtivacao = CriptografiaHelper.GeraHashMD5(String.Format("{0}{1}{2}{3}", EnumHelper.RetornaDescricaoEnum(aplicativo), nDiferencialInstalacao, diferencialCliente, idEquipamento));
 
                 ///
                 /// Insere dados no arquivo
@@ -262,31 +264,31 @@ namespace LorbeDex
                     if ( i == nPontoControle )
                     {
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(nDiferencialInstalacao.ToString());
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(nDiferencialInstalacao.ToString());
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(Util.DescreverEnum(aplicativo));
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(EnumHelper.RetornaDescricaoEnum(aplicativo));
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(diferencialCliente);
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(diferencialCliente);
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(hashAtivacao);
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(hashAtivacao);
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(GerarPalavraMagicaRandomica(4));
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(GerarPalavraMagicaRandomica(4));
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
                         xeAplicativo.AppendChild(xeChave);
 
                         xeChave = xd.CreateElement("K");
-                        xeChave.InnerText = TorreZa.Criptografia.CryptoV(GerarPalavraMagicaRandomica(4));
+                        xeChave.InnerText = CriptografiaHelper.CryptoV(GerarPalavraMagicaRandomica(4));
                         xeAplicativo.AppendChild(xeChave);
 
                         i += ( ChavesControle - 1 );
@@ -294,18 +296,18 @@ namespace LorbeDex
                     }
 
                     xeChave = xd.CreateElement("K");
-                    xeChave.InnerText = TorreZa.Criptografia.CryptoV(GerarPalavraMagicaRandomica(4));
+                    xeChave.InnerText = CriptografiaHelper.CryptoV(GerarPalavraMagicaRandomica(4));
                     xeAplicativo.AppendChild(xeChave);
                 }
                 xeChave = xd.CreateElement("K");
-                xeChave.InnerText = TorreZa.Criptografia.CryptoV(nPontoControle.ToString());
+                xeChave.InnerText = CriptografiaHelper.CryptoV(nPontoControle.ToString());
                 xeAplicativo.AppendChild(xeChave);
 
                 ///
                 /// Cria uma assinatura para o conteúdo do elemento Aplicativo
                 /// 
                 xeChave = xd.CreateElement("check");
-                xeChave.InnerText = TorreZa.Criptografia.GeraHashMD5(xeAplicativo.InnerXml);
+                xeChave.InnerText = CriptografiaHelper.GeraHashMD5(xeAplicativo.InnerXml);
                 xeAplicativo.AppendChild(xeChave);
 
                 ///
@@ -370,21 +372,21 @@ namespace LorbeDex
                     xd.LoadXml(sr.ReadToEnd());
                     sr.Close();
 
-                    if (xd.DocumentElement[Util.DescreverEnum(aplicativo)] != null)
+                    if (xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)] != null)
                     {
-                        XmlNodeList xn = xd.DocumentElement[Util.DescreverEnum(aplicativo)].GetElementsByTagName("K");
+                        XmlNodeList xn = xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)].GetElementsByTagName("K");
 
                         int chaveControle;
-                        if (int.TryParse(TorreZa.Criptografia.DecryptoV(xn[TotalChaves - 1].InnerText), out chaveControle))
+                        if (int.TryParse(CriptografiaHelper.DecryptoV(xn[TotalChaves - 1].InnerText), out chaveControle))
                         {
                             DataRow dtRow = dtRetorno.NewRow();
-                            dtRow["diferencial_instalacao"] = int.Parse(TorreZa.Criptografia.DecryptoV(xn[chaveControle - 1].InnerText));
-                            dtRow["codigo_produto"] = TorreZa.Criptografia.DecryptoV(xn[chaveControle].InnerText);
-                            dtRow["diferencial_cliente"] = TorreZa.Criptografia.DecryptoV(xn[chaveControle + 1].InnerText);
-                            dtRow["hash_ativacao"] = TorreZa.Criptografia.DecryptoV(xn[chaveControle + 2].InnerText);
-                            dtRow["chave_autorizacao"] = TorreZa.Criptografia.DecryptoV(xn[chaveControle + 3].InnerText);
-                            dtRow["data_expiracao"] = DateTime.Parse(TorreZa.Criptografia.DecryptoV(xn[chaveControle + 4].InnerText));
-                            dtRow["versao_produto"] = TorreZa.Criptografia.DecryptoV(xn[chaveControle + 5].InnerText);
+                            dtRow["diferencial_instalacao"] = int.Parse(CriptografiaHelper.DecryptoV(xn[chaveControle - 1].InnerText));
+                            dtRow["codigo_produto"] = CriptografiaHelper.DecryptoV(xn[chaveControle].InnerText);
+                            dtRow["diferencial_cliente"] = CriptografiaHelper.DecryptoV(xn[chaveControle + 1].InnerText);
+                            dtRow["hash_ativacao"] = CriptografiaHelper.DecryptoV(xn[chaveControle + 2].InnerText);
+                            dtRow["chave_autorizacao"] = CriptografiaHelper.DecryptoV(xn[chaveControle + 3].InnerText);
+                            dtRow["data_expiracao"] = DateTime.Parse(CriptografiaHelper.DecryptoV(xn[chaveControle + 4].InnerText));
+                            dtRow["versao_produto"] = CriptografiaHelper.DecryptoV(xn[chaveControle + 5].InnerText);
                             dtRetorno.Rows.Add(dtRow);
                         }
                     }
@@ -502,7 +504,7 @@ namespace LorbeDex
                 }
 
                 XmlElement xeCheck = xd.CreateElement("check");
-                xeCheck.InnerText = TorreZa.Criptografia.GeraHashMD5(xeDados.InnerXml);
+                xeCheck.InnerText = CriptografiaHelper.GeraHashMD5(xeDados.InnerXml);
 
                 xeSolicitacao.AppendChild(xeDados);
                 xeSolicitacao.AppendChild(xeCheck);
@@ -510,7 +512,7 @@ namespace LorbeDex
                 xd.AppendChild(xeSolicitacao);
 
                 StreamWriter sw = new StreamWriter(caminhoArquivo);
-                sw.WriteLine(TorreZa.Criptografia.CryptoV(xd.InnerXml));
+                sw.WriteLine(CriptografiaHelper.CryptoV(xd.InnerXml));
 
                 sw.Close();
 
@@ -538,13 +540,13 @@ namespace LorbeDex
 
                 XmlDocument xd = new XmlDocument();
                 xd.XmlResolver = null;
-				xd.LoadXml(TorreZa.Criptografia.DecryptoV(conteudo));
+				xd.LoadXml(CriptografiaHelper.DecryptoV(conteudo));
                 if ( xd.GetElementsByTagName("solicitacao").Count == 1 )
                 {
                     XmlElement xeSolicitacao = ( XmlElement ) xd.GetElementsByTagName("solicitacao") [0];
                     if ( xeSolicitacao ["dados"] != null && xeSolicitacao ["check"] != null )
                     {
-                        if ( TorreZa.Criptografia.GeraHashMD5(xeSolicitacao ["dados"].InnerXml) == xeSolicitacao ["check"].InnerText )
+                        if ( CriptografiaHelper.GeraHashMD5(xeSolicitacao ["dados"].InnerXml) == xeSolicitacao ["check"].InnerText )
                         {
                             int diferencialInstalacao = int.Parse(xeSolicitacao ["dados"] ["diferencial_instalacao"].InnerText);
                             string codigoProduto = xeSolicitacao ["dados"] ["codigo_produto"].InnerText;
@@ -589,12 +591,12 @@ namespace LorbeDex
                     xd.LoadXml(sr.ReadToEnd());
                     sr.Close();
 
-                    if (xd.DocumentElement[Util.DescreverEnum(aplicativo)] != null)
+                    if (xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)] != null)
                     {
-                        XmlNodeList xe = xd.DocumentElement[Util.DescreverEnum(aplicativo)].GetElementsByTagName("K");
+                        XmlNodeList xe = xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)].GetElementsByTagName("K");
 
                         int chaveControle;
-                        if (!int.TryParse(TorreZa.Criptografia.DecryptoV(xe[TotalChaves - 1].InnerText), out chaveControle))
+                        if (!int.TryParse(CriptografiaHelper.DecryptoV(xe[TotalChaves - 1].InnerText), out chaveControle))
                             throw new Exception("A estrutura de ativação está inconsistente.");
 
                         DataTable dtAplicativo = CarregarDadosAtivacao(aplicativo);
@@ -616,9 +618,9 @@ namespace LorbeDex
                                 ///
                                 if (chaveAutorizacao == "{DEMONSTRAÇÃO|RECURSOS}")
                                 {
-                                    xe[chaveControle + 3].InnerText = TorreZa.Criptografia.CryptoV(chaveAutorizacao);
-                                    xe[chaveControle + 4].InnerText = TorreZa.Criptografia.CryptoV(new DateTime(9999, 12, 31).ToString("yyyy-MM-dd"));
-                                    xe[chaveControle + 5].InnerText = TorreZa.Criptografia.CryptoV(((short)VersaoProduto.ModuloSpedFiscal - 2).ToString());
+                                    xe[chaveControle + 3].InnerText = CriptografiaHelper.CryptoV(chaveAutorizacao);
+                                    xe[chaveControle + 4].InnerText = CriptografiaHelper.CryptoV(new DateTime(9999, 12, 31).ToString("yyyy-MM-dd"));
+                                    xe[chaveControle + 5].InnerText = CriptografiaHelper.CryptoV(((short)VersaoProduto.ModuloSpedFiscal - 2).ToString());
                                     tipoLicenca = TipoLicenca.DemostracaoRecursos;
                                 }
                                 else
@@ -631,9 +633,9 @@ namespace LorbeDex
                                     {
                                         if (chaveAutorizacao == GerarChave(String.Format("FULL|{0}|{1}|FULL|{0}|{1}|FULL|{0}|{1}", GerarChaveSolicitacao(aplicativo), (short)vs), 5, 4))
                                         {
-                                            xe[chaveControle + 3].InnerText = TorreZa.Criptografia.CryptoV(chaveAutorizacao);
-                                            xe[chaveControle + 4].InnerText = TorreZa.Criptografia.CryptoV(new DateTime(9999, 12, 31).ToString("yyyy-MM-dd"));
-                                            xe[chaveControle + 5].InnerText = TorreZa.Criptografia.CryptoV(((short)vs).ToString());
+                                            xe[chaveControle + 3].InnerText = CriptografiaHelper.CryptoV(chaveAutorizacao);
+                                            xe[chaveControle + 4].InnerText = CriptografiaHelper.CryptoV(new DateTime(9999, 12, 31).ToString("yyyy-MM-dd"));
+                                            xe[chaveControle + 5].InnerText = CriptografiaHelper.CryptoV(((short)vs).ToString());
                                             tipoLicenca = TipoLicenca.Full;
                                             break;
                                         }
@@ -649,9 +651,9 @@ namespace LorbeDex
                                         {
                                             if (chaveAutorizacao == GerarChave(String.Format("DEMONSTRAÇÃO{1}|{0}|{2}|D{1}|{0}|{2}|D{1}|{0}|{2}", GerarChaveSolicitacao(aplicativo), dia.ToString().PadLeft(6, '0'), (short)vs), 5, 4))
                                             {
-                                                xe[chaveControle + 3].InnerText = TorreZa.Criptografia.CryptoV(chaveAutorizacao);
-                                                xe[chaveControle + 4].InnerText = TorreZa.Criptografia.CryptoV(DateTime.Now.AddDays(dia).ToString("yyyy-MM-dd"));
-                                                xe[chaveControle + 5].InnerText = TorreZa.Criptografia.CryptoV(((short)vs).ToString());
+                                                xe[chaveControle + 3].InnerText = CriptografiaHelper.CryptoV(chaveAutorizacao);
+                                                xe[chaveControle + 4].InnerText = CriptografiaHelper.CryptoV(DateTime.Now.AddDays(dia).ToString("yyyy-MM-dd"));
+                                                xe[chaveControle + 5].InnerText = CriptografiaHelper.CryptoV(((short)vs).ToString());
                                                 tipoLicenca = TipoLicenca.Demonstracao;
                                                 break;
                                             }
@@ -668,10 +670,10 @@ namespace LorbeDex
                                 ///
                                 /// Atualiza o check md5
                                 ///
-                                xd.DocumentElement[Util.DescreverEnum(aplicativo)].RemoveChild(xd.DocumentElement[Util.DescreverEnum(aplicativo)]["check"]);
+                                xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)].RemoveChild(xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)]["check"]);
                                 XmlElement xeCheck = xd.CreateElement("check");
-                                xeCheck.InnerText = TorreZa.Criptografia.GeraHashMD5(xd.DocumentElement[Util.DescreverEnum(aplicativo)].InnerXml);
-                                xd.DocumentElement[Util.DescreverEnum(aplicativo)].AppendChild(xeCheck);
+                                xeCheck.InnerText = CriptografiaHelper.GeraHashMD5(xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)].InnerXml);
+                                xd.DocumentElement[EnumHelper.RetornaDescricaoEnum(aplicativo)].AppendChild(xeCheck);
 
                                 xd.Save(caminhoArquivo);
                             }
@@ -731,7 +733,7 @@ namespace LorbeDex
 
                     string idEquipamento = getIdEquipamento.GetId();
 
-                    if (idEquipamento != null && hashAtivacao == TorreZa.Criptografia.GeraHashMD5(String.Format("{0}{1}{2}{3}", Util.DescreverEnum(aplicativo), diferencialInstalacao, diferencialCliente, idEquipamento)))
+                    if (idEquipamento != null && hashAtivacao == CriptografiaHelper.GeraHashMD5(String.Format("{0}{1}{2}{3}", EnumHelper.RetornaDescricaoEnum(aplicativo), diferencialInstalacao, diferencialCliente, idEquipamento)))
                     {
                         hashValido = true;
                         FileLogPelvotia.GravarLog("Licença validada com sucesso");
@@ -747,7 +749,7 @@ namespace LorbeDex
                         }
                         catch(Exception erro)
                         {
-                            Lansazo.Framework.Util.FileLog.GravarLog(erro, "Hash Inválido");
+                            FileLogPelvotia.GravarLog(erro, "Hash Inválido");
                         }
                         msgRetorno = "O hash de ativação da licença do aplicativo não confere.";
                         return false;
@@ -814,7 +816,7 @@ namespace LorbeDex
             catch (Exception erro)
             {
                 msgRetorno = String.Format("Não foi possível validar a licença do aplicativo.\n\nMensagem original do erro: {0}", erro.Message);
-				Lansazo.Framework.Util.FileLog.GravarLog(erro, "Erro: ValidarLicenca");
+				FileLogPelvotia.GravarLog(erro, "Erro: ValidarLicenca");
             }
             return false;
         }

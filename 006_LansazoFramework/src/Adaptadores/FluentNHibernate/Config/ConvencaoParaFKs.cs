@@ -27,12 +27,12 @@ namespace Lansazo.Framework.Repositorio.Config
         public void Apply(IManyToManyCollectionInstance instance)
         {
             string sPart1;
-            sPart1 = instance.EntityType.Name + instance.Name + "To" + instance.ChildType.Name + "FK";
+            sPart1 = instance.EntityType.Name + ((ICollectionInspector)instance).Name + "To" + instance.ChildType.Name + "FK";
             instance.Key.ForeignKey(sPart1);
 
             if (instance.OtherSide != null)
             {
-                instance.OtherSide.Key.ForeignKey(instance.ChildType.Name + "From" + instance.EntityType.Name + instance.Name + "FK");
+                instance.OtherSide.Key.ForeignKey(instance.ChildType.Name + "From" + instance.EntityType.Name + ((ICollectionInspector)instance).Name + "FK");
             }
         }
 
