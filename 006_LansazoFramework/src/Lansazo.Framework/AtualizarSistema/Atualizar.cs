@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Lansazo.Framework.DBConnection;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.AtualizarSistema
 {

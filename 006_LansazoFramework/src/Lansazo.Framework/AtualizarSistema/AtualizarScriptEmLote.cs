@@ -6,9 +6,9 @@ using System.Data;
 using Lansazo.Framework.DBConnection;
 using Lansazo.Framework.Repositorio;
 using Lansazo.Dominio.Entidades.Sistema;
-using Lansazo.Framework.Repositorio.Specifications;
 using Lansazo.Recursos;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.AtualizarSistema
 {
