@@ -195,7 +195,7 @@ namespace Lansazo.Framework.Repositorio.Config
                                                  , conexaoModel.IpServidor, conexaoModel.NomeDatabase,
                                                  conexaoModel.UsuarioBancoDados, conexaoModel.SenhaBancoDados);
 
-            return PostgreSQLConfiguration.PostgreSQL82
+            return PostgreSQLConfiguration.PostgreSQL83
                 .ConnectionString(connectionString);
         }
 

@@ -10,7 +10,7 @@ namespace Lansazo.Dominio.Mapeamento.Comercial
             Table("setor");
             Id(x => x.Id_Setor, "id_setor").GeneratedBy.Native();
             Map(x => x.Nome, "nome").Length(100);
-            Map(x => x.Ativo, "ativo").Not.Nullable().Default("1");
+            Map(x => x.Ativo, "ativo").Not.Nullable().Default("True");
 
             References(x => x.Impressora, "id_impressora").Not.Nullable();
             References(x => x.Filial, "id_filial").Not.Nullable();

@@ -23,7 +23,7 @@ namespace Lansazo.Dominio.Mapeamento.Comercial
             base.Map(x => x.Id_Tabela_Preco, "id_tabela_preco");
             base.Map(x => x.Nome_Lugar, "nome_lugar").Length(100);
             base.Map(x => x.Entregue, "entregue").Not.Nullable().Default("True");
-            base.Map(x => x.Data_Final_Entrega, "data_final_entrega").Default(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+            base.Map(x => x.Data_Final_Entrega, "data_final_entrega").Default("CURRENT_TIMESTAMP");
             base.Map(x => x.Id_Mesa, "id_mesa").Nullable();
             base.Map(x => x.Percentual_Taxa_Servico, "percentual_taxa_servico").Nullable();
             base.Map(x => x.Valor_Taxa_Servico, "valor_taxa_servico").Nullable();
