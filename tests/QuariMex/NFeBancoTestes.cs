@@ -3,7 +3,9 @@ using System.Linq;
 using QuariMex.Entidades;
 using SelreNex.Dominio.Entidades;
 using SelreNex.Dominio.Enumerados;
+using Lansazo.Framework.Repositorio;
 using Testes.ERPFramework;
+using Testes.LansazoFramework;
 using Xunit;
 
 namespace Testes.QuariMex
@@ -38,7 +40,7 @@ namespace Testes.QuariMex
         }
 
         [Fact]
-        public void NFe_com_itens_pagamentos_e_duplicatas_grava_e_volta_pela_fabrica_do_ERP()
+        public void NFe_com_itens_pagamentos_e_duplicatas_grava_e_volta_pelas_fabricas_do_ERP_e_do_Lansazo()
         {
             var fabrica = BancoErp.Preparar();
             var nfe = NovaNFe();
@@ -49,23 +51,34 @@ namespace Testes.QuariMex
                 s.Save(new NFe_Autorizado_Xml { NFe = nfe, CNPJ = "99888777000166" });
                 tx.Commit();
             }
-
             using (var s = fabrica.OpenSession())
             {
-                var lida = s.Get<NFe>(nfe.Id);
-                Assert.Equal(nfe.Ide_NumeroNF, lida.Ide_NumeroNF);
-                Assert.Equal(new[] { "P1", "P2" }, lida.Produtos.Select(x => x.Prod_Codigo).OrderBy(x => x));
-                Assert.Equal(IndicadorEscala.ProduzidoEscalaNaoRelevante, lida.Produtos[0].Prod_IndicadorEscala);
-                Assert.Equal(2, lida.Produtos.Sum(x => x.Rastreabilidade.Count));
-                var diLida = lida.Produtos.Single(x => x.ItensDeclaracaoImportacao.Count == 1).ItensDeclaracaoImportacao[0];
-                Assert.Equal(TipoViaTransporteDI.Aerea, diLida.ViaTransporteInter);
-                Assert.Equal("F1", diLida.ItensDeclaracaoImportacaoAdi.Single().CodigoFabEstrangeiro);
-                Assert.Equal(150m, lida.FormasPgto.Sum(x => x.Valor));
-                Assert.Equal(100m, lida.Duplicatas.Sum(x => x.Dup_ValorDuplicata));
-                Assert.All(lida.Duplicatas, d => Assert.Equal(15, d.Forma_Pagamento.FormaPagamento));
-                Assert.Single(lida.Referenciadas);
-                Assert.Equal("99888777000166", s.Query<NFe_Autorizado_Xml>().Single(x => x.NFe == lida).CNPJ);
+                Conferir(nfe, s.Get<NFe>(nfe.Id));
+                Assert.Equal("99888777000166", s.Query<NFe_Autorizado_Xml>().Single(x => x.NFe.Id == nfe.Id).CNPJ);
             }
+
+            BancoLansazo.Preparar();
+            var repositorio = RepositorioFactory<NFe>.CriarRepositorio();
+            var outra = NovaNFe();
+            repositorio.Salva(outra);
+            repositorio.LimparCache();
+            Conferir(outra, repositorio.Retorna(outra.Id));
+        }
+
+        private static void Conferir(NFe gravada, NFe lida)
+        {
+            Assert.NotSame(gravada, lida);
+            Assert.Equal(gravada.Ide_NumeroNF, lida.Ide_NumeroNF);
+            Assert.Equal(new[] { "P1", "P2" }, lida.Produtos.Select(x => x.Prod_Codigo).OrderBy(x => x));
+            Assert.All(lida.Produtos, x => Assert.Equal(IndicadorEscala.ProduzidoEscalaNaoRelevante, x.Prod_IndicadorEscala));
+            Assert.Equal(2, lida.Produtos.Sum(x => x.Rastreabilidade.Count));
+            var di = lida.Produtos.SelectMany(x => x.ItensDeclaracaoImportacao).Single();
+            Assert.Equal(TipoViaTransporteDI.Aerea, di.ViaTransporteInter);
+            Assert.Equal("F1", di.ItensDeclaracaoImportacaoAdi.Single().CodigoFabEstrangeiro);
+            Assert.Equal(150m, lida.FormasPgto.Sum(x => x.Valor));
+            Assert.Equal(100m, lida.Duplicatas.Sum(x => x.Dup_ValorDuplicata));
+            Assert.All(lida.Duplicatas, d => Assert.Equal(15, d.Forma_Pagamento.FormaPagamento));
+            Assert.Single(lida.Referenciadas);
         }
     }
 }
