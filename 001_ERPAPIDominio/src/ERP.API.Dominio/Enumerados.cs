@@ -1250,7 +1250,11 @@ namespace ERP.API.Dominio
             [Description("Compra de vale crédito")]
             LancamentoValeCredito = 9,
             [Description("Emissão de Pedido de Venda")]
-            EmissaoPedidoVenda = 10
+            EmissaoPedidoVenda = 10,
+            [Description("Transferência entre contas")]
+            TransferenciaEntreContas = 11,
+            [Description("Aprovação de Pedido de Venda")]
+            AprovarPedidoVenda = 12
         }
 
         public enum SituacaoRegistro : short

@@ -17,6 +17,8 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
+using TipoFrete = Lansazo.Dominio.Entidades.Enumerados.TipoFrete;
+using SituacaoProcessamento = Lansazo.Dominio.Entidades.Enumerados.SituacaoProcessamento;
 namespace ERP.API.RegraDeNegocio.Regras
 {
     public class FaturamentoRN
@@ -102,8 +104,8 @@ namespace ERP.API.RegraDeNegocio.Regras
 
                     Processar_Lancamentos_Fatura_NotaFiscal_Saida(session, docRec, duplicata);
 
-                    decimal credito = docRec.LancamentosDocReceber.Where(x => x.Operacao == OperacaoDocFinanceiro.Credito).Select(x => x.Valor).Sum();
-                    decimal debito = docRec.LancamentosDocReceber.Where(x => x.Operacao == OperacaoDocFinanceiro.Debito).Select(x => x.Valor).Sum();
+                    decimal credito = docRec.LancamentosDocReceber.Where(x => x.Operacao == OperacaoDocFinanceiro.Mais).Select(x => x.Valor).Sum();
+                    decimal debito = docRec.LancamentosDocReceber.Where(x => x.Operacao == OperacaoDocFinanceiro.Menos).Select(x => x.Valor).Sum();
 
 
                     decimal saldo = credito - debito;
@@ -126,7 +128,7 @@ namespace ERP.API.RegraDeNegocio.Regras
             abertura.Documento_Receber = docRec;
             abertura.Historico = "Abertura do documento a receber";
             abertura.Tipo_Lancamento_Financeiro = session.Get<FIN_Tipo_Lancamento_Financeiro>((short)1);
-            abertura.Operacao = OperacaoDocFinanceiro.Credito;
+            abertura.Operacao = OperacaoDocFinanceiro.Mais;
             abertura.Usuario_Lancamento = docRec.Usuario_Cadastro;
             abertura.Valor = fatNF.Valor;
 
@@ -142,7 +144,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                     quitacaoAut.Documento_Receber = docRec;
                     quitacaoAut.Historico = "Quitação automática";
                     quitacaoAut.Tipo_Lancamento_Financeiro = session.Get<FIN_Tipo_Lancamento_Financeiro>((short)4);
-                    quitacaoAut.Operacao = OperacaoDocFinanceiro.Debito;
+                    quitacaoAut.Operacao = OperacaoDocFinanceiro.Menos;
                     quitacaoAut.Usuario_Lancamento = docRec.Usuario_Cadastro;
                     quitacaoAut.Valor = fatNF.Valor;
 
@@ -205,7 +207,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                     break;
                 case TipoOperacao.TransferenciaEntreContas:
                     break;
-                case TipoOperacao.PedidoVendaOnline:
+                case TipoOperacao.EmissaoPedidoVenda:
                     Processar_Pedido_Venda(operacao);
                     break;
                 case TipoOperacao.AprovarPedidoVenda:
@@ -261,13 +263,13 @@ namespace ERP.API.RegraDeNegocio.Regras
                 pedidoVenda.Situacao = 1;
             }
 
-            pedidoVenda.Origem_Pedido_Venda = OrigemPedidoVenda.Mobile;
+            pedidoVenda.Origem_Pedido_Venda = OrigemPedidoVenda.ForcaVendas;
 
-            pedidoVenda.Situacao_Entrega = SituacaoEntregaPedido.Pendente;
+            pedidoVenda.Situacao_Entrega = SituacaoEntregaPedido.EmSeparacao;
 
 
-            pedidoVenda.Operacao = (short)Operacao.Saida;
-            pedidoVenda.Tipo_Frete = (short)TipoFrete.Emitente;
+            pedidoVenda.Operacao = (short)OperacaoNotaFiscal.Saida;
+            pedidoVenda.Tipo_Frete = (short)TipoFrete.CIF;
             pedidoVenda.Valor_Frete = decimal.Zero;
 
             FIL_Configuracao_Filial filialConf = repositorio
@@ -285,7 +287,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                 throw new Exception("Informe um cliente já cadastrado");
             }
             pedidoVenda.Entidade_Cliente = cliente;
-            if (cliente.Tipo_Entidade == TipoPessoa.Fisica)
+            if (cliente.Tipo_Entidade == TipoPessoa.PessoaFisica)
             {
                 pedidoVenda.Cliente_Consumidor_Final = true;
             }
@@ -422,7 +424,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                             lancAcrec.Documento_Receber = docRec;
                             lancAcrec.Usuario_Lancamento = operacao.Usuario_Cadastro;
                             lancAcrec.Valor = acrescimo;
-                            lancAcrec.Operacao = OperacaoDocFinanceiro.Credito;
+                            lancAcrec.Operacao = OperacaoDocFinanceiro.Mais;
                             lancAcrec.Historico = docRec.Tipo_Documento_Financeiro.Tipo_Lancamento_Financeiro_Acrescimo.Nome;
                             lancAcrec.Data_Hora_Lancamento = DateTime.Now;
                             lancAcrec.Data_Hora_Recebimento = DateTime.Now;
@@ -442,7 +444,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                             lancDesc.Documento_Receber = docRec;
                             lancDesc.Usuario_Lancamento = operacao.Usuario_Cadastro;
                             lancDesc.Valor = desconto;
-                            lancDesc.Operacao = OperacaoDocFinanceiro.Debito;
+                            lancDesc.Operacao = OperacaoDocFinanceiro.Menos;
                             lancDesc.Historico = docRec.Tipo_Documento_Financeiro.Tipo_Lancamento_Financeiro_Desconto.Nome;
                             lancDesc.Data_Hora_Lancamento = DateTime.Now;
                             lancDesc.Data_Hora_Recebimento = DateTime.Now;
@@ -461,7 +463,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                         lancQuit.Documento_Receber = docRec;
                         lancQuit.Usuario_Lancamento = operacao.Usuario_Cadastro;
                         lancQuit.Valor = total;
-                        lancQuit.Operacao = OperacaoDocFinanceiro.Debito;
+                        lancQuit.Operacao = OperacaoDocFinanceiro.Menos;
                         lancQuit.Historico = docRec.Tipo_Documento_Financeiro.Tipo_Lancamento_Financeiro_Quitacao.Nome;
                         lancQuit.Data_Hora_Lancamento = DateTime.Now;
                         lancQuit.Data_Hora_Recebimento = DateTime.Now;
@@ -517,7 +519,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                                         Documento_Receber = docRec,
                                         Usuario_Lancamento = operacao.Usuario_Cadastro,
                                         Valor = pagamento.Valor,
-                                        Operacao = OperacaoDocFinanceiro.Credito,
+                                        Operacao = OperacaoDocFinanceiro.Mais,
                                         Historico = "Abertura do documento a receber "
                                     };
 
@@ -533,7 +535,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                                         Usuario_Lancamento = operacao.Usuario_Cadastro,
                                         Valor = pagamento.Valor,
                                         Historico = string.Format("Baixa de devolução a partir da operacao {0}", operacao.Id_Operacao),
-                                        Operacao = OperacaoDevolucaoVenda.Debito
+                                        Operacao = OperacaoDevolucaoVenda.Menos
                                     };
 
                                     session.Save(lancDev);
@@ -720,7 +722,7 @@ namespace ERP.API.RegraDeNegocio.Regras
             operacaoLm.Id_Motivo_Desconto = null;
             operacaoLm.Valor_Desconto_Subtotal = operacaoWeb.Valor_Sub_Total;
             operacaoLm.Situacao_Replicacao = 0;
-            operacaoLm.Situacao_Processamento = (short)SituacaoProcessamento.Finalizado;
+            operacaoLm.Situacao_Processamento = (short)SituacaoProcessamento.ProcessamentoEfetuado;
             operacaoLm.Tipo_Preco_Venda = 0;
             operacaoLm.Id_Usuario_Alternacao_Preco_Venda = null;
             operacaoLm.Id_Tabela_Preco = (operacaoWeb.Tabela_Preco == null ? (short?)null : operacaoWeb.Tabela_Preco.Id_Tabela_Preco);
@@ -792,7 +794,7 @@ namespace ERP.API.RegraDeNegocio.Regras
             foreach (var prby in preVendasby)
             {
                 var preVendaLm = prby.Pre_Venda;
-                preVendaLm.Situacao = SituacaoPreVenda.Finalizada;
+                preVendaLm.Situacao = SituacaoPreVenda.PagamentoRealizado;
                 repositorio.Salva(preVendaLm);
             }
         }

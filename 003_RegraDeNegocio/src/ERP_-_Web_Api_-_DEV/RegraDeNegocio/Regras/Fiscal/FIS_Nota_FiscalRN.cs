@@ -42,13 +42,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
         {
             switch (_tipoDeValidacao)
             {
-                case TipoDeValidacao.Inclusao:
+                case TipoDeValidacao.AoIncluir:
                     ValidarAoIncluir();
                     break;
-                case TipoDeValidacao.Atualizacao:
+                case TipoDeValidacao.AoAtualizar:
                     ValidarAoAtualizar();
                     break;
-                case TipoDeValidacao.Exclusao:
+                case TipoDeValidacao.AoExcluir:
                     ValidarAoExcluir();
                     break;
             }
@@ -83,8 +83,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 try
                 {
                     notafiscal = new FIS_Nota_Fiscal();
-                    notafiscal.Situacao_Documento_Fiscal = SituacaoDocumentoFiscal.Regular;
-                    notafiscal.Indicacao_Emitente = IndicacaoEmissaoNotaFiscal.PropriaEmissao;
+                    notafiscal.Situacao_Documento_Fiscal = SituacaoDocumentoFiscal.DocumentoRegular;
+                    notafiscal.Indicacao_Emitente = IndicacaoEmissaoNotaFiscal.Propria;
                     notafiscal.DescricaoNOP = "VENDA";
                     notafiscal.Filial = operacao.Filial;
                     notafiscal.Id_Local_Estoque = 1;
@@ -93,15 +93,15 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     notafiscal.Serie_Documento_Fiscal = operacao.Serie_Documento_Fiscal;
                     notafiscal.Usuario_Emissao = operacao.Usuario_Cadastro;
                     notafiscal.Usuario_Vendedor = operacao.Usuario_Vendedor;
-                    notafiscal.Tipo_Emissao = TipoOrigemEmissaoNfe.Aplicativo_Emissor_Nfe_Terceiro;
-                    notafiscal.Status_Nfe = StatusNfe.Aberta;
+                    notafiscal.Tipo_Emissao = TipoOrigemEmissaoNfe.Normal;
+                    notafiscal.Status_Nfe = StatusNfe.SemAutorizacaoUso;
                     notafiscal.Data_Entrada_Saida = DateTime.Now;
                     notafiscal.Data_Hora_Emissao = DateTime.Now;
-                    notafiscal.Tipo_Origem_Emissao = TipoOrigemEmissaoNfe.Lansazo_Software_House_Velvera;
-                    notafiscal.Indicador_Presenca = (int)operacao.Indicador_Presenca;
+                    notafiscal.Tipo_Origem_Emissao = TipoOrigemEmissaoNfe.OperacaoPdv;
+                    notafiscal.Indicador_Presenca = (short)operacao.Indicador_Presenca;
                     notafiscal.Tipo_Nota_Fiscal = TipoOperacaoNotaFiscal.Venda;
-                    notafiscal.Tipo_Pagamento = TipoPagamentoNotaFiscal.Outros;
-                    notafiscal.Tipo_Frete = TipoFreteNotaFiscal.SemOcorrenciaTransporte;
+                    notafiscal.Tipo_Pagamento = TipoPagamentoNotaFiscal.SemPagamento;
+                    notafiscal.Tipo_Frete = TipoFreteNotaFiscal.SemCobrancaFrete;
                     notafiscal.Entidade_Transportadora = operacao.Pessoa_Transportadora;
                     notafiscal.Valor_Frete = operacao.Valor_Frete;
                     notafiscal.Valor_Seguro = operacao.Valor_Serguro;
@@ -388,7 +388,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             foreach (var pagamento in qryPagamentosOperacao)
             {
                 var pagamentoNota = new FIS_Pagamento_Nota_Fiscal();
-                pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoVista;
+                pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoAvista;
                 pagamentoNota.Nota_Fiscal = notaFiscal;
                 pagamentoNota.Valor_Pagamento = pagamento.Valor;
                 Id_TipoDocumentoFinanceiro = 0;
@@ -404,20 +404,20 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     case 4: //Cartão
                         pagamentoNota.Meio_Pagamento = MeioPagamento.CartaoCredito;
                         Id_TipoDocumentoFinanceiro = empresaConfigs.Id_Tipo_Documento_Financeiro_Cartao_Credito.HasValue ? empresaConfigs.Id_Tipo_Documento_Financeiro_Cartao_Credito.Value : (short)0;
-                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoPrazo;
+                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoAprazo;
                         break;
                     case 5:
-                        pagamentoNota.Meio_Pagamento = MeioPagamento.CartaoDebito;
+                        pagamentoNota.Meio_Pagamento = MeioPagamento.CartaoDebio;
                         break;
                     case 2: //Cheques
                         Id_TipoDocumentoFinanceiro = empresaConfigs.Id_Tipo_Documento_Financeiro_Cheque.HasValue ? empresaConfigs.Id_Tipo_Documento_Financeiro_Cheque.Value : (short)0;
-                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoPrazo;
+                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoAprazo;
 
                         pagamentoNota.Meio_Pagamento = MeioPagamento.Cheque;
                         break;
                     case 6: // Pendencia
-                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoPrazo;
-                        pagamentoNota.Meio_Pagamento = MeioPagamento.PagamentoAntecipado;
+                        pagamentoNota.Indicador_Forma_Pagamento = IndicadorFormaPagamento.PagamentoAprazo;
+                        pagamentoNota.Meio_Pagamento = MeioPagamento.CreditoLoja;
                         Id_TipoDocumentoFinanceiro = empresaConfigs.Id_Tipo_Documento_Financeiro_Pendencia.HasValue ? empresaConfigs.Id_Tipo_Documento_Financeiro_Pendencia.Value : (short) 0;
                         break;
                     default:
@@ -462,7 +462,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     notaFiscal.Filial.Cidade.Uf.Uf);
 
                 var ambiente = (Tipo_AmbienteNFe) (configuracaoFilial.Ambiente ?? AmbienteNFe.Homologacao);
-                TipoVersaoLayout versao = (TipoVersaoLayout) configuracaoFilial.Versao_Layout_NFe;
+                SelreNex.Dominio.Enumerados.TipoVersaoLayout versao = (SelreNex.Dominio.Enumerados.TipoVersaoLayout) configuracaoFilial.Versao_Layout_NFe;
                 string urlAutorizacao = string.Empty;
                 string urlRetAutorizacao = string.Empty;
 
@@ -541,7 +541,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                 new ConsultaReciboNFe(repositorio.RepositorioSession).ConsultaReciboNFE(nfe, certificado,urlRetAutorizacao);
 
-                SalvarXmlNFe(nfe, TipoXml.Retorno);
+                SalvarXmlNFe(nfe, TipoXml.ConsultaReciboRet);
 
                 notaFiscal.NFe_Cod_Motivo = nfe.CodMotivo;
                 notaFiscal.NFe_Motivo = nfe.Motivo;
@@ -554,7 +554,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 {
                     new DitribuicaoNFE(repositorio.RepositorioSession).ProcessarDocumentoParaDistribuicao(nfe, "");
                     nfe.Situacao = 2;
-                    notaFiscal.Status_Nfe = StatusNfe.Transmitida;
+                    notaFiscal.Status_Nfe = StatusNfe.UsoAutorizado;
 
                     if (!string.IsNullOrEmpty(nfe.Protocolo))
                     {
@@ -565,13 +565,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 }
                 else if (nfe.CodMotivo.Equals("105"))
                 {
-                    notaFiscal.Status_Nfe = StatusNfe.Digitada;
+                    notaFiscal.Status_Nfe = StatusNfe.EmProcessamento;
                     repositorio.Salva<FIS_Nota_Fiscal>(notaFiscal);
                     throw new Exception("NF-e em processamento pela Sefaz, aguarde alguns instantes e tente efetuar a consulta.");
                 }
                 else
                 {
-                    notaFiscal.Status_Nfe = StatusNfe.Rejeitada;
+                    notaFiscal.Status_Nfe = StatusNfe.AutorizacaoRejeitada;
                     repositorio.Salva<FIS_Nota_Fiscal>(notaFiscal);
                     throw new Exception("NF-e não processada pela Sefaz. Mensagem do erro: " + nfe.Motivo);
                 }
@@ -606,10 +606,10 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                                     session,
                                     notaFiscal.Pessoa.Id_Entidade,
                                     notaFiscal.Filial.Id_Filial,
-                                    TipoUsoFidelidade.DebitoCompraNota,
+                                    TipoUsoFidelidade.CompraCliente,
                                     -1,
                                     notaFiscal.Id_Nota_Fiscal,
-                                    notaFiscal.Valor_Total_Itens);
+                                    notaFiscal.Valor_Total_Itens, 0);
                     }
 
                     session.Flush();
@@ -684,7 +684,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     case TipoXml.Distribuicao:
                         nomeArquivoXml = nfe.XML_Distribuicao;
                         break;
-                    case TipoXml.CancNfe:
+                    case TipoXml.Cancelamento:
                         nomeArquivoXml = nfe.XML_Cancelamento;
                         break;
                     case TipoXml.Inutilizacao:
@@ -693,7 +693,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     case TipoXml.CartaCorrecao:
                         nomeArquivoXml = nfe.XML_CartaCorrecao;
                         break;
-                    case TipoXml.Retorno:
+                    case TipoXml.ConsultaReciboRet:
                         nomeArquivoXml = nfe.XML_ConsultaSituacao_Ret;
                         break;
                 }
@@ -755,8 +755,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             }
 
             nfe.Ide_FinalidadeNFe = 1;
-            if (notaFiscal.Tipo_Nota_Fiscal == TipoOperacaoNotaFiscal.Troca
-                || notaFiscal.Tipo_Nota_Fiscal == TipoOperacaoNotaFiscal.RetornoDevolvido)
+            if (notaFiscal.Tipo_Nota_Fiscal == TipoOperacaoNotaFiscal.Devolucao_Venda
+                || notaFiscal.Tipo_Nota_Fiscal == TipoOperacaoNotaFiscal.Devolucao)
                 nfe.Ide_FinalidadeNFe = 4;
             nfe.Ide_ModeloDocumento = modeloDocumentoFiscal.Codigo_Modelo_Documento_Fiscal;
 
@@ -1096,10 +1096,10 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 {
                     switch (item.Indicador_Escala)
                     {
-                        case ERP.API.Dominio.Enumerados.IndicadorEscala.Relevante:
+                        case ERP.API.Dominio.Enumerados.IndicadorEscala.ProduzidoEscalaRelevante:
                             itemNota.Prod_IndicadorEscala = SelreNex.Dominio.Enumerados.IndicadorEscala.Relevante;
                             break;
-                        case ERP.API.Dominio.Enumerados.IndicadorEscala.Parcialmente:
+                        case ERP.API.Dominio.Enumerados.IndicadorEscala.ProduzidoEscalaNaoRelevante:
                             itemNota.Prod_IndicadorEscala = SelreNex.Dominio.Enumerados.IndicadorEscala.Parcialmente;
                             break;
                     }
@@ -1225,9 +1225,9 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     di.LocalDesembaraco = diItem.Local_Desembaraco;
                     di.DataDesembaracoAdu = diItem.Data_Desembaraco_Adu;
                     di.UfDesembaraco = diItem.Uf_Desembaraco;
-                    di.ViaTransporteInter = diItem.Via_Transporte_Inter;
+                    di.ViaTransporteInter = (SelreNex.Dominio.Enumerados.TipoViaTransporteDI)diItem.Via_Transporte_Inter;
                     di.ValorAFRMM = diItem.Valor_Afrmm;
-                    di.TipoIntermediacao = diItem.Tipo_Intermediario;
+                    di.TipoIntermediacao = (SelreNex.Dominio.Enumerados.TipoIntermedioDI)diItem.Tipo_Intermediario;
                     di.UfTerceiro = diItem.Uf_Terceiro;
                     di.CodigoExportador = diItem.Codigo_Exportador;
 
@@ -1296,7 +1296,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 formaPagamento.Card_Cnpj = pagamento.Cnpj_Credenciadora_Cartao;
 
                 if (pagamento.Meio_Pagamento == MeioPagamento.CartaoCredito ||
-                    pagamento.Meio_Pagamento == MeioPagamento.CartaoDebito)
+                    pagamento.Meio_Pagamento == MeioPagamento.CartaoDebio)
                 {
                     formaPagamento.Card_TipoIntegracaoPagamento = (short)(pagamento.Tipo_Integracao.HasValue ? (int)pagamento.Tipo_Integracao : 0);
 
@@ -1338,22 +1338,22 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             switch (notaFiscal.Tipo_Frete)
 
             {
-                case TipoFreteNotaFiscal.CpfFreteEmitente:
+                case TipoFreteNotaFiscal.PorContaEmitente:
                     tipoFrete = 0;
                     break;
-                case TipoFreteNotaFiscal.CnpjFreteDestinatario:
+                case TipoFreteNotaFiscal.PorContaDestinatarioRemetente:
                     tipoFrete = 1;
                     break;
-                case TipoFreteNotaFiscal.CnpjFreteTerceiros:
+                case TipoFreteNotaFiscal.PorContaTerceiros:
                     tipoFrete = 2;
                     break;
-                case TipoFreteNotaFiscal.SemOcorrenciaTransporte:
+                case TipoFreteNotaFiscal.SemCobrancaFrete:
                     tipoFrete = 9;
                     break;
-                case TipoFreteNotaFiscal.CpfFreteDestinatario:
+                case TipoFreteNotaFiscal.TransporteProprioPorContaRemetente:
                     tipoFrete = 3;
                     break;
-                case TipoFreteNotaFiscal.CpfFreteTerceiros:
+                case TipoFreteNotaFiscal.TransporteProprioPorContaDestinatario:
                     tipoFrete = 4;
                     break;
                 default:

@@ -36,7 +36,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             var cer = new X509Certificate2();
             if (fil_config.Certificado_Digital != null)
             {
-                cer.Import(fil_config.Certificado_Digital, SelreNex.Dominio.Util.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable);
+                cer.Import(fil_config.Certificado_Digital, ERP.API.Framework.Criptografia.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable);
                 if (cer != null)
                     return cer;
             }
