@@ -68,7 +68,7 @@ namespace ERP.API.RegraDeNegocio.Regras
             if (regra != null && valorUtilizado > 0)
             {
 
-                quantidadePontosGerada = Math.Floor(valorUtilizado * regra.Valor_Pontos_Convertidos * regra.Quantidade_Pontos_Conversao);
+                quantidadePontosGerada = Math.Floor(valorUtilizado * regra.Quantidade_Pontos_Conversao / regra.Valor_Pontos_Convertidos);
 
             }
 
