@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using ERP.API.Dominio;
+using ERP.API.Dominio.Entidades.Financeiro;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Geral.Filial;
 using ERP.API.Dominio.Entidades.Logistica;
@@ -28,6 +29,8 @@ namespace Testes.RegraDeNegocio
         public static FIS_Situacao_Tributaria_Cofins Cofins;
         public static FIS_Regra_Tributacao RegraNormal, RegraSt;
         public static FIS_Nop NopVenda, NopVendaFora, NopPdv;
+        public static FIN_Tipo_Lancamento_Financeiro Abertura, Acrescimo, Desconto, Quitacao;
+        public static FIN_Tipo_Documento_Financeiro Duplicata;
         public static SIS_Usuario Usuario;
         public static PES_Pessoa Cliente, Fornecedor;
         public static PES_Cidade Campinas, Niteroi;
@@ -70,6 +73,12 @@ namespace Testes.RegraDeNegocio
                 unidade = rep.Salva(new LGT_Unidade_Medida { Sigla = "UN", Nome = "Unidade", Unidade_Primaria = true });
                 Hierarquia = rep.Salva(new LGT_Hierarquia_Produto { Id_Hierarquia_Produto = "01", Nome = "Mercearia", Sequencia = 1 });
                 ncm = rep.Salva(new LGT_Ncm { Id_Ncm = "09012100", Nome = "Café torrado" });
+                // ids 1 a 4 na ordem em que os lançamentos de faturamento os buscam (abertura 1, quitação 4)
+                Abertura = rep.Salva(new FIN_Tipo_Lancamento_Financeiro { Nome = "Abertura", Operacao = 1 });
+                Acrescimo = rep.Salva(new FIN_Tipo_Lancamento_Financeiro { Nome = "Acréscimo", Operacao = 1, Altera_Valor_Documento = true });
+                Desconto = rep.Salva(new FIN_Tipo_Lancamento_Financeiro { Nome = "Desconto", Operacao = 2, Altera_Valor_Documento = true });
+                Quitacao = rep.Salva(new FIN_Tipo_Lancamento_Financeiro { Nome = "Quitação", Operacao = 2 });
+                Duplicata = rep.Salva(new FIN_Tipo_Documento_Financeiro { Nome = "Duplicata", Tipo_Lancamento_Financeiro_Abertura = Abertura, Tipo_Lancamento_Financeiro_Quitacao = Quitacao, Tipo_Lancamento_Financeiro_Acrescimo = Acrescimo, Tipo_Lancamento_Financeiro_Desconto = Desconto });
                 ipi = rep.Salva(new FIS_Situacao_Tributaria_Ipi { Id_Situacao_Tributaria_Ipi = 53, Codigo_Situacao_Tributaria_Ipi = "53", Nome = "Saída não tributada" });
             }
         }
