@@ -8,6 +8,9 @@ using ERP.API.Dominio.Entidades.Sistema;
 using ERP.API.Framework.Conexao;
 using ERP.API.Framework.Repositorio;
 using ERP.API.Framework.Repositorio.Config;
+using ERP.API.Dominio.Models.Logistica;
+using ERP.API.RegraDeNegocio;
+using static ERP.API.Dominio.Enumerados;
 using NHibernate.Tool.hbm2ddl;
 using Npgsql;
 
@@ -15,7 +18,8 @@ namespace Exemplo
 {
     /// <summary>
     /// Exemplo de uso das bibliotecas do ERP: grava a conexão com o PostgreSQL local no arquivo de conexões,
-    /// cria a fábrica de sessões e as tabelas, grava e lê de volta uma empresa, uma filial e um produto.
+    /// cria a fábrica de sessões e as tabelas, grava e lê de volta uma empresa, uma filial e um produto,
+    /// este validado antes pelas regras de negócio (recusado com as regras quebradas, aceito depois de corrigido).
     /// </summary>
     public class Program
     {
@@ -55,13 +59,24 @@ namespace Exemplo
                 Nome = "Torrefação Serra", Data_Hora_Cadastro = DateTime.Now, Logradouro = "", Numero_Endereco = "", Bairro = "",
                 Complemento = "", Cep = "", Observacao = "", Flag_Fornecedor = true, Usuario_Cadastro = usuario, Cidade = cidade
             });
+            var marca = repositorio.Salva(new LGT_Marca_Produto { Nome = "Serra" });
+            var unidade = repositorio.Salva(new LGT_Unidade_Medida { Sigla = "UN", Nome = "Unidade", Unidade_Primaria = true });
+
+            // Regra de negócio: o produto é recusado com as regras que quebra e aceito depois de corrigido
+            var modelo = new ProdutoModel { Nome = "Café torrado 500g", PrecoVenda = 18.90m, IdNcm = "09012100", IdHierarquiaProduto = "01" };
+            try { ValidarEntidadeFactory<ProdutoModel>.Validar(modelo, TipoDeValidacao.AoIncluir); }
+            catch (RegraDeNegocioException e) { Console.WriteLine("Produto recusado:" + string.Concat(e.Inconformidades.Select(x => Environment.NewLine + "  " + x.Erro))); }
+            modelo.PrecoAquisicao = 9.50m; modelo.PrecoCusto = 10.20m; modelo.IdMarcaProduto = marca.Id_Marca_Produto; modelo.IdUnidadeMedida = unidade.Id_Unidade_Medida;
+            modelo.IdPessoaFornecedor = fornecedor.Id_Entidade; modelo.TipoItem = (short)TipoItem.MercadoriaRevenda;
+            ValidarEntidadeFactory<ProdutoModel>.Validar(modelo, TipoDeValidacao.AoIncluir);
+            Console.WriteLine("Produto corrigido e aceito pelas regras de negócio");
+
             var produto = repositorio.Salva(new LGT_Produto
             {
                 Id_Produto = 1001, Nome = "Café torrado 500g", Referencia_Interna_Produto = "CAF500", Preco_Venda = 18.90m,
                 Descricao_Porcao = "", Receita = "", Informacao_Adicional = "", Data_Hora_Cadastro = DateTime.Now,
                 Pessoa_Fornecedor = fornecedor, Usuario_Cadastro = usuario,
-                Marca_Produto = repositorio.Salva(new LGT_Marca_Produto { Nome = "Serra" }),
-                Unidade_Medida = repositorio.Salva(new LGT_Unidade_Medida { Sigla = "UN", Nome = "Unidade", Unidade_Primaria = true }),
+                Marca_Produto = marca, Unidade_Medida = unidade,
                 Hierarquia_Produto = repositorio.Salva(new LGT_Hierarquia_Produto { Id_Hierarquia_Produto = "01", Nome = "Mercearia", Sequencia = 1 }),
                 Ncm = repositorio.Salva(new LGT_Ncm { Id_Ncm = "09012100", Nome = "Café torrado, não descafeinado" }),
                 Situacao_Tributaria_Ipi = repositorio.Salva(new FIS_Situacao_Tributaria_Ipi { Id_Situacao_Tributaria_Ipi = 53, Codigo_Situacao_Tributaria_Ipi = "53", Nome = "Saída não tributada" })
