@@ -328,7 +328,7 @@ namespace ERP.API.RegraDeNegocio.Regras
 
                 gradePedido.Pedido_Venda = pedidoVenda;
                 gradePedido.ProdutoVariacao = repositorio.Consulta<LGT_Produto_Variacao>
-                    (x => x.Produto == itemPedidoVenda.Produto).FirstOrDefault();
+                    (x => x.Produto == itemPedidoVenda.Produto && x.Id_Variacao == item.Produto_Variacao.Id_Variacao).FirstOrDefault();
                 gradePedido.Quantidade_Original = item.Quantidade_Comercial;
                 gradePedido.Quantidade_Tributavel = item.Quantidade_Tributavel;
                 gradePedido.Quantidade = item.Quantidade_Tributavel;
@@ -491,7 +491,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                             {
                                 case 2://cheque
                                 case 6://debito cliente
-                                    FIN_Tipo_Documento_Financeiro tipoDoc = session.Get<FIN_Tipo_Documento_Financeiro>(pagamento.Meio_Pagamento);
+                                    FIN_Tipo_Documento_Financeiro tipoDoc = session.Get<FIN_Tipo_Documento_Financeiro>(pagamento.Meio_Pagamento == 2 ? empConf.Id_Tipo_Documento_Financeiro_Cheque : empConf.Id_Tipo_Documento_Financeiro_Pendencia);
                                     string numeroDoc;
                                     FIN_Documento_ReceberRN.ValidarNumeroDocumentoReceber(session, operacao.Pessoa, tipoDoc, pagamento.Codigo_Autorizacao, null, out numeroDoc);
 
@@ -693,8 +693,8 @@ namespace ERP.API.RegraDeNegocio.Regras
 
             short tipoOperacao = (short)operacaoWeb.Tipo;
 
-            var atualOp = lastOperacaoLm.Id_Operacao;
-            var atualSeq = lastOperacaoLm.Sequencia;
+            var atualOp = lastOperacaoLm?.Id_Operacao;
+            var atualSeq = lastOperacaoLm?.Sequencia ?? 0;
 
 
             operacaoLm.Usuario = operacaoWeb.Usuario_Cadastro;
