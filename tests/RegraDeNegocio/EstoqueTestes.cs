@@ -66,8 +66,10 @@ namespace Testes.RegraDeNegocio
             Assert.Throws<Exception>(() => LGT_Documento_EstoqueRN.EstornarDocumento(s, s.Get<LGT_Documento_Estoque>(entrada.Id_Documento_Estoque), "", Mundo.Usuario, out idEstorno, out idContrapartida));
 
             var virtualLoja = Mundo.Salva(new COM_Loja_Virtual { Filial = Mundo.Filial, Descricao = "Loja on-line" });
+            config = s.Get<FIL_Configuracao_Filial>(Mundo.Filial.Id_Filial);
+            config.Endereco_Estoque_Vendas = null;
             Assert.Throws<Exception>(() => LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList()));
-            s.Get<FIL_Configuracao_Filial>(Mundo.Filial.Id_Filial).Endereco_Estoque_Vendas = loja;
+            config.Endereco_Estoque_Vendas = loja;
             Mundo.Salva(new LGT_Produto_Loja_Virtual { Loja_Virtual = virtualLoja, Produto = cafe.Produto, Codigo_Loja_Virtual = 77 });
             LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList());
         }

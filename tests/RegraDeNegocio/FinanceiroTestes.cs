@@ -72,7 +72,7 @@ namespace Testes.RegraDeNegocio
             Assert.False(PES_PessoaRN.ValidarLimiteCredito(cliente, 51, out disponivel));
             Assert.Equal(50m, PES_PessoaRN.RetornaSaldoCliente(cliente));
 
-            var inativa = Mundo.Salva(new FIL_Filial { Codigo_Filial = 3, Razao_Social = "Filial fechada", Apelido = "Fechada", Cnpj = "11444777000161", Cidade = Mundo.Campinas, Empresa = Mundo.Empresa, Inativa = true });
+            var inativa = Mundo.Salva(new FIL_Filial { Codigo_Filial = 3, Razao_Social = "Filial fechada", Apelido = "Fechada", Cnpj = "33000167000101", Cidade = Mundo.Campinas, Empresa = Mundo.Empresa, Inativa = true });
             foreach (var filial in new[] { Mundo.Filial, inativa })
                 Mundo.Salva(new SIS_Usuario_Filial { Id_Usuario = Mundo.Usuario.Id_Usuario, Id_Filial = filial.Id_Filial });
             Assert.Equal(new[] { Mundo.Filial.Id_Filial }, PES_PessoaRN.ListarFiliaisAutorizadas(Mundo.Usuario.Id_Usuario).Select(x => x.Id_Filial));
