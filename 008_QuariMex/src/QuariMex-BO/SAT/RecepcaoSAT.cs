@@ -28,7 +28,7 @@ namespace QuariMex.BO.SAT
 
         XmlNode xmlDesenviarSat = xmlCFe.GetElementsByTagName("LoteCFe")[0];
 
-        SatFacede facede = new SatFacede(modeloSat);
+        SatFacede.SatFacede facede = new SatFacede.SatFacede(modeloSat);
         SatFacede.SATRetorno retorno = facede.EnviarDadosVenda(nfe.Sat_Sessao, codigoAtivacao, xmlDesenviarSat.InnerXml, nfe.Id);
 
         ProcessarRetorno(retorno, nfe);
@@ -49,7 +49,7 @@ namespace QuariMex.BO.SAT
 
         XmlNode xmlDesenviarSat = xmlCFe.GetElementsByTagName("LoteCFe")[0];
 
-        SatFacede facede = new SatFacede(modeloSat);
+        SatFacede.SatFacede facede = new SatFacede.SatFacede(modeloSat);
         SatFacede.SATRetorno retorno = facede.EnviarDadosVenda(sessao, codigoAtivacao, xmlDesenviarSat.InnerXml, nfe.Id);
 
         UnicodeEncoding encoding = new UnicodeEncoding();

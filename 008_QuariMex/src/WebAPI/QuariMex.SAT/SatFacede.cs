@@ -1,6 +1,6 @@
 using System;
 
-namespace QuariMex.BO.SAT
+namespace QuariMex.BO.SAT.SatFacede
 {
     public class SatFacede
     {
@@ -161,6 +161,7 @@ namespace QuariMex.BO.SAT
         {
             return _sat.TrocarCodigoDeAtivacao(numeroSessao, codigoDeAtivacao, opcao, novoCodigo, confNovoCodigo);
         }
+    }
 
         public class SATRetorno
         {
@@ -209,5 +210,4 @@ namespace QuariMex.BO.SAT
             }
         }
 
-    }
 }

@@ -1,7 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace QuariMex.BO.SAT
 {

@@ -1,6 +1,7 @@
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using System;
 using System.Runtime.InteropServices;
+using LorbeDex;
 
 namespace QuariMex.BO.SAT
 {
@@ -37,7 +38,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método AtivarSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -69,7 +70,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ComunicarCertificadoICPBRASIL";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -124,7 +125,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método EnviarDadosVenda. Msg Erro: "+ex.Message;
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -181,7 +182,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método CancelarUltimaVenda";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -211,7 +212,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ConsultarSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -259,7 +260,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método TesteFimAFim";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -303,7 +304,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ConsultarStatusOperacional";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -335,7 +336,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ConsultarNumeroSessao";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -367,7 +368,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ConfigurarInterfaceDeRede";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -413,7 +414,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método AssociarAssinatura";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -444,7 +445,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método AtualizarSoftwareSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -487,7 +488,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método ExtrairLogs";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -517,7 +518,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método BloquearSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -547,7 +548,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método DesbloquearSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }
@@ -581,7 +582,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string _strMsg = "Erro no método TrocarCodigoDeAtivacao";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, _strMsg);
+                FileLogPelvotia.GravarLog(ex, _strMsg);
                 throw new SATHelperException(_strMsg, ex);
             }
         }

@@ -2,7 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using Lansazo.Framework.Util;
 
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace QuariMex.BO.SAT
 {

@@ -1,7 +1,8 @@
 using QuariMex.BO.SAT;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using System;
 using System.Runtime.InteropServices;
+using LorbeDex;
 
 namespace QuariMex.BO.SAT
 {
@@ -31,7 +32,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método AtivarSAT";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -56,7 +57,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ComunicarCertificadoICPBRASIL";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -66,7 +67,7 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.EnviarDadosVenda(numeroSessao, codigoDeAtivacao, dadosVenda);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				Lansazo.Framework.Util.FileLog.GravarLog(s);
+				FileLogPelvotia.GravarLog(s);
 				string[] as1 = s.Split('|');
 				if (as1.Length == 0)
 					return null;
@@ -111,7 +112,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método EnviarDadosVenda. Msg Erro: " + ex.Message;
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -161,7 +162,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método CancelarUltimaVenda";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -187,7 +188,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ConsultarSAT";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -230,7 +231,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método TesteFimAFim";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -268,7 +269,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ConsultarStatusOperacional";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -294,7 +295,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ConsultarNumeroSessao";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -320,7 +321,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ConfigurarInterfaceDeRede";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -358,7 +359,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método AssociarAssinatura";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -384,7 +385,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método AtualizarSoftwareSAT";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -422,7 +423,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método ExtrairLogs";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -448,7 +449,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método BloquearSAT";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -474,7 +475,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método DesbloquearSAT";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}
@@ -500,7 +501,7 @@ namespace QuariMex.BO.SAT
 			catch (Exception ex)
 			{
 				string erro = "Erro no método TrocarCodigoDeAtivacao";
-				Lansazo.Framework.Util.FileLog.GravarLog(ex, erro);
+				FileLogPelvotia.GravarLog(ex, erro);
 				throw new SATHelperException(erro, ex);
 			}
 		}

@@ -1,6 +1,7 @@
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using System;
 using System.Runtime.InteropServices;
+using LorbeDex;
 
 namespace QuariMex.BO.SAT
 {
@@ -29,7 +30,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método AtivarSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -55,7 +56,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ComunicarCertificadoICPBRASIL";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -106,7 +107,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método EnviarDadosVenda. Msg Erro: " + ex.Message;
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -157,7 +158,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método CancelarUltimaVenda";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -183,7 +184,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ConsultarSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -226,7 +227,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método TesteFimAFim";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -265,7 +266,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ConsultarStatusOperacional";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -291,7 +292,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ConsultarNumeroSessao";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -317,7 +318,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ConfigurarInterfaceDeRede";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -356,7 +357,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método AssociarAssinatura";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -382,7 +383,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método AtualizarSoftwareSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -421,7 +422,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método ExtrairLogs";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -447,7 +448,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método BloquearSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -473,7 +474,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método DesbloquearSAT";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }
@@ -499,7 +500,7 @@ namespace QuariMex.BO.SAT
             catch (Exception ex)
             {
                 string errmsg = "Erro no método TrocarCodigoDeAtivacao";
-                Lansazo.Framework.Util.FileLog.GravarLog(ex, errmsg);
+                FileLogPelvotia.GravarLog(ex, errmsg);
                 throw new SATHelperException(errmsg, ex);
             }
         }

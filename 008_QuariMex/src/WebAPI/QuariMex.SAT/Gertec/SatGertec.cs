@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace QuariMex.BO.SAT
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using QuariMex.BO.SAT;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;

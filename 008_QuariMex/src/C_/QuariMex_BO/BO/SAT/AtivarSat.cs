@@ -1,5 +1,5 @@
 using System;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using SelreNex.Dominio.Entidades;
 
 namespace QuariMex.BO.SAT

@@ -3,7 +3,7 @@ using System.Text;
 using SelreNex.Dominio;
 using System.Xml;
 using SelreNex.Dominio.Entidades;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using SelreNex.Dominio.Schemas.SAT.Cancelamento_V1_1;
 using SelreNex.Dominio.Util;
 

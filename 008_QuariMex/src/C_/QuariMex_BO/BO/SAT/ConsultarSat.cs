@@ -1,4 +1,4 @@
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 
 namespace QuariMex.BO.SAT
 {

@@ -1,15 +1,16 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SatFacede;
+using QuariMex.BO.SAT.SatFacede;
 using Lansazo.Framework.Util;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace QuariMex.BO.SAT
 {
     /// <summary>
     /// Classe que referencia a DLL usada pela bematech no sat
     /// </summary>
-    public class SatBematech : SatFacede.ISat
+    public class SatBematech : ISat
     {
 
         #region ISat Members

@@ -1,3 +1,5 @@
+using FileLog = LorbeDex.FileLogPelvotia;
+
 namespace QuariMex.BO.SAT
 {
     using System;

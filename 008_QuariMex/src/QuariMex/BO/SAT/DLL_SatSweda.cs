@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace QuariMex.BO.SAT
+{
+    /// <summary>
+    /// Classe para chamar a DLL do SAT Sweda
+    /// </summary>
+    public class DLL_SatSweda
+    {
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr AtivarSAT(Int32 numeroSessao, Int32 subComando,
+                                      string codigoDeAtivacao,
+                                      string cnpj, Int32 cUF);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ComunicarCertificadoICPBRASIL(Int32 numeroSessao, string codigoDeAtivacao, string certificado);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr EnviarDadosVenda(Int32 numeroSessao, string codigoDeAtivacao, string dadosVenda);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr CancelarUltimaVenda(Int32 numeroSessao, string codigoDeAtivacao, string chave, string dadosVenda);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ConsultarSAT(Int32 numeroSessao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr TesteFimAFim(Int32 numeroSessao, string codigoDeAtivacao, string dadosVenda);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ConsultarStatusOperacional(Int32 numeroSessao, string codigoDeAtivacao, string dadosVenda);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ConsultarNumeroSessao(Int32 numeroSessao, string codigoDeAtivacao, Int32 conNumeroSessao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ConfigurarInterfaceDeRede(Int32 numeroSessao, string codigoDeAtivacao, string dadosConfiguracao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr AssociarAssinatura(Int32 numeroSessao, string codigoDeAtivacao, string CNPJDesenv,
+                                                string assinaturaCNPJs);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr AtualizarSoftwareSAT(Int32 numeroSessao, string codigoDeAtivacao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr ExtrairLogs(Int32 numeroSessao, string codigoDeAtivacao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr BloquearSAT(Int32 numeroSessao, string codigoDeAtivacao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr DesbloquearSAT(Int32 numeroSessao, string codigoDeAtivacao);
+
+        [DllImport("SATSWEDA.DLL", CallingConvention = CallingConvention.StdCall)]
+        public static extern IntPtr TrocarCodigoDeAtivacao(Int32 numeroSessao, string codigoDeAtivacao,
+                                                    Int32 opcao, string novoCodigo, string confNovoCodigo);
+    }
+}
