@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Xml.Linq;
 using System.Security.Cryptography.X509Certificates;
 using QuariMex.BO.SAT;
 using QuariMex.BO.SAT.SatFacede;
@@ -31,6 +35,32 @@ namespace Testes.QuariMexSat
                 Assert.Equal(new[] { "102", "10000" }, new[] { status.NumeroSessao, status.EEEEE });
                 Assert.Contains("CNPJ=" + Cnpj, status.ConteudoRetorno);
             }
+        }
+
+        [Fact]
+        public void Mfe_envia_o_pedido_pela_pasta_do_Integrador_e_le_a_resposta()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "integrador_testes_" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable(Mfe.CHAVE_PASTA_INTEGRADOR, pasta);
+            // o teste faz o papel do Integrador: lê o pedido em Input e grava a resposta em Output
+            var integrador = Task.Run(() =>
+            {
+                string pedido;
+                while ((pedido = Directory.Exists(Path.Combine(pasta, "Input")) ? Directory.GetFiles(Path.Combine(pasta, "Input")).FirstOrDefault() : null) == null)
+                    Thread.Sleep(50);
+                var xml = XDocument.Load(pedido);
+                File.WriteAllText(Path.Combine(pasta, "Output", "resposta.xml"), "<Integrador><Identificador><Valor>" + xml.Root.Element("Identificador").Value +
+                    "</Valor></Identificador><Resposta><retorno>77|08000|MF-e em operacao|0000|</retorno></Resposta></Integrador>");
+                return xml;
+            });
+
+            var retorno = new SatFacede(ModeloSAT.Mfe).ConsultarSAT(77);
+
+            var enviado = integrador.Result.Root.Element("Componente");
+            Assert.Equal(new[] { "MF-e", "ConsultarSAT", "77" }, new[] { enviado.Attribute("Nome").Value,
+                enviado.Element("Metodo").Attribute("Nome").Value, enviado.Descendants("Valor").First().Value });
+            Assert.Equal(new[] { "77", "08000", "MF-e em operacao" }, new[] { retorno.NumeroSessao, retorno.EEEEE, retorno.Mensagem });
+            Directory.Delete(pasta, true);
         }
 
         [Fact]

@@ -220,7 +220,7 @@ namespace SelreNex.Dominio
             Map(x => x.Sat_XML_Ret_Cancelamento, "Sat_XML_Ret_Cancelamento").Length(255);
             Map(x => x.Sat_Can_DataHoraEmissao, "Sat_Can_DataHoraEmissao");
             Map(x => x.Sat_Can_NumeroNF, "Sat_Can_NumeroNF");
-            Map(x => x.Sat_Can_ChaveConsulta, "Sat_Can_ChaveConsulta").Length(44);
+            Map(x => x.Sat_Can_ChaveConsulta, "Sat_Can_ChaveConsulta").Length(47);
             Map(x => x.Sat_Can_AssinaturaQRCode, "Sat_Can_AssinaturaQRCode").Length(500);
             Map(x => x.Sat_Can_TimeStamp, "Sat_Can_TimeStamp").Length(14);
             Map(x => x.Sat_Sessao, "Sat_Sessao");

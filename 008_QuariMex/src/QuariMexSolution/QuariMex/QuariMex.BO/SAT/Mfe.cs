@@ -14,7 +14,8 @@ namespace QuariMex.BO.SAT
     /// <summary>
     /// MF-e (Ceará) pelo Integrador Fiscal: cada chamada vira um arquivo Integrador (Configuracao/Model.cs) gravado na
     /// pasta Input do Integrador; a resposta, com o mesmo Identificador, é lida da pasta Output.
-    /// A pasta do Integrador vem da chave "QuariMex.PastaIntegrador" do appSettings (padrão C:\Integrador).
+    /// A pasta do Integrador vem da chave "QuariMex.PastaIntegrador" do appSettings ou da variável de ambiente
+    /// de mesmo nome (padrão C:\Integrador).
     /// O retorno do MF-e tem os mesmos campos separados por '|' do SAT.
     /// </summary>
     public class Mfe : ISat
@@ -154,6 +155,8 @@ namespace QuariMex.BO.SAT
         private string Chamar(string componente, string metodo, int numeroSessao, params string[] parametros)
         {
             string pasta = ConfigurationManager.AppSettings[CHAVE_PASTA_INTEGRADOR];
+            if (string.IsNullOrEmpty(pasta))
+                pasta = Environment.GetEnvironmentVariable(CHAVE_PASTA_INTEGRADOR);
             if (string.IsNullOrEmpty(pasta))
                 pasta = @"C:\Integrador";
             string entrada = Path.Combine(pasta, "Input"), saida = Path.Combine(pasta, "Output");
