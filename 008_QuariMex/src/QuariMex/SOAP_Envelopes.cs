@@ -33,6 +33,14 @@ namespace QuariMex
             + Cabecalho1 + "NFeRecepcaoEvento4" + Cabecalho2
             + "<soap12:Body><nfeDadosMsg xmlns=\"" + Wsdl + "NFeRecepcaoEvento4\"></nfeDadosMsg></soap12:Body>" + Fim;
 
+        /// <summary>
+        /// Cancelamento de NFC-e do Ceará pelo Integrador (Mfe): o envEvento assinado ocupa o envEvento deste envelope
+        /// </summary>
+        public const string SOAP_Cancelamento_Integrador = Inicio
+            + Cabecalho1 + "NFeRecepcaoEvento4" + Cabecalho2
+            + "<soap12:Body><nfeDadosMsg xmlns=\"" + Wsdl + "NFeRecepcaoEvento4\">"
+            + "<envEvento xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"1.00\"></envEvento></nfeDadosMsg></soap12:Body>" + Fim;
+
         public const string SOAP_Request_Inutilizacao4_00 = Inicio
             + Cabecalho1 + "NFeInutilizacao4" + Cabecalho2
             + "<soap12:Body><nfeDadosMsg xmlns=\"" + Wsdl + "NFeInutilizacao4\"></nfeDadosMsg></soap12:Body>" + Fim;
