@@ -34,10 +34,11 @@ namespace Testes.QuariMexSat
         }
 
         [Fact]
-        public void Resposta_de_erro_do_equipamento_vira_SATHelperException()
+        public void Resposta_de_erro_do_equipamento_e_modelo_desconhecido_viram_SATHelperException()
         {
             var ex = Assert.Throws<SATHelperException>(() => new AtivarSat().Ativar(ModeloSAT.Elgin, "123", 1, Cnpj, 35));
             Assert.IsType<IndexOutOfRangeException>(ex.InnerException);
+            Assert.Throws<SATHelperException>(() => new SatFacede((ModeloSAT)0)); // modelo sem implementação
         }
     }
 }
