@@ -95,6 +95,7 @@ namespace QuariMex.BO.v4 {
         public void TransmitirNFCe(NFe nfe, X509Certificate2 certificado, string url, int timeout, string listaPrefixosGtin, out bool emContigencia) {
             try {
                 emContigencia = false;
+                var mfeBO = new Mfe();
                 string urServidor = NFCe_WebServices.Retorna_URConsultaStatus((Tipo_Cod_Estados_IBGE)(short)nfe.Ide_CodUFEmitente, (Tipo_AmbienteNFe)nfe.Ide_Ambiente);
 
                 int codStatus = 0;
