@@ -41,6 +41,10 @@ namespace QuariMex
             + "<soap12:Body><nfeDistDFeInteresse xmlns=\"" + Wsdl + "NFeDistribuicaoDFe\">"
             + "<nfeDadosMsg></nfeDadosMsg></nfeDistDFeInteresse></soap12:Body>" + Fim;
 
+        public const string SOAP_MDFe_Recepcao = Inicio
+            + "<soap12:Header><mdfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/mdfe/wsdl/MDFeRecepcao\"><cUF></cUF><versaoDados></versaoDados></mdfeCabecMsg></soap12:Header>"
+            + "<soap12:Body><mdfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/mdfe/wsdl/MDFeRecepcao\"></mdfeDadosMsg></soap12:Body>" + Fim;
+
         public const string NFE_Inutirilizacao = "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
             + "<inutNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"></inutNFe>";
 
