@@ -45,5 +45,44 @@ namespace SelreNex.Dominio.Util
 
             return (XmlElement)xml.ImportNode(signedXml.GetXml(), true);
         }
+
+        public static XmlElement AssinarXmlNFSe(XmlDocument xml, string refTag, X509Certificate2 certificado)
+        {
+            return AssinarXmlNFSe(xml.DocumentElement, refTag, certificado);
+        }
+
+        /// <summary>
+        /// Leiautes de NFS-e: o elemento refTag (o próprio elemento dado ou um descendente) é referenciado por "#" + Id
+        /// (ou id); sem esse atributo a referência é o documento inteiro (URI ""). Devolve o Signature para o chamador anexar.
+        /// </summary>
+        public static XmlElement AssinarXmlNFSe(XmlElement elemento, string refTag, X509Certificate2 certificado)
+        {
+            if (certificado == null)
+                throw new ArgumentNullException("certificado", "Certificado digital não informado.");
+
+            XmlElement assinado = elemento.LocalName == refTag ? elemento : elemento.GetElementsByTagName(refTag)[0] as XmlElement;
+            if (assinado == null)
+                throw new Exception(string.Format("A tag {0} não foi localizada no XML a ser assinado.", refTag));
+
+            string id = assinado.HasAttribute("Id") ? assinado.GetAttribute("Id") : assinado.GetAttribute("id");
+            XmlDocument xml = elemento.OwnerDocument;
+            var signedXml = new SignedXml(xml);
+            signedXml.SigningKey = certificado.GetRSAPrivateKey();
+            signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
+            signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
+
+            var referencia = new Reference(string.IsNullOrEmpty(id) ? "" : "#" + id);
+            referencia.DigestMethod = SignedXml.XmlDsigSHA1Url;
+            referencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            referencia.AddTransform(new XmlDsigC14NTransform());
+            signedXml.AddReference(referencia);
+
+            var keyInfo = new KeyInfo();
+            keyInfo.AddClause(new KeyInfoX509Data(certificado));
+            signedXml.KeyInfo = keyInfo;
+
+            signedXml.ComputeSignature();
+            return (XmlElement)xml.ImportNode(signedXml.GetXml(), true);
+        }
     }
 }

@@ -39,6 +39,11 @@ namespace SelreNex.Dominio.Util
             return ValidarCampoDecimal(valor, casas, obrigatorio, '.');
         }
 
+        public static string ValidarCampoDecimal(this decimal? valor, int casas, bool obrigatorio = true)
+        {
+            return ValidarCampoDecimal(valor, casas, obrigatorio, '.');
+        }
+
         public static string ValidarCampoDecimal(string valor, int casas, char separador)
         {
             decimal numero;

@@ -14,11 +14,11 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 {
     public class CancelarNFSe_CaxiasDoSul : ICancelaNFSe
     {
-        IRepositorio<Entidades.NFSe.IXVARO_NFSe> repNFSe = RepositorioFactory<Entidades.NFSe.IXVARO_NFSe>.CriarRepositorio();
+        IRepositorio<Entidades.NFSe.GRS_NFSe> repNFSe = RepositorioFactory<Entidades.NFSe.GRS_NFSe>.CriarRepositorio();
 
         #region ICancelaNFSe Members
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe CancelarNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public SelreNex.Dominio.Enumerados.StatusNFSe CancelarNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
 
             XmlDocument xml = GerarXmlCancelamento(nfse, certificado);                        
@@ -35,7 +35,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return retorno;
         }
 
-        public XmlDocument GerarXmlCancelamento(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public XmlDocument GerarXmlCancelamento(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             pedCancelaNFSe pedCancelaNFSe = new pedCancelaNFSe();
             
@@ -55,7 +55,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return xmlDocumentoFiscal;
         }
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoCancelamentoNFSe(XmlDocument xmlRetorno, Entidades.NFSe.IXVARO_NFSe nfse)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoCancelamentoNFSe(XmlDocument xmlRetorno, Entidades.NFSe.GRS_NFSe nfse)
         {
             SelreNex.Dominio.Enumerados.StatusNFSe statusRetorno = SelreNex.Dominio.Enumerados.StatusNFSe.Aguardando;
 

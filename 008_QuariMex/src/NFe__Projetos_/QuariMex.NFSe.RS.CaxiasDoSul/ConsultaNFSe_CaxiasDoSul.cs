@@ -14,10 +14,10 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 {
     public class ConsultaNFSe_CaxiasDoSul : IConsultaNFSe
     {
-        IRepositorio<Entidades.NFSe.IXVARO_NFSe> repNFSe = RepositorioFactory<Entidades.NFSe.IXVARO_NFSe>.CriarRepositorio();
+        IRepositorio<Entidades.NFSe.GRS_NFSe> repNFSe = RepositorioFactory<Entidades.NFSe.GRS_NFSe>.CriarRepositorio();
         #region INFSe Members
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultarNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultarNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
 
             XmlDocument xml = GerarXmlConsultaNFSe(nfse, certificado);            
@@ -34,7 +34,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return retorno;
         }
 
-        public XmlDocument GerarXmlConsultaNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public XmlDocument GerarXmlConsultaNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             pedConsultaTrans pedConsultaTrans = new pedConsultaTrans();
             
@@ -54,7 +54,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return xmlDocumentoFiscal;
         }
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaNFSe(XmlDocument xmlRetorno, Entidades.NFSe.IXVARO_NFSe nfse)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaNFSe(XmlDocument xmlRetorno, Entidades.NFSe.GRS_NFSe nfse)
         {
             SelreNex.Dominio.Enumerados.StatusNFSe statusRetorno = SelreNex.Dominio.Enumerados.StatusNFSe.Aguardando;
 
@@ -95,7 +95,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return statusRetorno;
         }
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultarLoteNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultarLoteNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             XmlDocument xmlRemessaNFSe = GerarXmlConsultaLote(nfse, certificado);
             int idCidade = nfse.Prest_Cod_Ibge_Cidade.Value;
@@ -118,7 +118,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
         /// </summary>
         /// <param name="xmlRetorno">XML de retorno do processamento da nota fiscal.</param>
         /// <returns>Retorna o status do arquivo.</returns>
-        private SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaLote(XmlDocument xmlRetorno, Entidades.NFSe.IXVARO_NFSe nfse)
+        private SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaLote(XmlDocument xmlRetorno, Entidades.NFSe.GRS_NFSe nfse)
         {
             SelreNex.Dominio.Enumerados.StatusNFSe statusRetorno = SelreNex.Dominio.Enumerados.StatusNFSe.Aguardando;
             if (xmlRetorno.GetElementsByTagName("return").Count > 0)
@@ -178,7 +178,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return statusRetorno;
         }
 
-        private XmlDocument GerarXmlConsultaLote(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        private XmlDocument GerarXmlConsultaLote(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             pedidoStatusLote pedStatusLoteRPS = new pedidoStatusLote();
             
@@ -198,7 +198,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return xmlDocumentoFiscal;
         }
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultaStatusNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ConsultaStatusNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
 
             XmlDocument xml = GerarXmlConsultaStatusNFSe(nfse, certificado);
@@ -219,7 +219,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 
         }
 
-        private XmlDocument GerarXmlConsultaStatusNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        private XmlDocument GerarXmlConsultaStatusNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             pedConsultaTrans pedConsultaTrans = new pedConsultaTrans();
             
@@ -238,7 +238,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return xmlDocumentoFiscal;
         }
 
-        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaStatusNFSe(XmlDocument xmlRetorno, Entidades.NFSe.IXVARO_NFSe nfse)
+        public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoConsultaStatusNFSe(XmlDocument xmlRetorno, Entidades.NFSe.GRS_NFSe nfse)
         {
             SelreNex.Dominio.Enumerados.StatusNFSe statusRetorno = SelreNex.Dominio.Enumerados.StatusNFSe.Aguardando;       
 
@@ -291,7 +291,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 
         #region IBaixarPDF Members
 
-        public string BaixarPDFNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public string BaixarPDFNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             XmlDocument xmlRemessaNFSe = GerarXmlBaixarPDFNFSe(nfse, certificado);
             int idCidade = nfse.Prest_Cod_Ibge_Cidade.Value;
@@ -310,7 +310,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return retornoPDF;
         }
 
-        private XmlDocument GerarXmlBaixarPDFNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+        private XmlDocument GerarXmlBaixarPDFNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
         {
             pedidoNFSePDF pedNFSePDF = new pedidoNFSePDF();
             
@@ -332,7 +332,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return xmlDocumentoFiscal;
         }
 
-        public string ProcessarRetornoBaixarPDFNFSe(XmlDocument xmlRetorno, Entidades.NFSe.IXVARO_NFSe nfse) 
+        public string ProcessarRetornoBaixarPDFNFSe(XmlDocument xmlRetorno, Entidades.NFSe.GRS_NFSe nfse) 
         {
             if (xmlRetorno.GetElementsByTagName("return").Count > 0)
             {
@@ -355,7 +355,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
                 return string.Empty;
         }
 
-        private string SalvarPDF_NFSe(string strPDF64btis, Entidades.NFSe.IXVARO_NFSe nfse)
+        private string SalvarPDF_NFSe(string strPDF64btis, Entidades.NFSe.GRS_NFSe nfse)
         {
             string Caminho_Local = Assembly.GetExecutingAssembly().Location;
             Caminho_Local = Path.GetDirectoryName(Caminho_Local);
@@ -387,7 +387,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 
         #region IImprimirNFSe Members
 
-        public string IprimirPDFNFSe(Entidades.NFSe.IXVARO_NFSe nfse)
+        public string IprimirPDFNFSe(Entidades.NFSe.GRS_NFSe nfse)
         {
             throw new NotImplementedException("Método de impressão não disponível para Caxias do Sul, utilize o método 'BaixarPDFNFSe'");
         }

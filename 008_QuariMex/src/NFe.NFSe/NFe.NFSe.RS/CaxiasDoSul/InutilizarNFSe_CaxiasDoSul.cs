@@ -15,9 +15,9 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 {
     public class InutilizarNFSe_CaxiasDoSul : IInutilizaNFSe
     {
-        IRepositorio<IXVARO_NFSe> repNFSe = RepositorioFactory<IXVARO_NFSe>.CriarRepositorio();
+        IRepositorio<GRS_NFSe> repNFSe = RepositorioFactory<GRS_NFSe>.CriarRepositorio();
 
-        public StatusNFSe InutilizarNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public StatusNFSe InutilizarNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             var xml = GerarXmlInutilizacao(nfse, certificado);
 
@@ -35,7 +35,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return ProcessarRetornoInutilizacaoNFSe(xmlRetorno, nfse);
         }
 
-        public XmlDocument GerarXmlInutilizacao(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public XmlDocument GerarXmlInutilizacao(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             var solicitacaoInutilizacao = new solicitacaoInutilizacao();
             solicitacaoInutilizacao.cnpjContribuinte = nfse.Prest_Cnpj;
@@ -51,7 +51,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
 
             solicitacaoInutilizacao.numerosInutilizados = lstnumerosInutilizados.ToArray();
 
-            solicitacaoInutilizacao.numeroSolicitacao = nfse.Id_Ixvaro_Nfse.ToString();
+            solicitacaoInutilizacao.numeroSolicitacao = nfse.Id_Grs_Nfse.ToString();
             XmlDocument doc = Serializacao.Serializar(solicitacaoInutilizacao, "http://www.portalfiscal.inf.br/nfe");
 
             string tagAssinatura = "solicitacaoInutilizacao";
@@ -66,7 +66,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             return doc;
         }
 
-        public StatusNFSe ProcessarRetornoInutilizacaoNFSe(XmlDocument xmlRetorno, IXVARO_NFSe nfse)
+        public StatusNFSe ProcessarRetornoInutilizacaoNFSe(XmlDocument xmlRetorno, GRS_NFSe nfse)
         {
             StatusNFSe statusNFSe = StatusNFSe.Aguardando;
 

@@ -19,7 +19,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
     {
         IRepositorio<Lansazo.Framework.Util.IEntidade> repositorio = RepositorioFactory<Lansazo.Framework.Util.IEntidade>.CriarRepositorio();
 
-        public StatusNFSe EnviarNFSe(IXVARO_NFSe ixvaroNFSe, X509Certificate2 certificado)
+        public StatusNFSe EnviarNFSe(GRS_NFSe ixvaroNFSe, X509Certificate2 certificado)
         {
             XmlDocument doc = GerarXML(ixvaroNFSe, certificado);
 
@@ -42,7 +42,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return ProcessarRetorno(xmlRetorno, ixvaroNFSe);
         }
 
-        private StatusNFSe ProcessarRetorno(XmlDocument xmlRetorno, IXVARO_NFSe ixvaroNFSe)
+        private StatusNFSe ProcessarRetorno(XmlDocument xmlRetorno, GRS_NFSe ixvaroNFSe)
         {
             StatusNFSe statusNFSe = StatusNFSe.LoteRejeitado;
 
@@ -70,7 +70,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return statusNFSe;
         }
 
-        private XmlDocument GerarXML(IXVARO_NFSe ixvaroNFSe, X509Certificate2 certificado)
+        private XmlDocument GerarXML(GRS_NFSe ixvaroNFSe, X509Certificate2 certificado)
         {
             string cnpj = ixvaroNFSe.Prest_Cnpj;
 
@@ -190,7 +190,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             if (nfseNaoTributadas.Contains(ixvaroNFSe.Codigo_NOP.ToString()))
                 isNotributado = true;
 
-            foreach (IXVARO_NFSe_Item item in ixvaroNFSe.Itens)
+            foreach (GRS_NFSe_Item item in ixvaroNFSe.Itens)
             {
                 if (!string.IsNullOrEmpty(discriminacao))
                     discriminacao += " - ";

@@ -7,7 +7,6 @@ using System.Linq;
 
 using QuariMex.Entidades;
 using QuariMex.Entidades.NFSe;
-using QuariMex.Entidades.NFe;
 using QuariMex.Util;
 
 using SelreNex.Dominio;
@@ -19,7 +18,6 @@ using Lansazo.Framework.Repositorio;
 using Lansazo.Framework.Util;
 
 using QuariMex.NFSe.Schemas.SchemaPassoFundo;
-using QuariMex.Repositorio;
 
 using Microsoft.Reporting.WinForms;
 using System.IO;
@@ -32,12 +30,12 @@ namespace QuariMex.NFSe.RS.PassoFundo
 {
     public class ConsultaNFSe_PassoFundo : IConsultaNFSe
     {
-        private IRepositorio<IXVARO_NFSe> repNFSe = RepositorioFactory<IXVARO_NFSe>.CriarRepositorio();
+        private IRepositorio<GRS_NFSe> repNFSe = RepositorioFactory<GRS_NFSe>.CriarRepositorio();
         private IRepositorio<IEntidade> repositorio = RepositorioFactory<IEntidade>.CriarRepositorio();
 
         #region ConsultaLoteNFSe
 
-        public StatusNFSe ConsultarLoteNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public StatusNFSe ConsultarLoteNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             //Gerar XML do envio da consulta do lote
             XmlDocument xmlEnvio = this.GerarXmlConsultaLote(nfse, certificado);
@@ -55,7 +53,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         }
 
-        private StatusNFSe ProcessarRetornoConsultaLote(XmlDocument xmlRetorno, IXVARO_NFSe nfse)
+        private StatusNFSe ProcessarRetornoConsultaLote(XmlDocument xmlRetorno, GRS_NFSe nfse)
         {
             StatusNFSe retorno = StatusNFSe.Aguardando;
             if (xmlRetorno.GetElementsByTagName("ns:return").Count > 0)
@@ -110,7 +108,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         }
 
-        private XmlDocument GerarXmlConsultaLote(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        private XmlDocument GerarXmlConsultaLote(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             var envio = new ConsultarSituacaoLoteRpsEnvio();
             envio.Prestador = new tcIdentificacaoPrestador();
@@ -126,7 +124,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         #region ConsultarNFSe
 
-        public StatusNFSe ConsultarNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public StatusNFSe ConsultarNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             //Gerar XML do envio da consulta
             XmlDocument xmlEnvio = this.GerarXmlConsultaNFSe(nfse, certificado);
@@ -148,7 +146,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         }
 
-        public XmlDocument GerarXmlConsultaNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public XmlDocument GerarXmlConsultaNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             var envio = new ConsultarNfseRpsEnvio();
             envio.IdentificacaoRps = new tcIdentificacaoRps();
@@ -164,7 +162,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return xmlEnvio;
         }
 
-        public StatusNFSe ProcessarRetornoConsultaNFSe(XmlDocument xmlRetorno, IXVARO_NFSe nfse)
+        public StatusNFSe ProcessarRetornoConsultaNFSe(XmlDocument xmlRetorno, GRS_NFSe nfse)
         {
             StatusNFSe retorno = StatusNFSe.Aguardando;
             if (xmlRetorno.GetElementsByTagName("ns:return").Count > 0)
@@ -213,7 +211,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         #region ConsultaStatusNFSe
 
-        public StatusNFSe ConsultaStatusNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public StatusNFSe ConsultaStatusNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             //Gerar XML do envio da consulta
             XmlDocument xmlEnvio = this.GerarXmlConsultaStatusNFSe(nfse, certificado);
@@ -231,7 +229,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         }
 
-        public XmlDocument GerarXmlConsultaStatusNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public XmlDocument GerarXmlConsultaStatusNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             var envio = new ConsultarNfseEnvio();
             envio.NumeroNfse = nfse.Numero_NFSe.ToString();
@@ -262,7 +260,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return xmlEnvio;
         }
 
-        private StatusNFSe ProcessarRetornoConsultaStatusNFSe(XmlDocument xmlRetorno, IXVARO_NFSe nfse)
+        private StatusNFSe ProcessarRetornoConsultaStatusNFSe(XmlDocument xmlRetorno, GRS_NFSe nfse)
         {
             StatusNFSe retorno = StatusNFSe.Aguardando;
             if (xmlRetorno.GetElementsByTagName("ns:return").Count > 0)
@@ -311,7 +309,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
         #region BaixarPDFNFSe
 
-        public string BaixarPDFNFSe(IXVARO_NFSe nfse, X509Certificate2 certificado)
+        public string BaixarPDFNFSe(GRS_NFSe nfse, X509Certificate2 certificado)
         {
             throw new NotImplementedException("Método não disponível para Passo Fundo");
         }
@@ -365,7 +363,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return desc;
         }
 
-        private string SalvarPDF_NFSe(string strPDF64btis, IXVARO_NFSe nfse)
+        private string SalvarPDF_NFSe(string strPDF64btis, GRS_NFSe nfse)
         {
             string rootPatch = Assembly.GetExecutingAssembly().Location;
             rootPatch = Path.GetDirectoryName(rootPatch);
@@ -392,7 +390,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return destinoPDF;
         }
 
-        public string IprimirPDFNFSe(IXVARO_NFSe nfse)
+        public string IprimirPDFNFSe(GRS_NFSe nfse)
         {
             var rpsPDF = new MV_RPS_PassoFundo();
             rpsPDF.DataHoraEmissaoNFSe = nfse.Data_Hora_Emissao.Value.ToString("dd/MM/yyyy") + " às " + nfse.Data_Hora_Emissao.Value.ToString("HH:mm:ss");
@@ -491,7 +489,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return GerarPDF(listaRps, nfse);
         }
 
-        private string GerarPDF(List<MV_RPS_PassoFundo> lista, IXVARO_NFSe nfse)
+        private string GerarPDF(List<MV_RPS_PassoFundo> lista, GRS_NFSe nfse)
         {
             var rp = new Microsoft.Reporting.WinForms.ReportViewer();
 
@@ -521,7 +519,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
             return SalvarPDF_NFSe(msRps, nfse);
         }
 
-        private string SalvarPDF_NFSe(MemoryStream msRps, IXVARO_NFSe nfse)
+        private string SalvarPDF_NFSe(MemoryStream msRps, GRS_NFSe nfse)
         {
             string rootPatch = Assembly.GetExecutingAssembly().Location;
             rootPatch = Path.GetDirectoryName(rootPatch);

@@ -7,7 +7,6 @@ using System.Xml;
 using SelreNex.Dominio.Util;
 
 using QuariMex.Entidades.NFSe;
-using QuariMex.Entidades.Enumerados;
 
 using Lansazo.Framework.Repositorio;
 
@@ -18,11 +17,11 @@ namespace QuariMex.NFSe.RS.PassoFundo
 {
 	public class CancelarNFSe_PassoFundo : ICancelaNFSe
 	{
-		private IRepositorio<IXVARO_NFSe> repNFSe = RepositorioFactory<IXVARO_NFSe>.CriarRepositorio();
+		private IRepositorio<GRS_NFSe> repNFSe = RepositorioFactory<GRS_NFSe>.CriarRepositorio();
 
 		#region ICancelaNFSe Members
 
-		public SelreNex.Dominio.Enumerados.StatusNFSe CancelarNFSe(Entidades.NFSe.IXVARO_NFSe nfse, X509Certificate2 certificado)
+		public SelreNex.Dominio.Enumerados.StatusNFSe CancelarNFSe(Entidades.NFSe.GRS_NFSe nfse, X509Certificate2 certificado)
 		{
 			XmlDocument xmlEnvio = GerarXmlCancelamento(nfse, certificado);
 
@@ -43,7 +42,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
 		#endregion
 
-		public XmlDocument GerarXmlCancelamento(IXVARO_NFSe nfse, X509Certificate2 certificado)
+		public XmlDocument GerarXmlCancelamento(GRS_NFSe nfse, X509Certificate2 certificado)
 		{
 			Schemas.SchemaPassoFundo.CancelarNfseEnvio envio = new Schemas.SchemaPassoFundo.CancelarNfseEnvio();
 			envio.Pedido = new QuariMex.NFSe.Schemas.SchemaPassoFundo.tcPedidoCancelamento();
@@ -76,7 +75,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 			return xmlNfse;
 		}
 
-		public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoCancelamentoNFSe(XmlDocument xmlRetorno, IXVARO_NFSe nfse)
+		public SelreNex.Dominio.Enumerados.StatusNFSe ProcessarRetornoCancelamentoNFSe(XmlDocument xmlRetorno, GRS_NFSe nfse)
 		{
 			SelreNex.Dominio.Enumerados.StatusNFSe status = SelreNex.Dominio.Enumerados.StatusNFSe.Aguardando;
 

@@ -111,7 +111,7 @@ namespace SelreNex.Dominio.BO
             return arquivo;
         }
         
-        public static string SalvarXMLNFSe(XmlDocument xml, IXVARO_NFSe nfse, Tipo_Prefixo_Arquivo_NFSe tpPrefixo)
+        public static string SalvarXMLNFSe(XmlDocument xml, GRS_NFSe nfse, Tipo_Prefixo_Arquivo_NFSe tpPrefixo)
         {
             string basedir = Assembly.GetExecutingAssembly().Location;
             basedir = System.IO.Path.GetDirectoryName(basedir);
