@@ -19,6 +19,7 @@ namespace SefazLocal
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly BaseSefaz _base = new BaseSefaz();
+        private readonly ServicosAdicionais _adicionais = new ServicosAdicionais(); // MDF-e e NFS-e municipais
 
         public int Porta { get; private set; }
 
@@ -75,6 +76,9 @@ namespace SefazLocal
                 Enviar(contexto.Response, 500, Falha("XML mal formado: " + ex.Message));
                 return;
             }
+
+            if (_adicionais.Atender(envelope, contexto.Response))
+                return;
 
             var dados = envelope.SelectSingleNode("//*[local-name()='nfeDadosMsg']/*") as XmlElement;
             if (dados == null)
