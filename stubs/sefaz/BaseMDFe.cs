@@ -41,7 +41,7 @@ namespace SefazLocal
                 return retorno("215", "Rejeição: Falha no schema XML");
             if (!ServicosAdicionais.AssinaturasValidas(doc.DocumentElement, id))
                 return retorno("297", "Rejeição: Assinatura difere do calculado");
-            if (!DigitoValido(chave))
+            if (!BaseSefaz.DigitoValido(chave))
                 return retorno("253", "Rejeição: Digito Verificador da chave de acesso composta invalida");
 
             string dhEmi = ide("dhEmi") ?? "";
@@ -62,20 +62,6 @@ namespace SefazLocal
             XElement ret = retorno("103", "Arquivo recebido com sucesso");
             ret.Add(E("infRec", E("nRec", manifesto.Recibo), E("dhRecbto", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz")), E("tMed", "1")));
             return ret;
-        }
-
-        private static bool DigitoValido(string chave)
-        {
-            if (chave == null || chave.Length != 44 || !chave.All(char.IsDigit))
-                return false;
-            int soma = 0, peso = 2;
-            for (int i = 42; i >= 0; i--)
-            {
-                soma += (chave[i] - '0') * peso;
-                peso = peso == 9 ? 2 : peso + 1;
-            }
-            int resto = soma % 11;
-            return (resto < 2 ? 0 : 11 - resto) == chave[43] - '0';
         }
 
         private static XElement E(string nome, params object[] conteudo)

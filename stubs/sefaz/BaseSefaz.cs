@@ -424,7 +424,7 @@ namespace SefazLocal
         }
 
         /// <summary>Dígito módulo 11 da chave de 44 posições (pesos 2 a 9 da direita; resto 0 ou 1 dá 0).</summary>
-        private static bool DigitoValido(string chave)
+        internal static bool DigitoValido(string chave)
         {
             if (chave == null || chave.Length != 44 || !chave.All(char.IsDigit))
                 return false;

@@ -26,24 +26,7 @@ namespace SelreNex.Dominio.Util
             if (string.IsNullOrEmpty(id))
                 throw new Exception(string.Format("A tag {0} não possui o atributo Id.", refTag));
 
-            var signedXml = new SignedXml(xml);
-            signedXml.SigningKey = certificado.GetRSAPrivateKey();
-            signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
-            signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
-
-            var referencia = new Reference("#" + id);
-            referencia.DigestMethod = SignedXml.XmlDsigSHA1Url;
-            referencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
-            referencia.AddTransform(new XmlDsigC14NTransform());
-            signedXml.AddReference(referencia);
-
-            var keyInfo = new KeyInfo();
-            keyInfo.AddClause(new KeyInfoX509Data(certificado));
-            signedXml.KeyInfo = keyInfo;
-
-            signedXml.ComputeSignature();
-
-            return (XmlElement)xml.ImportNode(signedXml.GetXml(), true);
+            return Assinar(xml, "#" + id, certificado);
         }
 
         public static XmlElement AssinarXmlNFSe(XmlDocument xml, string refTag, X509Certificate2 certificado)
@@ -65,13 +48,20 @@ namespace SelreNex.Dominio.Util
                 throw new Exception(string.Format("A tag {0} não foi localizada no XML a ser assinado.", refTag));
 
             string id = assinado.HasAttribute("Id") ? assinado.GetAttribute("Id") : assinado.GetAttribute("id");
-            XmlDocument xml = elemento.OwnerDocument;
+            return Assinar(elemento.OwnerDocument, string.IsNullOrEmpty(id) ? "" : "#" + id, certificado);
+        }
+
+        /// <summary>
+        /// Assinatura envelopada da referência uri (transformações enveloped-signature e C14N, RSA-SHA1, KeyInfo com o certificado).
+        /// </summary>
+        private static XmlElement Assinar(XmlDocument xml, string uri, X509Certificate2 certificado)
+        {
             var signedXml = new SignedXml(xml);
             signedXml.SigningKey = certificado.GetRSAPrivateKey();
             signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
             signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
 
-            var referencia = new Reference(string.IsNullOrEmpty(id) ? "" : "#" + id);
+            var referencia = new Reference(uri);
             referencia.DigestMethod = SignedXml.XmlDsigSHA1Url;
             referencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
             referencia.AddTransform(new XmlDsigC14NTransform());
@@ -82,6 +72,7 @@ namespace SelreNex.Dominio.Util
             signedXml.KeyInfo = keyInfo;
 
             signedXml.ComputeSignature();
+
             return (XmlElement)xml.ImportNode(signedXml.GetXml(), true);
         }
     }
