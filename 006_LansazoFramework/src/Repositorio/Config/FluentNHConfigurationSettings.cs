@@ -10,6 +10,7 @@ using Lansazo.Framework.Conexao;
 using Lansazo.Framework.Util;
 using System.Configuration;
 using Lansazo.Domain.Enumeracoes;
+using FileLog = LorbeDex.FileLogPelvotia;
 
 namespace Lansazo.Framework.Repositorio.Config
 {
@@ -194,7 +195,7 @@ namespace Lansazo.Framework.Repositorio.Config
                                                  , conexaoModel.IpServidor, conexaoModel.NomeDatabase,
                                                  conexaoModel.UsuarioBancoDados, conexaoModel.SenhaBancoDados);
 
-            return PostgreSQLConfiguration.PostgreSQL82
+            return PostgreSQLConfiguration.PostgreSQL83
                 .ConnectionString(connectionString);
         }
 
