@@ -27,7 +27,9 @@ namespace QuariMex.Util
             string erros = string.Empty;
             config.ValidationEventHandler += (s, e) => erros += e.Message + Environment.NewLine;
 
-            using (XmlReader leitor = XmlReader.Create(arquivo, config))
+            // pelo FileStream: o caminho de ProcessadorRegistros tem '\', que XmlReader.Create(string) leria como URI
+            using (var fluxo = File.OpenRead(arquivo))
+            using (XmlReader leitor = XmlReader.Create(fluxo, config))
                 while (leitor.Read()) { }
 
             if (erros.Length > 0)
