@@ -4,7 +4,7 @@ using QuariMex.BO;
 using QuariMex.Entidades;
 using SelreNex.Dominio.Enumerados;
 using Testes.LansazoFramework;
-using Testes.QuariMexNFSe;
+using Testes.QuariMexNFe;
 using Xunit;
 
 namespace Testes.QuariMexMDFe
@@ -28,7 +28,8 @@ namespace Testes.QuariMexMDFe
 
         private static MDFe Transmitir(int numero, NHibernate.ISessionFactory fabrica)
         {
-            var certificado = ServicosLocais.Preparar();
+            Sefaz.Servidor();
+            var certificado = Sefaz.Certificado();
             var mdfe = NovoMDFe(numero);
             using (var s = fabrica.OpenSession())
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using Lansazo.Framework.Repositorio;
 using QuariMex.Entidades.NFSe;
 using QuariMex.NFSe;
@@ -7,6 +8,7 @@ using QuariMex.NFSe.RS.CaxiasDoSul;
 using QuariMex.NFSe.RS.PassoFundo;
 using SelreNex.Dominio.Enumerados;
 using Testes.LansazoFramework;
+using Testes.QuariMexNFe;
 using Xunit;
 
 namespace Testes.QuariMexNFSe
@@ -14,6 +16,13 @@ namespace Testes.QuariMexNFSe
     public class NFSeTestes
     {
         private static readonly Random Sorteio = new Random();
+
+        /// <summary>Sobe o SefazLocal do passo 6, que também atende as prefeituras, e devolve o certificado de teste</summary>
+        private static X509Certificate2 Certificado()
+        {
+            Sefaz.Servidor();
+            return Sefaz.Certificado();
+        }
 
         /// <summary>NFS-e gravada, com um serviço (e uma parcela) e número sorteado</summary>
         internal static GRS_NFSe NovaNFSe(int codIbgeCidade, int numero = 0)
@@ -46,7 +55,7 @@ namespace Testes.QuariMexNFSe
         [Fact]
         public void Caxias_do_Sul_envia_consulta_e_cancela_a_NFSe()
         {
-            var certificado = ServicosLocais.Preparar();
+            var certificado = Certificado();
             var nfse = NovaNFSe(NFSe_WebServices.CaxiasDoSul);
             var consulta = new ConsultaNFSe_CaxiasDoSul();
 
@@ -70,7 +79,7 @@ namespace Testes.QuariMexNFSe
         [Fact]
         public void Caxias_do_Sul_inutiliza_um_numero_e_uma_faixa()
         {
-            var certificado = ServicosLocais.Preparar();
+            var certificado = Certificado();
             var nfse = NovaNFSe(NFSe_WebServices.CaxiasDoSul);
             int numero = nfse.Numero_NFSe.Value;
             var inutilizar = new InutilizarNFSe_CaxiasDoSul();
@@ -95,7 +104,7 @@ namespace Testes.QuariMexNFSe
         [Fact]
         public void Passo_Fundo_envia_consulta_lote_RPS_e_numero_e_cancela_a_NFSe()
         {
-            var certificado = ServicosLocais.Preparar();
+            var certificado = Certificado();
             var nfse = NovaNFSe(NFSe_WebServices.PassoFundo);
             int rps = nfse.Numero_NFSe.Value;
             var consulta = new ConsultaNFSe_PassoFundo();
@@ -119,7 +128,7 @@ namespace Testes.QuariMexNFSe
         [Fact]
         public void Recusas_das_prefeituras_voltam_no_status_e_no_motivo()
         {
-            var certificado = ServicosLocais.Preparar();
+            var certificado = Certificado();
 
             var desconhecida = NovaNFSe(NFSe_WebServices.CaxiasDoSul);
             desconhecida.Chave_Documento_Fiscal = "4311222333000181";
