@@ -5,6 +5,8 @@ using System.Threading;
 using Lansazo.Framework.Repositorio;
 using NHibernate;
 using QuariMex.BO;
+using QuariMex.BO.v4;
+using SelreNex.Dominio.BO;
 using SefazLocal;
 using SelreNex.Dominio.Entidades;
 using SelreNex.Dominio.Enumerados;
@@ -94,6 +96,19 @@ namespace Testes.QuariMexNFe
         {
             BancoLansazo.Preparar();
             return RepositorioFactory<NFe>.CriarRepositorio().Salva(nfe);
+        }
+
+        /// <summary>Grava, transmite e consulta o recibo de uma NF-e, como o faturamento faz.</summary>
+        public static NFe EmitirNFe(NFe nfe)
+        {
+            Gravar(nfe);
+            new Envio(Sessao()).TransmitirNFe(nfe, Certificado(), Url(NFe_WebServices.Retorna_URLAutorizacao), "");
+            return new ConsultaReciboNFe(Sessao()).ConsultaReciboNFE(nfe, Certificado(), Url(NFe_WebServices.Retorna_URLAutorizacaoRetorno));
+        }
+
+        public static string UrlNFCe()
+        {
+            return NFCe_WebServices.Retorna_URLAutorizacao(Tipo_Cod_Estados_IBGE.RS, Tipo_AmbienteNFe.Homologacao);
         }
     }
 }

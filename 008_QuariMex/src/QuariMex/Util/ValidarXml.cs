@@ -27,9 +27,7 @@ namespace QuariMex.Util
             string erros = string.Empty;
             config.ValidationEventHandler += (s, e) => erros += e.Message + Environment.NewLine;
 
-            // pelo FileStream: o caminho de ProcessadorRegistros tem '\', que XmlReader.Create(string) leria como URI
-            using (var fluxo = File.OpenRead(arquivo))
-            using (XmlReader leitor = XmlReader.Create(fluxo, config))
+            using (XmlReader leitor = XmlReader.Create(arquivo, config))
                 while (leitor.Read()) { }
 
             if (erros.Length > 0)

@@ -18,7 +18,7 @@ namespace SelreNex.Dominio.BO
             basedir = Path.GetDirectoryName(basedir);
             string subPasta = string.Format("{0}-{1}", selreNex.Ide_DataHoraEmissao.Year,
                                                        selreNex.Ide_DataHoraEmissao.Month.ToString().PadLeft(2, '0'));            
-            string pathArquivoXML = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, 
+            string pathArquivoXML = string.Format("{0}/{1}/{2}/{3}/{4}", basedir, 
                                                                           "XML_NFe", 
                                                                           selreNex.Emit_CNPJ, 
                                                                           subPasta,
@@ -29,7 +29,7 @@ namespace SelreNex.Dominio.BO
                 Directory.CreateDirectory(pathArquivoXML);
 
             string nomeArquivo = string.Format("{0}{1}.xml", tpPrefixo.ToString(), selreNex.Ide_ChaveAcessoNFe);
-            pathArquivoXML = pathArquivoXML + @"\";
+            pathArquivoXML = pathArquivoXML + "/";
             string arquivo = pathArquivoXML + nomeArquivo;
 
             if (File.Exists(arquivo))
@@ -51,13 +51,13 @@ namespace SelreNex.Dominio.BO
             string basedir = Assembly.GetExecutingAssembly().Location;
             basedir = Path.GetDirectoryName(basedir);
             
-            string pathArquivoXML = string.Format(@"{0}\{1}", basedir,"XML_NFe");
+            string pathArquivoXML = string.Format("{0}/{1}", basedir,"XML_NFe");
             
             if (!Directory.Exists(pathArquivoXML))
                 Directory.CreateDirectory(pathArquivoXML);
 
             string arquivoName = string.Format("{0}.xml", nomeArquivo);
-            pathArquivoXML = pathArquivoXML + @"\";
+            pathArquivoXML = pathArquivoXML + "/";
             string arquivo = pathArquivoXML + arquivoName;
             
 
@@ -82,7 +82,7 @@ namespace SelreNex.Dominio.BO
             basedir = Path.GetDirectoryName(basedir);
             string subPasta = string.Format("{0}-{1}", nfe.Ide_DataHoraEmissao.Year,
                                                                       nfe.Ide_DataHoraEmissao.Month.ToString().PadLeft(2, '0'));
-            string pathArquivoXML = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, 
+            string pathArquivoXML = string.Format("{0}/{1}/{2}/{3}/{4}", basedir, 
                                                                           "XML_SAT",
                                                                           nfe.Emit_CNPJ,
                                                                           subPasta, 
@@ -94,7 +94,7 @@ namespace SelreNex.Dominio.BO
 
             string nomeArquivo = string.Format("{0}{1}.xml", tpPrefixo.ToString(), nfe.Chave);
             
-            pathArquivoXML = pathArquivoXML + @"\";
+            pathArquivoXML = pathArquivoXML + "/";
             string arquivo = pathArquivoXML + nomeArquivo;
 
             if (File.Exists(arquivo))
@@ -118,7 +118,7 @@ namespace SelreNex.Dominio.BO
 
             string subPasta = string.Format("{0}-{1}", nfse.Data_Hora_Emissao.Value.Year,
                                                        nfse.Data_Hora_Emissao.Value.Month.ToString().PadLeft(2, '0'));
-            string pathArquivoXML = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, 
+            string pathArquivoXML = string.Format("{0}/{1}/{2}/{3}/{4}", basedir, 
                                                                           "XML_NFSe",
                                                                           nfse.Prest_Cnpj, 
                                                                           subPasta,
@@ -129,7 +129,7 @@ namespace SelreNex.Dominio.BO
                 Directory.CreateDirectory(pathArquivoXML);
 
             string nomeArquivo = string.Format("{0}{1}.xml", tpPrefixo.ToString(), nfse.Chave_Documento_Fiscal);
-            pathArquivoXML = pathArquivoXML + @"\";
+            pathArquivoXML = pathArquivoXML + "/";
             string arquivo = pathArquivoXML + nomeArquivo;
             
 
