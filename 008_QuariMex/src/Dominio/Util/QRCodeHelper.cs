@@ -122,6 +122,24 @@ namespace SelreNex.Dominio.Util
             return new MemoryStream(GerarImagemQrCode(valor, 300, 300));
         }
 
+        /// <summary>
+        /// Grava a imagem do QR Code da nota na pasta dos XML dela (XML_NFe\CNPJ\ano-mês\chave, como o
+        /// ProcessadorRegistros) e devolve o caminho do arquivo.
+        /// </summary>
+        public string RetornaCaminhoImagemQRCode(NFe nfe)
+        {
+            string basedir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string subPasta = string.Format("{0}-{1}", nfe.Ide_DataHoraEmissao.Year, nfe.Ide_DataHoraEmissao.Month.ToString().PadLeft(2, '0'));
+            string pasta = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, "XML_NFe", nfe.Emit_CNPJ, subPasta, nfe.Ide_ChaveAcessoNFe);
+            if (!Directory.Exists(pasta))
+                Directory.CreateDirectory(pasta);
+
+            string arquivo = string.Format(@"{0}\qrcode_{1}.png", pasta, nfe.Ide_ChaveAcessoNFe);
+            using (MemoryStream ms = GerarQRCodeImpressaoPDF(nfe, false))
+                File.WriteAllBytes(arquivo, ms.ToArray());
+            return arquivo;
+        }
+
         private static string ParaHexadecimal(byte[] dados)
         {
             return BitConverter.ToString(dados).Replace("-", string.Empty).ToUpperInvariant();

@@ -1,5 +1,5 @@
 using Lansazo.Dominio.Entidades;
-using Lansazo.Framework.Util;
+using EnumHelper = ERP.API.Framework.Util.EnumHelper;
 using MelreDor.Termicas.Generica;
 
 namespace MelreDor.Termicas

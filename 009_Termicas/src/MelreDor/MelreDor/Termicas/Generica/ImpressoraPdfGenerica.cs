@@ -16,6 +16,8 @@ using System.Text.RegularExpressions;
 using BarcodeLib;
 using Lansazo.Util;
 using System.Linq;
+using FileLog = LorbeDex.FileLogPelvotia;
+using TipoAmbiente_NFe = SelreNex.Dominio.Enumerados.Tipo_AmbienteNFe;
 
 namespace MelreDor.Termicas.Generica
 {
