@@ -21,10 +21,11 @@ namespace BarcodeLib
 
         public Image Encode(TYPE iType, string StringToEncode, int Width, int Height)
         {
+            // Margem de 10 modulos (zona de silencio do Code 128): sem ela um leitor nao acha o inicio das barras.
             var escritor = new BarcodeWriter
             {
                 Format = BarcodeFormat.CODE_128,
-                Options = new EncodingOptions { Width = Width, Height = Height, Margin = 0, PureBarcode = true }
+                Options = new EncodingOptions { Width = Width, Height = Height, Margin = 10, PureBarcode = true }
             };
             escritor.Options.Hints[EncodeHintType.CODE128_FORCE_CODESET_B] = true;
             return escritor.Write(StringToEncode);

@@ -119,7 +119,12 @@ namespace SelreNex.Dominio.Util
         public MemoryStream GerarQRCodeImpressaoPDF(NFe nfe, bool cancelamento)
         {
             string valor = string.IsNullOrEmpty(nfe.Valor_QrCode) ? CalcularValorQRCode(nfe, cancelamento) : nfe.Valor_QrCode;
-            return new MemoryStream(GerarImagemQrCode(valor, 300, 300));
+            // expansível: a impressão em PDF grava a imagem convertida no mesmo fluxo
+            var ms = new MemoryStream();
+            byte[] png = GerarImagemQrCode(valor, 300, 300);
+            ms.Write(png, 0, png.Length);
+            ms.Position = 0;
+            return ms;
         }
 
         /// <summary>

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using MelreDor.Termicas;
+using MelreDor.Termicas.Generica;
+using SelreNex.Dominio.Entidades;
+using SelreNex.Dominio.Util;
+using Testes.LansazoFramework;
+using Xunit;
+using ZXing;
+
+namespace Testes.Termicas
+{
+    public class ImpessoraPdfGenericaTestes
+    {
+        [Fact]
+        public void Pdf_da_nfce_e_dos_extratos_do_cfe_traz_os_dados_o_qr_code_e_o_codigo_de_barras()
+        {
+            BancoLansazo.Preparar(); // o modelo de formulario vem do repositorio
+            using (var impressora = new ImpessoraPdfGenerica(""))
+            {
+                var nfce = NotaTermica.NovaNFCe();
+                Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
+                string pdf = Imprimir(nfce, () => impressora.ImprimirNFCe(nfce, "", 1, true, "Consumidor", false, 0, 1));
+                Assert.Contains("DANFE NFC-e", pdf);
+                Assert.Contains("Emi_RazaoSocial: MERCADO EXEMPLO LTDA", pdf);
+                Assert.Contains("Descricao: Produto 2", pdf);
+                Assert.Contains("FormaPagamento: Boleto Bancário", pdf);
+                Assert.Contains(new QRCodeHelper().CalcularValorQRCode(nfce, false), Lidos(pdf));
+
+                var cfe = NotaTermica.NovaNFCe("59");
+                cfe.Valor_QrCode = NotaTermica.ChaveCFe + "|20250110093000|150.00|12345678909|ASSINATURA";
+                pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", false, 0));
+                Assert.Contains("CUPOM FISCAL ELETRÔNICO - SAT", pdf);
+                Assert.Contains("SatChaveConsulta: 3525 0111 2223 3300 0181 5900 0900 0010 0000 1234 5678", pdf);
+                Assert.Equal(new[] { cfe.Valor_QrCode, NotaTermica.ChaveCFe }, Lidos(pdf));
+
+                cfe.Sat_Can_ChaveConsulta = "CFe" + NotaTermica.ChaveCancelamento;
+                pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", true, 0));
+                Assert.Contains("DADOS DO CUPOM FISCAL ELETRÔNICO DE CANCELAMENTO", pdf);
+                Assert.Contains(NotaTermica.ChaveCancelamento, Lidos(pdf));
+            }
+        }
+
+        // Imprime: o PDF fica na pasta da nota e as paginas vao ao PrintDocument, que sem impressora instalada
+        // (como aqui) lanca InvalidPrinterException. Devolve o PDF gravado, com as imagens em Imagens.
+        private string Imprimir(NFe nfe, Func<Retorno_Impressao> imprimir)
+        {
+            string caminho = string.Format("{0}\\XML_NFe\\{1}\\{2:yyyy-MM}\\{3}\\{3}.pdf", Path.GetDirectoryName(typeof(ImpessoraPdfGenerica).Assembly.Location),
+                nfe.Emit_CNPJ, nfe.Ide_DataHoraEmissao, nfe.Ide_ChaveAcessoNFe);
+            File.Delete(caminho);
+            Retorno_Impressao retorno = Retorno_Impressao.Sucesso;
+            Exception erro = Record.Exception(() => retorno = imprimir());
+            Assert.True(erro == null || erro is InvalidPrinterException, Convert.ToString(erro));
+            Assert.Equal(Retorno_Impressao.Sucesso, retorno);
+            _pdf = File.ReadAllBytes(caminho);
+            return Encoding.GetEncoding(1252).GetString(_pdf);
+        }
+
+        private byte[] _pdf;
+
+        // Textos lidos do QR Code e dos codigos de barras (imagens JPEG do PDF)
+        private List<string> Lidos(string pdf)
+        {
+            var leitor = new BarcodeReader();
+            leitor.Options.TryHarder = true;
+            return Regex.Matches(pdf, @"/Subtype /Image [^>]*/Length (\d+) >>\nstream\n").Cast<Match>()
+                .Select(m => { using (var imagem = new Bitmap(new MemoryStream(_pdf, m.Index + m.Length, int.Parse(m.Groups[1].Value)))) return leitor.Decode(imagem)?.Text; })
+                .Where(t => t != null).ToList();
+        }
+    }
+}
