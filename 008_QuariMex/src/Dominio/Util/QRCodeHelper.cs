@@ -119,7 +119,30 @@ namespace SelreNex.Dominio.Util
         public MemoryStream GerarQRCodeImpressaoPDF(NFe nfe, bool cancelamento)
         {
             string valor = string.IsNullOrEmpty(nfe.Valor_QrCode) ? CalcularValorQRCode(nfe, cancelamento) : nfe.Valor_QrCode;
-            return new MemoryStream(GerarImagemQrCode(valor, 300, 300));
+            // expansível: a impressão em PDF grava a imagem convertida no mesmo fluxo
+            var ms = new MemoryStream();
+            byte[] png = GerarImagemQrCode(valor, 300, 300);
+            ms.Write(png, 0, png.Length);
+            ms.Position = 0;
+            return ms;
+        }
+
+        /// <summary>
+        /// Grava a imagem do QR Code da nota na pasta dos XML dela (XML_NFe\CNPJ\ano-mês\chave, como o
+        /// ProcessadorRegistros) e devolve o caminho do arquivo.
+        /// </summary>
+        public string RetornaCaminhoImagemQRCode(NFe nfe)
+        {
+            string basedir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string subPasta = string.Format("{0}-{1}", nfe.Ide_DataHoraEmissao.Year, nfe.Ide_DataHoraEmissao.Month.ToString().PadLeft(2, '0'));
+            string pasta = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, "XML_NFe", nfe.Emit_CNPJ, subPasta, nfe.Ide_ChaveAcessoNFe);
+            if (!Directory.Exists(pasta))
+                Directory.CreateDirectory(pasta);
+
+            string arquivo = string.Format(@"{0}\qrcode_{1}.png", pasta, nfe.Ide_ChaveAcessoNFe);
+            using (MemoryStream ms = GerarQRCodeImpressaoPDF(nfe, false))
+                File.WriteAllBytes(arquivo, ms.ToArray());
+            return arquivo;
         }
 
         private static string ParaHexadecimal(byte[] dados)
