@@ -104,7 +104,7 @@ namespace Testes.RegraDeNegocio
         public static FIS_Nop Nop(string codigo, OperacaoNop operacao, FIS_Regra_Tributacao regra)
         {
             var cfop = Rep.Consulta<FIS_Cfop>(x => x.Id_Cfop == codigo.Substring(0, 4)).FirstOrDefault() ?? Salva(new FIS_Cfop { Id_Cfop = codigo.Substring(0, 4), Nome = codigo });
-            return Salva(new FIS_Nop { Codigo_Nop = codigo, Nome = "Venda " + codigo, Ativa = true, Cfop = cfop, Regra_Tributacao = regra, Operacao_Nop = operacao, Incide_Pis = true, Incide_Cofins = true, Situacao_Tributaria_Pis = Pis, Aliquota_Pis = 1.65m, Situacao_Tributaria_Cofins = Cofins, Aliquota_Cofins = 7.6m });
+            return Salva(new FIS_Nop { Codigo_Nop = codigo, Nome = "Venda " + codigo, Ativa = true, Movimenta_Estoque = true, Cfop = cfop, Regra_Tributacao = regra, Operacao_Nop = operacao, Incide_Pis = true, Incide_Cofins = true, Situacao_Tributaria_Pis = Pis, Aliquota_Pis = 1.65m, Situacao_Tributaria_Cofins = Cofins, Aliquota_Cofins = 7.6m });
         }
 
         /// <summary>Produto com a variação 1</summary>

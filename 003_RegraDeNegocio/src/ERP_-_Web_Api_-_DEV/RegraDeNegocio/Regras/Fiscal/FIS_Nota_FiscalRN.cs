@@ -277,10 +277,10 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 itemNota.Mva = item.Mva;
                 itemNota.Numero_Serie = string.Empty;
                 itemNota.Produto = item.Produto_Variacao.Produto;
-                itemNota.Quantidade_Primaria = Math.Round(item.Quantidade_Comercial, 3);
-                itemNota.Quantidade_Secundaria = Math.Round(item.Quantidade_Tributavel, 3);
-                itemNota.Sigla_Unidade_Logistica_Primaria = item.Sigla_Unidade_Comercial;
-                itemNota.Sigla_Unidade_Logistica_Secundaria = item.Sigla_Unidade_Tributavel;
+                itemNota.Quantidade_Primaria = Math.Round(item.Quantidade_Tributavel, 3);
+                itemNota.Quantidade_Secundaria = Math.Round(item.Quantidade_Comercial, 3);
+                itemNota.Sigla_Unidade_Logistica_Primaria = item.Sigla_Unidade_Tributavel;
+                itemNota.Sigla_Unidade_Logistica_Secundaria = item.Sigla_Unidade_Comercial;
                 itemNota.Valor_Base_Calculo_Cofins = Math.Round(item.Valor_Bc_Cofins, 2);
                 itemNota.Valor_Base_Calculo_Icms = Math.Round(item.Valor_Bc_Icms, 2);
                 itemNota.Percentual_Red_BC_Icms = Math.Round(item.Percentual_Reducao_Base_Calculo_Icms, 2);
@@ -288,7 +288,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 itemNota.Valor_Base_Calculo_Ipi = Math.Round(item.Valor_Bc_Ipi, 2);
                 itemNota.Valor_Base_Calculo_Pis = Math.Round(item.Valor_Bc_Pis, 2);
                 itemNota.Valor_Cofins = Math.Round(item.Valor_Cofins, 2);
-                itemNota.Valor_Icms = Math.Round(item.Valor_Bc_Icms, 2);
+                itemNota.Valor_Icms = Math.Round(item.Valor_Icms, 2);
                 itemNota.Valor_Ipi = Math.Round(item.Valor_Ipi, 2);
                 itemNota.Valor_Pis = Math.Round(item.Valor_Pis, 2);
                 itemNota.Valor_Unitario = Math.Round(item.Valor_Unitario_Bruto_Comercial, 3);
@@ -296,7 +296,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 itemNota.Valor_Total = Math.Round(item.Valor_Total_Bruto_Tributavel, 2);
                 itemNota.Valor_Total_Desconto = Math.Round(item.Valor_Total_Desconto, 2);
                 itemNota.Valor_Total_Liquido = Math.Round(item.Valor_Total_Liquido_Tributavel, 2);
-                itemNota.Valor_Unitario_Liquido = Math.Round(item.Valor_Total_Liquido_Tributavel, 3);
+                itemNota.Valor_Unitario_Liquido = Math.Round(item.Valor_Unitario_Liquido_Tributavel, 3);
                 itemNota.Percentual_Desconto = 100 - Math.Round(itemNota.Valor_Total_Liquido*100/itemNota.Valor_Total, 3);
                 itemNota.Valor_Total_Tributavel = Math.Round(item.Valor_Total_Liquido_Tributavel, 2);
                 itemNota.Nota_Fiscal = notafiscal;

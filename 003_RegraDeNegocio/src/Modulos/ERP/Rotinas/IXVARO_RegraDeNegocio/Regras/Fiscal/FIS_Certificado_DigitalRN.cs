@@ -36,7 +36,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             var cer = new X509Certificate2();
             if (fil_config.Certificado_Digital != null)
             {
-                cer.Import(fil_config.Certificado_Digital, ERP.API.Framework.Criptografia.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable);
+                cer = new X509Certificate2(fil_config.Certificado_Digital, ERP.API.Framework.Criptografia.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable); // Import nao e suportado no Mono: o certificado e imutavel
                 if (cer != null)
                     return cer;
             }
