@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using ERP.API.Dominio.Entidades.Fiscal;
 using ERP.API.Dominio.Entidades.Logistica;
@@ -61,6 +62,23 @@ namespace Testes.RegraDeNegocio
             item.Valor_Fundo_Pobreza = 0;
             FIS_Item_Nota_FiscalRN.CalcularFundoPobreza(s, item);
             Assert.Equal(0m, item.Valor_Fundo_Pobreza);
+        }
+        [Fact]
+        public void Informacao_complementar_da_nota_so_com_as_configuracoes_da_filial_e_o_texto_do_IBPT()
+        {
+            Mundo.Preparar();
+            var s = Mundo.Rep.RepositorioSession;
+            if (s.Get<ERP.API.Dominio.Entidades.Sistema.SIS_Parametros_Gerais_Sistema>((short)1) == null)
+                Mundo.Salva(new ERP.API.Dominio.Entidades.Sistema.SIS_Parametros_Gerais_Sistema());
+            foreach (var texto in new[] { "Devolucao em 7 dias", "Texto de outra filial" })
+            {
+                var config = Mundo.Salva(new FIS_Informacao_Complementar_Nf_Config { Id_Modelo_Documento_Fiscal = 77, Tipo_Informacao_Adicional = 1, Mensagem = texto });
+                if (texto.StartsWith("Devolucao"))
+                    Mundo.Salva(new FIS_Informacao_Complementar_Nf_Config_Filial { Informacao_Complementar_Nf = config, Filial = Mundo.Filial });
+            }
+            var nota = new FIS_Nota_Fiscal { Filial = Mundo.Filial, Modelo_Documento_Fiscal = new FIS_Modelo_Documento_Fiscal { Id_Modelo_Documento_Fiscal = 77 } };
+            FIS_Informacao_Complementar_Nf_ConfigRN.CriarInformaçãoAdicionalNotaGeral(s, nota, 1, 2, 3, 4);
+            Assert.Equal(new[] { "Devolucao em 7 dias", "VALOR APROXIMADO DOS TRIBUTOS FEDERAIS" }, nota.InformacoesComplementares.Select(x => x.Texto.Substring(0, Math.Min(x.Texto.Length, 38))));
         }
     }
 }

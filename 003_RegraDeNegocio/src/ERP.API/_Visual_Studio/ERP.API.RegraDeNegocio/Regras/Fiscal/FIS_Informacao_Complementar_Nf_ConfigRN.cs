@@ -106,6 +106,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
             foreach (var infoAdicNotaConfig in infoComplementarConfigs)
             {
+                result = false; // cada configuração vale só para as filiais dela
                 var filiaInfoAdc = session.Query<FIS_Informacao_Complementar_Nf_Config_Filial>().Where(x => x.Filial.Id_Filial == notaFiscal.Filial.Id_Filial 
                                                                                                 && x.Informacao_Complementar_Nf.Id_Informacao_Adicional_Nf == infoAdicNotaConfig.Id_Informacao_Adicional_Nf).FirstOrDefault();
                 if (filiaInfoAdc != null)
@@ -214,6 +215,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
             foreach (var infoAdicNotaConfig in infoComplementarConfigs)
             {
+                result = resultProduto = cstInf = false;
                 var filiaInfoAdc = session.Query<FIS_Informacao_Complementar_Nf_Config_Filial>().Where(x => x.Filial.Id_Filial == itemNotaFiscal.Nota_Fiscal.Filial.Id_Filial
                                                                                                 && x.Informacao_Complementar_Nf.Id_Informacao_Adicional_Nf == infoAdicNotaConfig.Id_Informacao_Adicional_Nf).FirstOrDefault();
                 if (filiaInfoAdc != null)
