@@ -36,7 +36,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             var cer = new X509Certificate2();
             if (fil_config.Certificado_Digital != null)
             {
-                cer = new X509Certificate2(fil_config.Certificado_Digital, ERP.API.Framework.Criptografia.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable); // Import nao e suportado no Mono: o certificado e imutavel
+                cer = new X509Certificate2(fil_config.Certificado_Digital, ERP.API.Framework.Criptografia.CriptografiaHelper.DecryptoV(fil_config.Senha_Certificado_Digital), X509KeyStorageFlags.Exportable); // o Import não existe no Mono (certificado imutável)
                 if (cer != null)
                     return cer;
             }
