@@ -82,7 +82,7 @@ namespace Testes.QuariMexNFe
             for (int i = 1; i <= 2; i++)
                 nfe.AdicionarProduto(new NFe_Item
                 {
-                    Prod_Codigo = "P" + i, Prod_Descricao = "PRODUTO " + i, Prod_NCM = "2202.10.00", Prod_CFOP = modelo == "65" ? 5102 : 5102,
+                    Prod_Codigo = "P" + i, Prod_Descricao = "PRODUTO " + i, Prod_NCM = "2202.10.00", Prod_CFOP = 5102,
                     Prod_UnidadeComercial = "UN", Prod_QuantidadeComercial = i, Prod_ValorUnitario = 10.5m,
                     Prod_UnidadeTributavel = "UN", Prod_QuantidadeTributavel = i, Prod_ValorUnitarioTrib = 10.5m,
                     Prod_IndicadorTotal = 1, Prod_IcmsCst = 0, Prod_IpiCST = -1, Prod_PisCst = 99, Prod_CofinsCst = 99
