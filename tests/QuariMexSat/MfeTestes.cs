@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -59,7 +58,7 @@ namespace Testes.QuariMexSat
             RepositorioFactory<NFe>.CriarRepositorio().Salva(nfe);
             var integrador = Integrador("<retEnvEvento><retEvento><infEvento><cStat>135</cStat><xMotivo>Evento registrado</xMotivo></infEvento></retEvento></retEnvEvento>");
 
-            new CancelamentoNFE().SolicitarCancelamento(nfe, "Venda cancelada pelo cliente", new X509Certificate2(Convert.FromBase64String(CertificadoPfx), "teste"),
+            new CancelamentoNFE().SolicitarCancelamento(nfe, "Venda cancelada pelo cliente", Testes.QuariMexNFe.Sefaz.Certificado(),
                 "http://127.0.0.1/NFeRecepcaoEvento4");
 
             var metodo = integrador.Result.Root.Element("Componente").Element("Metodo");
