@@ -31,7 +31,7 @@ namespace Testes.ERPFramework
         {
             lock (typeof(BancoErp))
             {
-                CriarBanco();
+                CriarBanco(Nome);
                 Ativar();
                 typeof(EMP_Empresa).ToString(); // a fábrica só carrega os mapeamentos de assemblies já carregados
                 typeof(SelreNex.Dominio.NFeMap).ToString(); // e os do QuariMex, que o ERP usa na NF-e
@@ -62,14 +62,17 @@ namespace Testes.ERPFramework
             ConexaoHelper.SalvarConexao(conexao);
         }
 
-        private static void CriarBanco()
+        /// <summary>
+        /// Cria o banco no PostgreSQL local se faltar (serve às duas pilhas)
+        /// </summary>
+        internal static void CriarBanco(string nome)
         {
             using (var cn = new NpgsqlConnection("Server=127.0.0.1;Database=postgres;User ID=postgres;Password=postgres"))
             {
                 cn.Open();
-                var cmd = new NpgsqlCommand("select 1 from pg_database where datname = '" + Nome + "'", cn);
+                var cmd = new NpgsqlCommand("select 1 from pg_database where datname = '" + nome + "'", cn);
                 if (cmd.ExecuteScalar() == null)
-                    new NpgsqlCommand("create database " + Nome, cn).ExecuteNonQuery();
+                    new NpgsqlCommand("create database " + nome, cn).ExecuteNonQuery();
             }
         }
     }

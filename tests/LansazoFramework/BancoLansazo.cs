@@ -8,7 +8,6 @@ using Lansazo.Framework.Conexao;
 using Lansazo.Framework.Repositorio.Config;
 using NHibernate;
 using NHibernate.Tool.hbm2ddl;
-using Npgsql;
 
 namespace Testes.LansazoFramework
 {
@@ -36,7 +35,7 @@ namespace Testes.LansazoFramework
         {
             lock (typeof(BancoLansazo))
             {
-                CriarBanco();
+                ERPFramework.BancoErp.CriarBanco(Nome);
                 Ativar();
                 typeof(SIS_Usuario).ToString(); // a fábrica só lê o App.config se Lansazo.Dominio já estiver carregado
                 var fabrica = ConfigSingleton.GetInstancia().SessionFactory;
@@ -79,17 +78,6 @@ namespace Testes.LansazoFramework
                             .Conventions.AddFromAssemblyOf<ConvencaoParaFKs>();
                 })
                 .BuildConfiguration();
-        }
-
-        private static void CriarBanco()
-        {
-            using (var cn = new NpgsqlConnection("Server=127.0.0.1;Database=postgres;User ID=postgres;Password=postgres"))
-            {
-                cn.Open();
-                var cmd = new NpgsqlCommand("select 1 from pg_database where datname = '" + Nome + "'", cn);
-                if (cmd.ExecuteScalar() == null)
-                    new NpgsqlCommand("create database " + Nome, cn).ExecuteNonQuery();
-            }
         }
     }
 }
