@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Microsoft.Reporting.WinForms;
-using Lansazo.Util.Util;
 using Lansazo.Framework.Util;
 using Lansazo.Framework.Repositorio;
 using SelreNex.Dominio.Util;
