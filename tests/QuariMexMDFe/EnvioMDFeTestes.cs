@@ -26,7 +26,7 @@ namespace Testes.QuariMexMDFe
             };
         }
 
-        private static MDFe Transmitir(int numero, NHibernate.ISessionFactory fabrica)
+        internal static MDFe Transmitir(int numero, NHibernate.ISessionFactory fabrica)
         {
             Sefaz.Servidor();
             var certificado = Sefaz.Certificado();

@@ -31,19 +31,19 @@ namespace Testes.Termicas
                 Assert.Contains("Emi_RazaoSocial: MERCADO EXEMPLO LTDA", pdf);
                 Assert.Contains("Descricao: Produto 2", pdf);
                 Assert.Contains("FormaPagamento: Boleto Bancário", pdf);
-                Assert.Contains(new QRCodeHelper().CalcularValorQRCode(nfce, false), Lidos(pdf));
+                Assert.Contains(new QRCodeHelper().CalcularValorQRCode(nfce, false), Lidos(_pdf));
 
                 var cfe = NotaTermica.NovaNFCe("59");
                 cfe.Valor_QrCode = NotaTermica.ChaveCFe + "|20250110093000|150.00|12345678909|ASSINATURA";
                 pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", false, 0));
                 Assert.Contains("CUPOM FISCAL ELETRÔNICO - SAT", pdf);
                 Assert.Contains("SatChaveConsulta: 3525 0111 2223 3300 0181 5900 0900 0010 0000 1234 5678", pdf);
-                Assert.Equal(new[] { cfe.Valor_QrCode, NotaTermica.ChaveCFe }, Lidos(pdf));
+                Assert.Equal(new[] { cfe.Valor_QrCode, NotaTermica.ChaveCFe }, Lidos(_pdf));
 
                 cfe.Sat_Can_ChaveConsulta = "CFe" + NotaTermica.ChaveCancelamento;
                 pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", true, 0));
                 Assert.Contains("DADOS DO CUPOM FISCAL ELETRÔNICO DE CANCELAMENTO", pdf);
-                Assert.Contains(NotaTermica.ChaveCancelamento, Lidos(pdf));
+                Assert.Contains(NotaTermica.ChaveCancelamento, Lidos(_pdf));
             }
         }
 
@@ -65,12 +65,12 @@ namespace Testes.Termicas
         private byte[] _pdf;
 
         // Textos lidos do QR Code e dos codigos de barras (imagens JPEG do PDF)
-        private List<string> Lidos(string pdf)
+        internal static List<string> Lidos(byte[] pdf)
         {
             var leitor = new BarcodeReader();
             leitor.Options.TryHarder = true;
-            return Regex.Matches(pdf, @"/Subtype /Image [^>]*/Length (\d+) >>\nstream\n").Cast<Match>()
-                .Select(m => { using (var imagem = new Bitmap(new MemoryStream(_pdf, m.Index + m.Length, int.Parse(m.Groups[1].Value)))) return leitor.Decode(imagem)?.Text; })
+            return Regex.Matches(Encoding.GetEncoding(1252).GetString(pdf), @"/Subtype /Image [^>]*/Length (\d+) >>\nstream\n").Cast<Match>()
+                .Select(m => { using (var imagem = new Bitmap(new MemoryStream(pdf, m.Index + m.Length, int.Parse(m.Groups[1].Value)))) return leitor.Decode(imagem)?.Text; })
                 .Where(t => t != null).ToList();
         }
     }
