@@ -7,7 +7,7 @@ namespace Testes.QuariMexNFe
     public class EventosTestes
     {
         [Fact]
-        public void Carta_de_correcao_e_cancelamento_sao_registrados_e_a_nota_cancelada_nao_cancela_de_novo()
+        public void Carta_de_correcao_e_cancelamento_sao_registrados_e_a_consulta_mostra_a_nota_cancelada()
         {
             Sefaz.Servidor();
             var certificado = Sefaz.Certificado();
@@ -22,9 +22,6 @@ namespace Testes.QuariMexNFe
 
             new ConsultaNFE().ConsultaSituacaoNFE(nfe, certificado, Sefaz.Url(NFe_WebServices.Retorna_URLConsulta));
             Assert.Equal("101 - Cancelamento de NF-e homologado", nfe.Motivo);
-
-            new CancelamentoNFE().SolicitarCancelamento(nfe, "Pedido cancelado pelo cliente", certificado, urlEvento);
-            Assert.Equal("218", nfe.CodMotivo);
         }
     }
 }

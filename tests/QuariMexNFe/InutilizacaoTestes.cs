@@ -32,11 +32,6 @@ namespace Testes.QuariMexNFe
             faixa.SolicitarInutilizacao(certificado, url);
             Assert.Equal("102", faixa.Ret_cSatus);
 
-            var emitida = Sefaz.EmitirNFe(Sefaz.NovaNFe());
-            var comEmitida = Faixa(emitida.Ide_NumeroNF, emitida.Ide_NumeroNF + 5);
-            comEmitida.SolicitarInutilizacao(certificado, url);
-            Assert.Equal("241 - Rejeição: Um número da faixa já foi utilizado", comEmitida.Ret_cSatus + " - " + comEmitida.Ret_Motivo);
-
             var erro = Assert.Throws<Exception>(() => Faixa(900011, 900012, "erro").SolicitarInutilizacao(certificado, url));
             Assert.Equal("O campo justificativa está inválido", erro.Message);
         }

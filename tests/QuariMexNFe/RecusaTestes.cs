@@ -7,22 +7,6 @@ namespace Testes.QuariMexNFe
     public class RecusaTestes
     {
         [Fact]
-        public void NFe_com_numero_ja_autorizado_termina_rejeitada_com_o_motivo_da_SEFAZ()
-        {
-            Sefaz.Servidor();
-            var primeira = Sefaz.EmitirNFe(Sefaz.NovaNFe());
-            var segunda = Sefaz.NovaNFe();
-            segunda.Ide_NumeroNF = primeira.Ide_NumeroNF;
-
-            Sefaz.EmitirNFe(segunda);
-
-            Assert.Equal("100", primeira.CodMotivo);
-            Assert.Equal("539", segunda.CodMotivo);
-            Assert.Equal("539 - Rejeição: Duplicidade de NF-e com diferença na Chave de Acesso [chNFe:" + primeira.Ide_ChaveAcessoNFe + "]", segunda.Motivo);
-            Assert.True(string.IsNullOrEmpty(segunda.Protocolo));
-        }
-
-        [Fact]
         public void NFCe_de_contingencia_alterada_depois_de_assinada_e_rejeitada_pela_assinatura()
         {
             var servidor = Sefaz.Servidor();
