@@ -1,8 +1,9 @@
 using System;
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using static Lansazo.Dominio.Entidades.Enumerados;
+using Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
+using Lansazo.Dominio.Classes.Fiscal;
 
 namespace Lansazo.Dominio.Mapeamento.Fiscal
 {

@@ -1,6 +1,7 @@
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Pessoas;
 using Lansazo.Dominio.Entidades.Sistema;
+using Lansazo.Util.Enumeradores;
 using NHibernate.Type;
 
 namespace Lansazo.Dominio.Mapeamento.Pessoas
