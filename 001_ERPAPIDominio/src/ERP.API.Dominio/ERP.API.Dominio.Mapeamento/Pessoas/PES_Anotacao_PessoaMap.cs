@@ -4,7 +4,7 @@ using ERP.API.Dominio.Entidades.Pessoas;
 
 namespace ERP.API.Dominio.Mapeamento.Pessoas
 {
-    public class PES_Anotacao_PessoaMap : ClassMap<PES_Anotacao_Pessoa>
+    class PES_Anotacao_PessoaMap : ClassMap<PES_Anotacao_Pessoa>
     {
         public PES_Anotacao_PessoaMap()
         {

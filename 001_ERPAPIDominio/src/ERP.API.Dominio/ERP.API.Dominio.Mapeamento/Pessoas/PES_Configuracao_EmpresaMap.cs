@@ -4,7 +4,7 @@ using ERP.API.Dominio.Entidades.Pessoas;
 
 namespace ERP.API.Dominio.Mapeamento.Pessoas
 {
-    public class PES_Configuracao_EmpresaMap : ClassMap<PES_Configuracao_Empresa>
+    class PES_Configuracao_EmpresaMap : ClassMap<PES_Configuracao_Empresa>
     {
         public PES_Configuracao_EmpresaMap()
         {

@@ -5,7 +5,7 @@ using FluentNHibernate.Mapping;
 
 namespace ERP.API.Dominio.Mapeamento.Logistica
 {
-    public class LGT_ProdutoMap: ClassMap<LGT_Produto>
+    internal class LGT_ProdutoMap: ClassMap<LGT_Produto>
     {
         public LGT_ProdutoMap()
         {

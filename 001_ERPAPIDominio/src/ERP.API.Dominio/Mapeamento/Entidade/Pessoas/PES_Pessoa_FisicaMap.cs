@@ -3,7 +3,7 @@ using FluentNHibernate.Mapping;
 
 namespace ERP.API.Dominio.Mapeamento.Pessoas
 {
-    public class PES_Pessoa_FisicaMap : ClassMap<PES_Pessoa_Fisica>
+    internal class PES_Pessoa_FisicaMap : ClassMap<PES_Pessoa_Fisica>
     {
         public PES_Pessoa_FisicaMap()
         {

@@ -3,7 +3,7 @@ using FluentNHibernate.Mapping;
 
 namespace ERP.API.Dominio.Mapeamento.Pessoas
 {
-    public class PES_Pessoa_JuridicaMap : ClassMap<PES_Pessoa_Juridica>
+    internal class PES_Pessoa_JuridicaMap : ClassMap<PES_Pessoa_Juridica>
     {
         public PES_Pessoa_JuridicaMap()
         {
