@@ -1,5 +1,4 @@
 using ERP.API.Dominio.Entidades.PDV;
-using static ERP.API.Dominio.Enumerados;
 using FluentNHibernate.Mapping;
 using static ERP.API.Dominio.Enumerados;
 

@@ -17,7 +17,6 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using ERP.API.RegraDeNegocio.Regras.Logistica;
-using TipoFrete = Lansazo.Dominio.Entidades.Enumerados.TipoFrete;
 using SituacaoProcessamento = Lansazo.Dominio.Entidades.Enumerados.SituacaoProcessamento;
 namespace ERP.API.RegraDeNegocio.Regras
 {
@@ -269,7 +268,7 @@ namespace ERP.API.RegraDeNegocio.Regras
 
 
             pedidoVenda.Operacao = (short)OperacaoNotaFiscal.Saida;
-            pedidoVenda.Tipo_Frete = (short)TipoFrete.CIF;
+            pedidoVenda.Tipo_Frete = (short)TipoFretePedidoVenda.CIF;
             pedidoVenda.Valor_Frete = decimal.Zero;
 
             FIL_Configuracao_Filial filialConf = repositorio
