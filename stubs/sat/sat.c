@@ -1,6 +1,6 @@
 /*
  * Stand-in das bibliotecas do equipamento SAT CF-e (DLLSAT.DLL, satcare.dll, libsatid.dll, c:\SAT\SAT.dll,
- * o GERSAT.dll do caminho C:\Lansazo\Frente de caixa, dllsat.dll, SATURANO.DLL, SATSWEDA.DLL, BemaSAT.dll e
+ * o GERSAT.dll do caminho C:\Lansazo\Frente de caixa, SATURANO.DLL, SATSWEDA.DLL, BemaSAT.dll e
  * GERSAT.dll) sob Mono/Linux, mapeado pelo dllmap de QuariMex.dll.config.
  * Um SAT simulado, na memoria do processo: as 15 funcoes respondem no formato separado por '|' que as
  * classes Sat* leem, comecando pelo numero de sessao recebido. A ativacao grava codigo de ativacao, CNPJ e UF;

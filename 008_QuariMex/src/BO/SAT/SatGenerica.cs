@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Lansazo.Framework.Util;
 using FileLog = LorbeDex.FileLogPelvotia;
+using DLL_Sat = QuariMex.BO.SAT.DLL_SatNitere;
 
 namespace QuariMex.BO.SAT
 {

@@ -17,7 +17,8 @@ namespace SelreNex.Dominio.Util
     /// </summary>
     public class QRCodeHelper
     {
-        // cUF: QR Code produção, QR Code homologação, consulta pela chave (urlChave)
+        // cUF: QR Code produção, QR Code homologação, consulta pela chave (urlChave) e, onde difere, a de homologação
+        // (os endereços de consulta são os da ImpessoraPdfGenerica.RetornaSiteConsultaNFCe, que imprime o DANFE)
         private static readonly Dictionary<int, string[]> _sites = new Dictionary<int, string[]>
         {
             { 11, new[] { "http://www.nfce.sefin.ro.gov.br/consultanfce/consulta.jsp", "http://www.nfce.sefin.ro.gov.br/consultanfce/consulta.jsp", "www.sefin.ro.gov.br/nfce/consulta" } },
@@ -31,19 +32,19 @@ namespace SelreNex.Dominio.Util
             { 22, new[] { "http://www.sefaz.pi.gov.br/nfce/qrcode", "http://www.sefaz.pi.gov.br/nfce/qrcode", "www.sefaz.pi.gov.br/nfce/consulta" } },
             { 23, new[] { "http://nfce.sefaz.ce.gov.br/pages/ShowNFCe.html", "http://nfceh.sefaz.ce.gov.br/pages/ShowNFCe.html", "www.sefaz.ce.gov.br/nfce/consulta" } },
             { 24, new[] { "http://nfce.set.rn.gov.br/consultarNFCe.aspx", "http://hom.nfce.set.rn.gov.br/consultarNFCe.aspx", "www.set.rn.gov.br/nfce/consulta" } },
-            { 25, new[] { "http://www.sefaz.pb.gov.br/nfce", "http://www.sefaz.pb.gov.br/nfcehom", "www.sefaz.pb.gov.br/nfce/consulta" } },
+            { 25, new[] { "http://www.sefaz.pb.gov.br/nfce", "http://www.sefaz.pb.gov.br/nfcehom", "www.receita.pb.gov.br/nfce/consulta", "www.receita.pb.gov.br/nfcehom" } },
             { 26, new[] { "http://nfce.sefaz.pe.gov.br/nfce/consulta", "http://nfcehomolog.sefaz.pe.gov.br/nfce/consulta", "nfce.sefaz.pe.gov.br/nfce/consulta" } },
             { 27, new[] { "http://nfce.sefaz.al.gov.br/QRCode/consultarNFCe.jsp", "http://nfce.sefaz.al.gov.br/QRCode/consultarNFCe.jsp", "www.sefaz.al.gov.br/nfce/consulta" } },
             { 28, new[] { "http://www.nfce.se.gov.br/nfce/qrcode", "http://www.hom.nfe.se.gov.br/nfce/qrcode", "http://www.nfce.se.gov.br/nfce/consulta" } },
-            { 29, new[] { "http://nfe.sefaz.ba.gov.br/servicos/nfce/qrcode.aspx", "http://hnfe.sefaz.ba.gov.br/servicos/nfce/qrcode.aspx", "http://www.sefaz.ba.gov.br/nfce/consulta" } },
-            { 31, new[] { "https://portalsped.fazenda.mg.gov.br/portalnfce/sistema/qrcode.xhtml", "https://portalsped.fazenda.mg.gov.br/portalnfce/sistema/qrcode.xhtml", "https://portalsped.fazenda.mg.gov.br/portalnfce" } },
+            { 29, new[] { "http://nfe.sefaz.ba.gov.br/servicos/nfce/qrcode.aspx", "http://hnfe.sefaz.ba.gov.br/servicos/nfce/qrcode.aspx", "www.sefaz.ba.gov.br/nfce/consulta", "http://hinternet.sefaz.ba.gov.br/nfce/consulta" } },
+            { 31, new[] { "https://portalsped.fazenda.mg.gov.br/portalnfce/sistema/qrcode.xhtml", "https://portalsped.fazenda.mg.gov.br/portalnfce/sistema/qrcode.xhtml", "http://nfce.fazenda.mg.gov.br/portalnfce", "http://hnfce.fazenda.mg.gov.br/portalnfce" } },
             { 32, new[] { "http://app.sefaz.es.gov.br/ConsultaNFCe/qrcode.aspx", "http://homologacao.sefaz.es.gov.br/ConsultaNFCe/qrcode.aspx", "www.sefaz.es.gov.br/nfce/consulta" } },
             { 33, new[] { "https://consultadfe.fazenda.rj.gov.br/consultaNFCe/QRCode", "https://consultadfe.fazenda.rj.gov.br/consultaNFCe/QRCode", "www.fazenda.rj.gov.br/nfce/consulta" } },
-            { 35, new[] { "https://www.nfce.fazenda.sp.gov.br/NFCeConsultaPublica/Paginas/ConsultaQRCode.aspx", "https://www.homologacao.nfce.fazenda.sp.gov.br/NFCeConsultaPublica/Paginas/ConsultaQRCode.aspx", "https://www.nfce.fazenda.sp.gov.br/consulta" } },
+            { 35, new[] { "https://www.nfce.fazenda.sp.gov.br/NFCeConsultaPublica/Paginas/ConsultaQRCode.aspx", "https://www.homologacao.nfce.fazenda.sp.gov.br/NFCeConsultaPublica/Paginas/ConsultaQRCode.aspx", "https://www.nfce.fazenda.sp.gov.br/consulta", "https://www.homologacao.nfce.fazenda.sp.gov.br/consulta" } },
             { 41, new[] { "http://www.fazenda.pr.gov.br/nfce/qrcode", "http://www.fazenda.pr.gov.br/nfce/qrcode", "http://www.fazenda.pr.gov.br/nfce/consulta" } },
             { 42, new[] { "https://sat.sef.sc.gov.br/nfce/consulta", "https://hom.sat.sef.sc.gov.br/nfce/consulta", "https://sat.sef.sc.gov.br/nfce/consulta" } },
             { 43, new[] { "https://www.sefaz.rs.gov.br/NFCE/NFCE-COM.aspx", "https://www.sefaz.rs.gov.br/NFCE/NFCE-COM.aspx", "www.sefaz.rs.gov.br/nfce/consulta" } },
-            { 50, new[] { "http://www.dfe.ms.gov.br/nfce/qrcode", "http://www.dfe.ms.gov.br/nfce/qrcode", "www.dfe.ms.gov.br/nfce/consulta" } },
+            { 50, new[] { "http://www.dfe.ms.gov.br/nfce/qrcode", "http://www.dfe.ms.gov.br/nfce/qrcode", "http://www.dfe.ms.gov.br/nfce/consulta" } },
             { 51, new[] { "http://www.sefaz.mt.gov.br/nfce/consultanfce", "http://homologacao.sefaz.mt.gov.br/nfce/consultanfce", "www.sefaz.mt.gov.br/nfce/consulta" } },
             { 52, new[] { "https://nfe.sefaz.go.gov.br/nfeweb/sites/nfce/danfeNFCe", "https://nfewebhomolog.sefaz.go.gov.br/nfeweb/sites/nfce/danfeNFCe", "www.sefaz.go.gov.br/nfce/consulta" } },
             { 53, new[] { "http://www.fazenda.df.gov.br/nfce/qrcode", "http://www.fazenda.df.gov.br/nfce/qrcode", "www.fazenda.df.gov.br/nfce/consulta" } },
@@ -58,7 +59,7 @@ namespace SelreNex.Dominio.Util
             string[] site;
             if (!_sites.TryGetValue(cUF, out site))
                 throw new ArgumentException("UF sem endereço de consulta da NFC-e: " + cUF);
-            urlConsulta = site[2];
+            urlConsulta = ambiente != 1 && site.Length > 3 ? site[3] : site[2];
             return ambiente == 1 ? site[0] : site[1];
         }
 
@@ -119,7 +120,6 @@ namespace SelreNex.Dominio.Util
         public MemoryStream GerarQRCodeImpressaoPDF(NFe nfe, bool cancelamento)
         {
             string valor = string.IsNullOrEmpty(nfe.Valor_QrCode) ? CalcularValorQRCode(nfe, cancelamento) : nfe.Valor_QrCode;
-            // expansível: a impressão em PDF grava a imagem convertida no mesmo fluxo
             var ms = new MemoryStream();
             byte[] png = GerarImagemQrCode(valor, 300, 300);
             ms.Write(png, 0, png.Length);
@@ -128,18 +128,18 @@ namespace SelreNex.Dominio.Util
         }
 
         /// <summary>
-        /// Grava a imagem do QR Code da nota na pasta dos XML dela (XML_NFe\CNPJ\ano-mês\chave, como o
+        /// Grava a imagem do QR Code da nota na pasta dos XML dela (XML_NFe/CNPJ/ano-mês/chave, como o
         /// ProcessadorRegistros) e devolve o caminho do arquivo.
         /// </summary>
         public string RetornaCaminhoImagemQRCode(NFe nfe)
         {
             string basedir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             string subPasta = string.Format("{0}-{1}", nfe.Ide_DataHoraEmissao.Year, nfe.Ide_DataHoraEmissao.Month.ToString().PadLeft(2, '0'));
-            string pasta = string.Format(@"{0}\{1}\{2}\{3}\{4}", basedir, "XML_NFe", nfe.Emit_CNPJ, subPasta, nfe.Ide_ChaveAcessoNFe);
+            string pasta = string.Format("{0}/{1}/{2}/{3}/{4}", basedir, "XML_NFe", nfe.Emit_CNPJ, subPasta, nfe.Ide_ChaveAcessoNFe);
             if (!Directory.Exists(pasta))
                 Directory.CreateDirectory(pasta);
 
-            string arquivo = string.Format(@"{0}\qrcode_{1}.png", pasta, nfe.Ide_ChaveAcessoNFe);
+            string arquivo = string.Format("{0}/qrcode_{1}.png", pasta, nfe.Ide_ChaveAcessoNFe);
             using (MemoryStream ms = GerarQRCodeImpressaoPDF(nfe, false))
                 File.WriteAllBytes(arquivo, ms.ToArray());
             return arquivo;
