@@ -155,11 +155,11 @@ const char *AtivarSAT(int sessao, int subComando, const char *codigo, const char
 {
     size_t n = codigo ? strlen(codigo) : 0;
     if (n < 6 || n > 32)
-        return responder("AtivarSAT", sessao, "04001|Codigo de ativacao invalido|0000|");
+        return responder("AtivarSAT", sessao, "04001|Codigo de ativacao invalido|0000||");
     if (!soDigitos(cnpj, 14))
-        return responder("AtivarSAT", sessao, "04002|CNPJ do contribuinte invalido|0000|");
+        return responder("AtivarSAT", sessao, "04002|CNPJ do contribuinte invalido|0000||");
     if (subComando < 1 || subComando > 3)
-        return responder("AtivarSAT", sessao, "04098|Sub-comando de ativacao invalido|0000|");
+        return responder("AtivarSAT", sessao, "04098|Sub-comando de ativacao invalido|0000||");
     ativado = 1;
     bloqueado = 0;
     uf = cUF;
@@ -242,17 +242,19 @@ static const char *venda(const char *funcao, int sessao, const char *codigo, con
 {
     char chave[45], valor[32], doc[32], ts[15];
     const char *pre = teste ? "09" : "06";
+    /* recusa: 6 campos na venda (com CCCC), 5 no teste fim a fim */
+    const char *recusa = teste ? "%s%03d|%s|0000|" : "%s%03d|0000|%s|0000|";
     if (codigoInvalido(codigo))
-        return responder(funcao, sessao, "%s001|0000|%s|0000||", pre, mensagemCodigo());
+        return responder(funcao, sessao, recusa, pre, 1, mensagemCodigo());
     if (bloqueado)
-        return responder(funcao, sessao, "%s008|0000|SAT bloqueado|0000||", pre);
+        return responder(funcao, sessao, recusa, pre, 8, "SAT bloqueado");
 
     int numero = teste ? 0 : numeroCFe + 1;
     Texto cfe = { 0 };
     int erro = montarCFe(&cfe, dados ? dados : "", numero, sessao % 1000000, chave, valor, doc, ts);
     if (erro) {
         free(cfe.s);
-        return responder(funcao, sessao, "%s%03d|0000|%s|0000||", pre, erro % 1000,
+        return responder(funcao, sessao, recusa, pre, erro % 1000,
                          erro == 6011 ? "CNPJ do emitente diferente do contribuinte ativado" : "Erro de validacao do conteudo");
     }
     Texto b64 = { 0 };
@@ -293,13 +295,13 @@ const char *CancelarUltimaVenda(int sessao, const char *codigo, const char *chav
 {
     char data[9], hora[7], nova[45], cnpj[32] = "", emitente[4096] = "", caixa[8] = "";
     if (codigoInvalido(codigo))
-        return responder("CancelarUltimaVenda", sessao, "07001|0000|%s|0000||", mensagemCodigo());
+        return responder("CancelarUltimaVenda", sessao, "07001|0000|%s|0000|", mensagemCodigo());
     if (bloqueado)
-        return responder("CancelarUltimaVenda", sessao, "07008|0000|SAT bloqueado|0000||");
+        return responder("CancelarUltimaVenda", sessao, "07008|0000|SAT bloqueado|0000|");
     if (ultimaChave[0] == '\0' || chave == NULL || strcmp(chave, ultimaChave) != 0)
-        return responder("CancelarUltimaVenda", sessao, "07007|0000|Chave nao corresponde ao ultimo CF-e emitido|0000||");
+        return responder("CancelarUltimaVenda", sessao, "07007|0000|Chave nao corresponde ao ultimo CF-e emitido|0000|");
     if (dados == NULL || !strstr(dados, "<infCFe"))
-        return responder("CancelarUltimaVenda", sessao, "07010|0000|Erro de validacao do conteudo|0000||");
+        return responder("CancelarUltimaVenda", sessao, "07010|0000|Erro de validacao do conteudo|0000|");
 
     const char *emit = strstr(ultimoCFe.s, "<emit>");
     valorTag(emit, NULL, "CNPJ", cnpj, sizeof cnpj);
@@ -376,10 +378,10 @@ const char *ConfigurarInterfaceDeRede(int sessao, const char *codigo, const char
 const char *AssociarAssinatura(int sessao, const char *codigo, const char *cnpjDesenv, const char *assinatura)
 {
     if (codigoInvalido(codigo))
-        return responder("AssociarAssinatura", sessao, "13001|0000|%s|0000||", mensagemCodigo());
+        return responder("AssociarAssinatura", sessao, "13001|0000|%s|0000|", mensagemCodigo());
     if (!soDigitos(cnpjDesenv, 14) || assinatura == NULL || *assinatura == '\0')
-        return responder("AssociarAssinatura", sessao, "13002|0000|Erro na vinculacao do AC|0000||");
-    return responder("AssociarAssinatura", sessao, "13000|0000|Assinatura do AC Registrada|0000||");
+        return responder("AssociarAssinatura", sessao, "13002|0000|Erro na vinculacao do AC|0000|");
+    return responder("AssociarAssinatura", sessao, "13000|0000|Assinatura do AC Registrada|0000|");
 }
 
 const char *AtualizarSoftwareSAT(int sessao, const char *codigo)

@@ -30,10 +30,15 @@ namespace Testes.QuariMexSat
         }
 
         [Fact]
-        public void Resposta_de_erro_do_equipamento_e_modelo_desconhecido_viram_SATHelperException()
+        public void Recusa_do_equipamento_chega_ao_chamador_e_modelo_desconhecido_vira_SATHelperException()
         {
-            var ex = Assert.Throws<SATHelperException>(() => new AtivarSat().Ativar(ModeloSAT.Elgin, "123", 1, Cnpj, 35));
-            Assert.IsType<IndexOutOfRangeException>(ex.InnerException);
+            var ativacao = new SatFacede(ModeloSAT.Elgin).AtivarSAT(103, TipoSubComando.AC_SAT_SEFAZ, "123", Cnpj, 35);
+            Assert.Equal(new[] { "04001", "Codigo de ativacao invalido", "" }, new[] { ativacao.EEEEE, ativacao.Mensagem, ativacao.CSR });
+
+            var venda = SatVendaTestes.VenderCFe("87654321"); // ativado com Codigo, vendido com outro código
+            Assert.Equal(new[] { "06001", "Codigo de ativacao invalido" }, new[] { venda.CodMotivo, venda.Motivo });
+            Assert.Null(venda.Sat_ChaveConsulta);
+
             Assert.Throws<SATHelperException>(() => new SatFacede((ModeloSAT)0)); // modelo sem implementação
         }
     }

@@ -13,7 +13,7 @@ namespace Testes.QuariMexSat
 {
     public class SatVendaTestes
     {
-        private static NFe VenderCFe()
+        internal static NFe VenderCFe(string codigoVenda = Codigo, ModeloSAT modelo = ModeloSAT.Tanca)
         {
             BancoLansazo.Preparar();
             var nfe = new NFe { Ide_ModeloDocumento = "59", Ide_CodUFEmitente = 35, Ide_DataHoraEmissao = DateTime.Now, Emit_CNPJ = Cnpj,
@@ -25,12 +25,12 @@ namespace Testes.QuariMexSat
                 Prod_IcmsCst = 102, Prod_PisCst = 49, Prod_CofinsCst = 49 });
             nfe.FormasPgto.Add(new NFe_Forma_Pagamento { NFe = nfe, FormaPagamento = 1, Valor = 21m });
 
-            new AtivarSat().Ativar(ModeloSAT.Tanca, Codigo, 1, Cnpj, 35);
-            new RecepcaoSat().EnviarSat(ModeloSAT.Tanca, nfe, Codigo);
+            new AtivarSat().Ativar(modelo, Codigo, 1, Cnpj, 35);
+            new RecepcaoSat().EnviarSat(modelo, nfe, codigoVenda);
             return nfe;
         }
 
-        private static NFe Recarregar(NFe nfe)
+        internal static NFe Recarregar(NFe nfe)
         {
             var repositorio = RepositorioFactory<NFe>.CriarRepositorio();
             repositorio.LimparCache();
