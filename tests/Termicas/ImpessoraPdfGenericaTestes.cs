@@ -34,16 +34,15 @@ namespace Testes.Termicas
                 Assert.Contains(new QRCodeHelper().CalcularValorQRCode(nfce, false), Lidos(_pdf));
 
                 var cfe = NotaTermica.NovaNFCe("59");
-                cfe.Valor_QrCode = NotaTermica.ChaveCFe + "|20250110093000|150.00|12345678909|ASSINATURA";
                 pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", false, 0));
                 Assert.Contains("CUPOM FISCAL ELETRÔNICO - SAT", pdf);
                 Assert.Contains("SatChaveConsulta: 3525 0111 2223 3300 0181 5900 0900 0010 0000 1234 5678", pdf);
-                Assert.Equal(new[] { cfe.Valor_QrCode, NotaTermica.ChaveCFe }, Lidos(_pdf));
+                Assert.Equal(new[] { NotaTermica.QrCFe, NotaTermica.ChaveCFe }, Lidos(_pdf));
 
-                cfe.Sat_Can_ChaveConsulta = "CFe" + NotaTermica.ChaveCancelamento;
+                NotaTermica.Cancelar(cfe);
                 pdf = Imprimir(cfe, () => impressora.ImprimirCFeSat(cfe, true, "", true, 0));
                 Assert.Contains("DADOS DO CUPOM FISCAL ELETRÔNICO DE CANCELAMENTO", pdf);
-                Assert.Contains(NotaTermica.ChaveCancelamento, Lidos(_pdf));
+                Assert.Equal(new[] { NotaTermica.QrCFe, NotaTermica.ChaveCFe, NotaTermica.ChaveCancelamento, NotaTermica.QrCancelamento }, Lidos(_pdf));
             }
         }
 

@@ -31,18 +31,21 @@ namespace Testes.Termicas
                 Assert.EndsWith("Corte total\nPortClose", impresso);
 
                 Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
-                Assert.Equal(Retorno_Impressao.Sucesso, impressora.ImprimirCFeSat(nfe, true, "", false, 0));
+                var cfe = NotaTermica.NovaNFCe("59");
+                Assert.Equal(Retorno_Impressao.Sucesso, impressora.ImprimirCFeSat(cfe, true, "", false, 0));
                 impresso = Impresso();
                 Assert.Contains("CUPOM FISCAL ELETRÔNICO - SAT", impresso);
+                Assert.Contains("Simbolo QRCODE [nivel 1] " + NotaTermica.QrCFe, impresso);
                 Assert.Contains("CodigoBarras CODE128 {A" + NotaTermica.ChaveCFe.Substring(0, 22), impresso);
                 Assert.Contains("CodigoBarras CODE128 {A" + NotaTermica.ChaveCFe.Substring(22), impresso);
                 Assert.DoesNotContain("CANCELAMENTO", impresso);
 
-                nfe.Sat_Can_ChaveConsulta = "CFe" + NotaTermica.ChaveCancelamento;
+                NotaTermica.Cancelar(cfe);
                 Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
-                Assert.Equal(Retorno_Impressao.Sucesso, impressora.ImprimirCFeSat(nfe, true, "", true, 0));
+                Assert.Equal(Retorno_Impressao.Sucesso, impressora.ImprimirCFeSat(cfe, true, "", true, 0));
                 impresso = Impresso();
                 Assert.Contains("CANCELAMENTO", impresso);
+                Assert.Contains("Simbolo QRCODE [nivel 1] " + NotaTermica.QrCancelamento, impresso);
                 Assert.Contains("CodigoBarras CODE128 {A" + NotaTermica.ChaveCancelamento.Substring(22), impresso);
 
                 string msgErro;

@@ -13,7 +13,7 @@ namespace SelreNex.Dominio.Util
 {
     /// <summary>
     /// QR Code da NFC-e (versão 2 do leiaute do QR Code): valor com o hash SHA-1 do CSC, endereços de consulta
-    /// de cada UF e a imagem (codificação pelo ZXing.Net).
+    /// de cada UF e a imagem (codificação pelo ZXing.Net). Para a NFe que guarda um CF-e SAT, o QR Code do CF-e.
     /// </summary>
     public class QRCodeHelper
     {
@@ -67,9 +67,17 @@ namespace SelreNex.Dominio.Util
         /// Valor do QR Code: emissão normal "chave|2|tpAmb|idCSC|hash"; em contingência (tpEmis 9)
         /// "chave|2|tpAmb|dia|vNF|digVal|idCSC|hash". O hash é o SHA-1 dos parâmetros seguidos do CSC.
         /// O QR Code da nota cancelada é o mesmo da autorizada (cancelamento só muda a impressão).
+        /// CF-e SAT (Sat_ChaveConsulta preenchida): "chave|timestamp|valor total|CPF/CNPJ do consumidor|assinatura",
+        /// com a chave de 44 dígitos sem o "CFe"; no cancelamento, chave, timestamp e assinatura do CF-e de cancelamento.
         /// </summary>
         public string CalcularValorQRCode(NFe nfe, bool cancelamento)
         {
+            if (!string.IsNullOrEmpty(nfe.Sat_ChaveConsulta))
+                return string.Join("|", (cancelamento ? nfe.Sat_Can_ChaveConsulta : nfe.Sat_ChaveConsulta).Replace("CFe", ""),
+                    cancelamento ? nfe.Sat_Can_TimeStamp : nfe.Sat_TimeStamp, nfe.Icms_ValorNF.ToString("0.00", CultureInfo.InvariantCulture),
+                    string.IsNullOrEmpty(nfe.Dest_CNPJ) ? nfe.Dest_CPF : nfe.Dest_CNPJ,
+                    cancelamento ? nfe.Sat_Can_AssinaturaQRCode : nfe.Sat_AssinaturaQRCode);
+
             string urlConsulta;
             string url = RetornaSiteConsultaNFCe(nfe.Ide_CodUFEmitente, nfe.Ide_Ambiente, out urlConsulta);
 
@@ -115,7 +123,7 @@ namespace SelreNex.Dominio.Util
         }
 
         /// <summary>
-        /// QR Code da NFC-e para a impressão em PDF.
+        /// QR Code da NFC-e (ou do CF-e) para a impressão em PDF.
         /// </summary>
         public MemoryStream GerarQRCodeImpressaoPDF(NFe nfe, bool cancelamento)
         {

@@ -187,8 +187,8 @@ namespace MelreDor.Termicas.Generica
                     danfesimp.SatChaveConsultaCancelamento = Regex.Replace(nfe.Sat_Can_ChaveConsulta.Replace("CFe", ""), "(?!^).{4}", " $0", RegexOptions.RightToLeft);
                     #region [GERAR QRCODE]
                     QRCodeHelper reporting2 = new QRCodeHelper();
-                    MemoryStream ms2 = reporting2.GerarQRCodeImpressaoPDF(nfe, false);
-                    Image imagem2 = Image.FromStream(ms);
+                    MemoryStream ms2 = reporting2.GerarQRCodeImpressaoPDF(nfe, true);
+                    Image imagem2 = Image.FromStream(ms2);
                     imagem2.Save(ms2, ImageFormat.Jpeg);
                     reporting2.RetornaCaminhoImagemQRCode(nfe);
                     danfesimp.SatQRCodeCancelamento = ms2.ToArray();
