@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -46,17 +45,14 @@ namespace Testes.Termicas
             }
         }
 
-        // Imprime: o PDF fica na pasta da nota e as paginas vao ao PrintDocument, que sem impressora instalada
-        // (como aqui) lanca InvalidPrinterException. Devolve o PDF gravado, com as imagens em Imagens.
+        // Imprime: o PDF fica na pasta da nota e as páginas vão ao PrintDocument, na impressora padrão (aqui, a fila
+        // PDF do CUPS com cups-pdf que o .ci/run instala). Devolve o PDF gravado; os bytes ficam em _pdf.
         private string Imprimir(NFe nfe, Func<Retorno_Impressao> imprimir)
         {
             string caminho = string.Format("{0}\\XML_NFe\\{1}\\{2:yyyy-MM}\\{3}\\{3}.pdf", Path.GetDirectoryName(typeof(ImpessoraPdfGenerica).Assembly.Location),
                 nfe.Emit_CNPJ, nfe.Ide_DataHoraEmissao, nfe.Ide_ChaveAcessoNFe);
             File.Delete(caminho);
-            Retorno_Impressao retorno = Retorno_Impressao.Sucesso;
-            Exception erro = Record.Exception(() => retorno = imprimir());
-            Assert.True(erro == null || erro is InvalidPrinterException, Convert.ToString(erro));
-            Assert.Equal(Retorno_Impressao.Sucesso, retorno);
+            Assert.Equal(Retorno_Impressao.Sucesso, imprimir());
             _pdf = File.ReadAllBytes(caminho);
             return Encoding.GetEncoding(1252).GetString(_pdf);
         }
