@@ -1,6 +1,6 @@
-// Substituto (stand-in) do BarcodeLib, que o NuGet daqui nao serve: so o que o MelreDor.Termicas chama
+// Substituto (stand-in) do BarcodeLib, que o NuGet daqui não serve: só o que o MelreDor.Termicas chama
 // (new Barcode(texto, TYPE.CODE128B) e Encode(tipo, texto, largura, altura) -> System.Drawing.Image).
-// Quem codifica e desenha as barras e o ZXing.Net (pacote servido), forcado ao conjunto B do Code 128.
+// Quem codifica e desenha as barras é o ZXing.Net (pacote servido), forçado ao conjunto B do Code 128.
 using System.Drawing;
 using ZXing;
 using ZXing.Common;
@@ -21,7 +21,7 @@ namespace BarcodeLib
 
         public Image Encode(TYPE iType, string StringToEncode, int Width, int Height)
         {
-            // Margem de 10 modulos (zona de silencio do Code 128): sem ela um leitor nao acha o inicio das barras.
+            // Margem de 10 módulos (zona de silêncio do Code 128): sem ela um leitor não acha o início das barras.
             var escritor = new BarcodeWriter
             {
                 Format = BarcodeFormat.CODE_128,

@@ -1,6 +1,6 @@
 // Substituto (stand-in) do SDK das impressoras Elgin i9 / HPRT: as constantes que as classes Elgin usam.
-// Os valores sao deste substituto (os de ESC/POS onde ha um: conjunto de caracteres, corte, Code 128);
-// so precisam ser distintos entre si e combinaveis com | onde os chamadores os combinam.
+// Os valores são deste substituto (os de ESC/POS onde há um: conjunto de caracteres, corte, Code 128);
+// só precisam ser distintos entre si e combináveis com | onde os chamadores os combinam.
 public static class Constants
 {
     public const int ALIGNMENT_LEFT = 0;

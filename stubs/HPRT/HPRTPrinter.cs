@@ -1,9 +1,9 @@
 // Substituto (stand-in) do SDK das impressoras Elgin i9 / HPRT (HPRTPrinter e HPRTPrinterNova, a camada
-// sobre a biblioteca nativa do fabricante), que nao se obtem aqui. E um dispositivo simulado: guarda em
+// sobre a biblioteca nativa do fabricante), que não se obtém aqui. É um dispositivo simulado: guarda em
 // Registro, uma linha por comando, o que recebe (porta, textos com alinhamento, atributos e tamanho,
-// codigos de barras, QR Code, imagens, cortes) e responde ao CheckPrinterState com EstadoSimulado, que
+// códigos de barras, QR Code, imagens, cortes) e responde ao CheckPrinterState com EstadoSimulado, que
 // um teste ajusta: 0 (online), Constants.STS_OFFLINE ou Constants.STS_PAPEREMPTY. Retornos: 0 = sucesso;
-// -1 = erro (porta fechada, impressora fora de linha ou sem papel, configuracao de porta invalida).
+// -1 = erro (porta fechada, impressora fora de linha ou sem papel, configuração de porta inválida).
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -13,7 +13,7 @@ public class HPRTPrinter
     /// <summary>Estado que a impressora simulada informa (0 = online).</summary>
     public static uint EstadoSimulado;
 
-    /// <summary>A ultima impressora criada: as classes Elgin criam a sua em IniciarComunicacao.</summary>
+    /// <summary>A última impressora criada: as classes Elgin criam a sua em IniciarComunicacao.</summary>
     public static HPRTPrinter Ultima { get; private set; }
 
     private bool _aberta;
@@ -29,7 +29,7 @@ public class HPRTPrinter
 
     public List<string> Registro { get; private set; }
 
-    /// <summary>"NET,&lt;endereco&gt;", "&lt;porta serial&gt;,BAUDRATE_&lt;velocidade&gt;" ou "USB".</summary>
+    /// <summary>"NET,&lt;endereço&gt;", "&lt;porta serial&gt;,BAUDRATE_&lt;velocidade&gt;" ou "USB".</summary>
     public int PortOpen(string portSetting)
     {
         Registro.Add("PortOpen " + portSetting);
@@ -109,7 +109,7 @@ public class HPRTPrinter
     }
 }
 
-/// <summary>Substituto da versao do SDK usada pela ImpressaoElginNova: o mesmo dispositivo simulado.</summary>
+/// <summary>Substituto da versão do SDK usada pela ImpressaoElginNova: o mesmo dispositivo simulado.</summary>
 public class HPRTPrinterNova : HPRTPrinter
 {
     public HPRTPrinterNova(string model) : base(model)

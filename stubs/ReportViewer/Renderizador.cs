@@ -1,6 +1,6 @@
-// Substituto do Microsoft ReportViewer (ver ReportViewer.cs): grava os itens montados do relatorio
+// Substituto do Microsoft ReportViewer (ver ReportViewer.cs): grava os itens montados do relatório
 // (linhas de texto e imagens) num PDF real (fonte Courier, imagens em JPEG) ou numa imagem PNG por
-// pagina, com o texto da pagina tambem num bloco iTXt "Description" do PNG, legivel sem OCR.
+// página, com o texto da página também num bloco iTXt "Description" do PNG, legível sem OCR.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,7 +18,7 @@ namespace Microsoft.Reporting.WinForms
 {
     internal static class Renderizador
     {
-        // Pagina A4 em pontos; o PNG sai na escala 2 (144 dpi).
+        // Página A4 em pontos; o PNG sai na escala 2 (144 dpi).
         private const float Largura = 595, Altura = 842, Margem = 36, Linha = 11, LarguraImagem = 200;
         private const int EscalaPng = 2;
 
@@ -87,7 +87,7 @@ namespace Microsoft.Reporting.WinForms
                 }
                 bitmap.Save(ms, ImageFormat.Png);
 
-                // Bloco iTXt logo apos o IHDR (8 bytes de assinatura + 25 do IHDR).
+                // Bloco iTXt logo após o IHDR (8 bytes de assinatura + 25 do IHDR).
                 string texto = string.Join("\n", pagina.Where(i => !(i is Image)));
                 byte[] dados = Encoding.UTF8.GetBytes("Description\0\0\0\0\0" + texto);
                 byte[] png = ms.ToArray();
@@ -122,7 +122,7 @@ namespace Microsoft.Reporting.WinForms
         public static byte[] GerarPdf(List<List<object>> paginas)
         {
             Encoding ansi = Encoding.GetEncoding(1252);
-            // Objetos 1 (catalogo), 2 (paginas) e 3 (fonte) primeiro; paginas, conteudos e imagens a seguir.
+            // Objetos 1 (catálogo), 2 (páginas) e 3 (fonte) primeiro; páginas, conteúdos e imagens a seguir.
             var objetos = new List<byte[]> { null, null, ansi.GetBytes("<< /Type /Font /Subtype /Type1 /BaseFont /Courier /Encoding /WinAnsiEncoding >>") };
             var filhos = new List<string>();
             foreach (List<object> pagina in paginas)

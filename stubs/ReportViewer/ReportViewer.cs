@@ -1,10 +1,10 @@
-// Substituto (stand-in) do Microsoft ReportViewer, que nao se obtem aqui: os tipos de
+// Substituto (stand-in) do Microsoft ReportViewer, que não se obtém aqui: os tipos de
 // Microsoft.Reporting.WinForms (assembly Microsoft.ReportViewer.WinForms) e de
 // Microsoft.Reporting.WebForms (Microsoft.ReportViewer.WebForms, mesmos fontes com WEBFORMS),
-// so com os membros que o ERP chama. Renderizador simples: le da definicao RDLC os textos fixos,
-// os conjuntos de dados com seus campos e os sub-relatorios, e devolve um documento real do
-// formato pedido (PDF, ou uma imagem PNG por pagina) com esses textos e as linhas de dados,
-// para que uma execucao possa ler o que foi impresso. Nao reproduz o layout do relatorio.
+// só com os membros que o ERP chama. Renderizador simples: lê da definição RDLC os textos fixos,
+// os conjuntos de dados com seus campos e os sub-relatórios, e devolve um documento real do
+// formato pedido (PDF, ou uma imagem PNG por página) com esses textos e as linhas de dados,
+// para que uma execução possa ler o que foi impresso. Não reproduz o layout do relatório.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -113,7 +113,7 @@ namespace Microsoft.Reporting.WinForms
         {
         }
 
-        /// <summary>Formatos: "PDF" (o documento inteiro) e "IMAGE" (a primeira pagina em PNG).</summary>
+        /// <summary>Formatos: "PDF" (o documento inteiro) e "IMAGE" (a primeira página em PNG).</summary>
         public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding, out string fileNameExtension, out string[] streams, out Warning[] warnings)
         {
             List<byte[]> documentos = Renderizar(format, out mimeType, out fileNameExtension, out warnings);
@@ -122,8 +122,8 @@ namespace Microsoft.Reporting.WinForms
             return documentos[0];
         }
 
-        /// <summary>Entrega cada pagina (ou o PDF inteiro) num stream pedido ao createStream.
-        /// Uma saida EMF pedida no deviceInfo vem em PNG: o libgdiplus nao grava metarquivos.</summary>
+        /// <summary>Entrega cada página (ou o PDF inteiro) num stream pedido ao createStream.
+        /// Uma saída EMF pedida no deviceInfo vem em PNG: o libgdiplus não grava metarquivos.</summary>
         public void Render(string format, string deviceInfo, CreateStreamCallback createStream, out Warning[] warnings)
         {
             string mimeType, extensao;
@@ -169,7 +169,7 @@ namespace Microsoft.Reporting.WinForms
         }
 
         // Textos fixos das caixas de texto, depois as linhas de cada conjunto de dados (um campo por
-        // linha, "Campo: valor"; imagens em byte[] entram como imagem), depois os sub-relatorios.
+        // linha, "Campo: valor"; imagens em byte[] entram como imagem), depois os sub-relatórios.
         private void MontarItens(XDocument definicao, ReportDataSourceCollection fontes, List<object> itens, List<Warning> avisos, bool subrelatorio)
         {
             foreach (XElement valor in Elementos(definicao.Root, "Value"))

@@ -2,13 +2,13 @@
  * Stand-in das bibliotecas do equipamento SAT CF-e (DLLSAT.DLL, satcare.dll, libsatid.dll, c:\SAT\SAT.dll,
  * o GERSAT.dll do caminho C:\Lansazo\Frente de caixa, SATURANO.DLL, SATSWEDA.DLL, BemaSAT.dll e
  * GERSAT.dll) sob Mono/Linux, mapeado pelo dllmap de QuariMex.dll.config.
- * Um SAT simulado, na memoria do processo: as 15 funcoes respondem no formato separado por '|' que as
- * classes Sat* leem, comecando pelo numero de sessao recebido. A ativacao grava codigo de ativacao, CNPJ e UF;
- * as outras funcoes recusam codigo diferente (e tudo antes da ativacao). A venda monta o CF-e a partir do XML
- * recebido (ide com os campos do equipamento, numero sequencial, chave de 44 digitos, vCFe somado dos itens)
- * e o devolve em base64; o cancelamento so aceita a chave do ultimo CF-e e devolve o CF-e de cancelamento.
- * A assinatura do QR Code e o numero de serie sao do simulador: nao ha certificado nem SEFAZ.
- * O retorno fica num buffer que vale ate a proxima chamada (o .NET o le com Marshal.PtrToStringAnsi).
+ * Um SAT simulado, na memória do processo: as 15 funções respondem no formato separado por '|' que as
+ * classes Sat* leem, começando pelo número de sessão recebido. A ativação grava código de ativação, CNPJ e UF;
+ * as outras funções recusam código diferente (e tudo antes da ativação). A venda monta o CF-e a partir do XML
+ * recebido (ide com os campos do equipamento, número sequencial, chave de 44 dígitos, vCFe somado dos itens)
+ * e o devolve em base64; o cancelamento só aceita a chave do último CF-e e devolve o CF-e de cancelamento.
+ * A assinatura do QR Code e o número de série são do simulador: não há certificado nem SEFAZ.
+ * O retorno fica num buffer que vale até a próxima chamada (o .NET o lê com Marshal.PtrToStringAnsi).
  */
 #include <stdarg.h>
 #include <stdio.h>
@@ -97,7 +97,7 @@ static void base64(Texto *t, const char *s, size_t n)
     }
 }
 
-/* conteudo da primeira tag <nome> a partir de inicio, ate fim (NULL = fim do texto) */
+/* conteúdo da primeira tag <nome> a partir de inicio, até fim (NULL = fim do texto) */
 static int valorTag(const char *inicio, const char *fim, const char *nome, char *saida, size_t tam)
 {
     char abre[64], fecha[64];
@@ -119,7 +119,7 @@ static double valorNumero(const char *inicio, const char *fim, const char *nome)
     return valorTag(inicio, fim, nome, v, sizeof v) ? strtod(v, NULL) : 0;
 }
 
-/* chave de 44 digitos: cUF AAMM CNPJ mod(59) serie nCFe cNF e o DV modulo 11 */
+/* chave de 44 dígitos: cUF AAMM CNPJ mod(59) série nCFe cNF e o DV módulo 11 */
 static void gerarChave(char *chave, const char *cnpj, int numero, int cnf, const char *data)
 {
     char base[64];
@@ -165,7 +165,7 @@ const char *AtivarSAT(int sessao, int subComando, const char *codigo, const char
     uf = cUF;
     snprintf(codigoAtivacao, sizeof codigoAtivacao, "%s", codigo);
     snprintf(cnpjContribuinte, sizeof cnpjContribuinte, "%s", cnpj);
-    /* AC_SAT_SEFAZ nao tem CSR; nos sub-comandos ICP-Brasil o campo 5 leva o pedido de certificado */
+    /* AC_SAT_SEFAZ não tem CSR; nos sub-comandos ICP-Brasil o campo 5 leva o pedido de certificado */
     return responder("AtivarSAT", sessao, "04000|Ativado corretamente|0000||%s",
                      subComando == 1 ? "" : "CSR-SIMULADO");
 }
@@ -179,7 +179,7 @@ const char *ComunicarCertificadoICPBRASIL(int sessao, const char *codigo, const 
     return responder("ComunicarCertificadoICPBRASIL", sessao, "05000|Certificado transmitido com sucesso|0000|");
 }
 
-/* monta o CF-e a partir de <CFe><infCFe ...> recebido; devolve 0 e o codigo de erro se o conteudo nao serve */
+/* monta o CF-e a partir de <CFe><infCFe ...> recebido; devolve 0 e o código de erro se o conteúdo não serve */
 static int montarCFe(Texto *cfe, const char *dados, int numero, int cnf, char *chave, char *valor, char *doc, char *ts)
 {
     char cnpj[32] = "", data[9], hora[7], assinatura[256];
@@ -215,7 +215,7 @@ static int montarCFe(Texto *cfe, const char *dados, int numero, int cnf, char *c
     free(a.s);
     free(b.s);
 
-    /* <CFe ...> como recebido, infCFe com Id e versao, ide com os campos do equipamento */
+    /* <CFe ...> como recebido, infCFe com Id e versão, ide com os campos do equipamento */
     acrescentar(cfe, dados, inf - dados);
     escrever(cfe, "<infCFe Id=\"CFe%s\" versao=\"0.08\" versaoSB=\"010000\"", chave);
     p = strchr(inf, '>');
@@ -360,7 +360,7 @@ const char *ConsultarNumeroSessao(int sessao, const char *codigo, int consultada
         return responder("ConsultarNumeroSessao", sessao, "11001|%s|0000|", mensagemCodigo());
     if (consultada != ultimaSessao)
         return responder("ConsultarNumeroSessao", sessao, "11003|Sessao nao existe|0000|");
-    /* devolve o retorno da sessao consultada */
+    /* devolve o retorno da sessão consultada */
     retorno.n = 0;
     acrescentar(&retorno, ultimoRetorno.s, ultimoRetorno.n);
     return retorno.s;

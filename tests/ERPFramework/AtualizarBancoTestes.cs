@@ -6,8 +6,8 @@ namespace Testes.ERPFramework
 {
     public class AtualizarBancoTestes
     {
-        // Os scripts sao T-SQL (SQL Server) e nao rodam aqui; o Atualizar grava cada ID como chave de sis_atualizacao
-        // e so roda os de ID maior que o ultimo gravado: um ID repetido ou fora de ordem desfaz toda a atualizacao.
+        // Os scripts são T-SQL (SQL Server) e não rodam aqui; o Atualizar grava cada ID como chave de sis_atualizacao
+        // e só roda os de ID maior que o último gravado: um ID repetido ou fora de ordem desfaz toda a atualização.
         [Fact]
         public void Scripts_v4000_tem_IDs_unicos_e_em_ordem()
         {

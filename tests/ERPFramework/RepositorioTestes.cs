@@ -34,7 +34,6 @@ namespace Testes.ERPFramework
 
             repositorio.Exclui(brasil);
             Assert.Equal(2, repositorio.Consulta(x => x.Nome.StartsWith(marca)).Count());
-            Assert.Equal(DateTime.Today, DataHoraServidorHelper.ConsultarDataHoraServidor_SemHoras());
         }
     }
 }

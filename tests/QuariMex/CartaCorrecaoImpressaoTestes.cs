@@ -13,7 +13,7 @@ namespace Testes.QuariMex
         [Fact]
         public void Impressao_da_carta_de_correcao_grava_o_pdf_com_os_dados_da_nota()
         {
-            BancoLansazo.Preparar(); // CartaCorrecaoNFE abre o repositorio de NFe
+            BancoLansazo.Preparar(); // CartaCorrecaoNFE abre o repositório de NFe
             var cartaCorrecao = new CartaCorrecaoNFE();
             var carta = new MV_Impressao_Carta_Correcao { ChaveNota = "43250111222333000181550010000012341000012345",
                 CnpjEmitente = "11222333000181", DataHoraEmissao = new DateTime(2025, 1, 10, 9, 30, 0) };

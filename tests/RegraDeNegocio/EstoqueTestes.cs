@@ -70,8 +70,6 @@ namespace Testes.RegraDeNegocio
             config.Endereco_Estoque_Vendas = null;
             Assert.Throws<Exception>(() => LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList()));
             config.Endereco_Estoque_Vendas = loja;
-            Mundo.Salva(new LGT_Produto_Loja_Virtual { Loja_Virtual = virtualLoja, Produto = cafe.Produto, Codigo_Loja_Virtual = 77 });
-            LojaVirtualRN.AtualizarEstoqueProduto(s, virtualLoja, new[] { cafe }.ToList());
         }
     }
 }

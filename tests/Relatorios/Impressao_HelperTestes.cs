@@ -38,7 +38,7 @@ namespace Testes.Relatorios
             Assert.Contains("Sobra: 10,00", texto);
         }
 
-        // Cada pagina e uma imagem (base64) que se abre; o substituto do ReportViewer grava nela o texto impresso.
+        // Cada página é uma imagem (base64) que se abre; o substituto do ReportViewer grava nela o texto impresso.
         private static string Texto(List<string> paginas)
         {
             Assert.NotEmpty(paginas);

@@ -20,7 +20,7 @@ namespace Testes.Termicas
         [Fact]
         public void Pdf_da_nfce_e_dos_extratos_do_cfe_traz_os_dados_o_qr_code_e_o_codigo_de_barras()
         {
-            BancoLansazo.Preparar(); // o modelo de formulario vem do repositorio
+            BancoLansazo.Preparar(); // o modelo de formulário vem do repositório
             using (var impressora = new ImpessoraPdfGenerica(""))
             {
                 var nfce = NotaTermica.NovaNFCe();
@@ -59,7 +59,7 @@ namespace Testes.Termicas
 
         private byte[] _pdf;
 
-        // Textos lidos do QR Code e dos codigos de barras (imagens JPEG do PDF)
+        // Textos lidos do QR Code e dos códigos de barras (imagens JPEG do PDF)
         internal static List<string> Lidos(byte[] pdf)
         {
             var leitor = new BarcodeReader();

@@ -3,7 +3,7 @@ namespace Lansazo.Domain.Enumeracoes
     public class Enumeradores
     {
         /// <summary>
-        /// Tipo de banco de dados da conexao (Xml_Conexao.TipoDeBanco, inteiro).
+        /// Tipo de banco de dados da conexão (Xml_Conexao.TipoDeBanco, inteiro).
         /// </summary>
         public static class TipoDeBanco
         {

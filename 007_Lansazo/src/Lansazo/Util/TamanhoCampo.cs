@@ -7,7 +7,7 @@ namespace Lansazo.Util
 {
     /// <summary>
     /// Tamanho de um campo texto de uma entidade, lido do atributo [StringLength] da propriedade;
-    /// sem o atributo vale o tamanho padrao do NHibernate (255).
+    /// sem o atributo vale o tamanho padrão do NHibernate (255).
     /// </summary>
     public static class TamanhoCampo<T>
     {

@@ -4,8 +4,8 @@ using SelreNex.Dominio.Entidades;
 namespace MelreDor.Termicas
 {
     /// <summary>
-    /// Impressora termica de cupons: o que as tres impressoras (Elgin.ImpressaoElgin, Elgin.ImpressaoElginNova
-    /// e Generica.ImpessoraPdfGenerica) tem em comum e por onde sao chamadas.
+    /// Impressora térmica de cupons: o que as três impressoras (Elgin.ImpressaoElgin, Elgin.ImpressaoElginNova
+    /// e Generica.ImpessoraPdfGenerica) têm em comum e por onde são chamadas.
     /// </summary>
     public interface IImpressoraTermica
     {

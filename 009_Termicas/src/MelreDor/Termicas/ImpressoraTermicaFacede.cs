@@ -5,12 +5,12 @@ using MelreDor.Termicas.Generica;
 namespace MelreDor.Termicas
 {
     /// <summary>
-    /// Funcoes comuns das impressoras termicas.
+    /// Funções comuns das impressoras térmicas.
     /// </summary>
     public static class ImpressoraTermicaFacede
     {
         /// <summary>
-        /// Descricao do meio de pagamento da NFC-e / CF-e (codigo tPag: 1 dinheiro, 3 cartao de credito...).
+        /// Descrição do meio de pagamento da NFC-e / CF-e (código tPag: 1 dinheiro, 3 cartão de crédito...).
         /// </summary>
         public static string RetornaDescricaoFormaPagamento(int formaPagamento)
         {

@@ -1,7 +1,7 @@
 namespace MelreDor.Termicas
 {
     /// <summary>
-    /// Retorno da comunicacao com a impressora (IniciarComunicacao, FecharPorta): Erro = 0 e Sucesso = 1,
+    /// Retorno da comunicação com a impressora (IniciarComunicacao, FecharPorta): Erro = 0 e Sucesso = 1,
     /// como os valores que as impressoras Elgin convertem em FecharPorta.
     /// </summary>
     public enum Retorno_Comunicacao

@@ -1,7 +1,7 @@
 namespace MelreDor.Termicas
 {
     /// <summary>
-    /// Retorno da impressao de um documento fiscal (ImprimirNFCe, ImprimirCFeSat).
+    /// Retorno da impressão de um documento fiscal (ImprimirNFCe, ImprimirCFeSat).
     /// </summary>
     public enum Retorno_Impressao
     {

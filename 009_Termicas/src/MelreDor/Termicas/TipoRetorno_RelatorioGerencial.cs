@@ -1,7 +1,7 @@
 namespace MelreDor.Termicas
 {
     /// <summary>
-    /// Retorno da impressao de um relatorio gerencial (ImprimirRelatorioGerencial).
+    /// Retorno da impressão de um relatório gerencial (ImprimirRelatorioGerencial).
     /// </summary>
     public enum TipoRetorno_RelatorioGerencial
     {

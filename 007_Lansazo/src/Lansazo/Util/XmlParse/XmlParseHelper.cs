@@ -19,7 +19,7 @@ namespace Lansazo.Util.XmlParse
     }
 
     /// <summary>
-    /// Le e grava um objeto em arquivo XML (XmlSerializer)
+    /// Lê e grava um objeto em arquivo XML (XmlSerializer)
     /// </summary>
     public class XmlParseHelper<T> where T : class
     {

@@ -9,17 +9,17 @@ using Microsoft.Reporting.WinForms;
 namespace MelreDor.Termicas.Generica
 {
     /// <summary>
-    /// Imprime um LocalReport direto na impressora, sem visualizacao: renderiza as paginas como imagem
-    /// (EMF) e as desenha, uma por pagina, num PrintDocument da impressora pedida.
+    /// Imprime um LocalReport direto na impressora, sem visualização: renderiza as páginas como imagem
+    /// (EMF) e as desenha, uma por página, num PrintDocument da impressora pedida.
     /// </summary>
     public class ImpressaoReportViewerHelper : IDisposable
     {
         private IList<Stream> m_streams;
         private int m_paginaAtual;
 
-        /// <param name="relatorio">Relatorio ja carregado, com as fontes de dados</param>
-        /// <param name="nomeImpressora">Nome da impressora; vazio usa a impressora padrao</param>
-        /// <param name="quantVias">Quantidade de copias</param>
+        /// <param name="relatorio">Relatório já carregado, com as fontes de dados</param>
+        /// <param name="nomeImpressora">Nome da impressora; vazio usa a impressora padrão</param>
+        /// <param name="quantVias">Quantidade de cópias</param>
         public void Imprimir(LocalReport relatorio, string nomeImpressora, int quantVias)
         {
             string deviceInfo =
