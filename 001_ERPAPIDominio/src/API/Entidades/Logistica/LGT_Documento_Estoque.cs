@@ -54,7 +54,7 @@ namespace ERP.API.Dominio.Entidades.Logistica
 
         public virtual void AdicionarItemDocumentoEstoque(LGT_Item_Documento_Estoque item)
         {
-            var itemLista = ItensDocumentoEstoque.Where(x => x.Documento_Estoque.Id_Documento_Estoque == item.Documento_Estoque.Id_Documento_Estoque && x.Sequencia_Item == item.Sequencia_Item).FirstOrDefault();
+            var itemLista = ItensDocumentoEstoque.Where(x => x.Documento_Estoque.Id_Documento_Estoque == (item.Documento_Estoque ?? this).Id_Documento_Estoque && x.Sequencia_Item == item.Sequencia_Item).FirstOrDefault();
             if (itemLista != null)
             {
                 return;
