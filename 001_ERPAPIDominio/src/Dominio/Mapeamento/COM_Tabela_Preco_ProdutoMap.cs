@@ -15,7 +15,7 @@ namespace ERP.API.Dominio.Mapeamento.Comercial
             Map(x => x.Percentual_Desconto, "percentual_desconto").Precision(5).Scale(2).Not.Nullable();
             Map(x => x.Tipo_Desconto_Tabela, "tipo_desconto_tabela");
             Map(x => x.Preco_Varejo, "preco_varejo").Precision(12).Scale(2).Not.Nullable();
-            Map(x => x.Preco_Atacado, "preco_atacado").Precision(5).Scale(2).Not.Nullable();
+            Map(x => x.Preco_Atacado, "preco_atacado").Precision(12).Scale(2).Not.Nullable();
 
 
         }
