@@ -182,7 +182,7 @@ namespace ERP.API.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemPreVenda(COM_Item_Pre_Venda item)
         {
-            var itemEncontratadoPorId = this.ItensPreVenda.Where(x => x.Pre_Venda.Id_Pre_Venda == item.Pre_Venda.Id_Pre_Venda).FirstOrDefault();
+            var itemEncontratadoPorId = this.ItensPreVenda.Where(x => object.Equals(x, item)).FirstOrDefault();
             if (itemEncontratadoPorId != null)
             {
                 return;
