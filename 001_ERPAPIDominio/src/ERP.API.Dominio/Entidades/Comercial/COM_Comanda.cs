@@ -52,7 +52,7 @@ namespace ERP.API.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemComanda(COM_Comanda_Produto item)
         {
-            if (ItensComada.Where(x => x.Comanda.Id_Comanda == item.Comanda.Id_Comanda).FirstOrDefault() == null)
+            if (!ItensComada.Contains(item))
             {
                 item.Comanda = this;
                 ItensComada.Add(item);
