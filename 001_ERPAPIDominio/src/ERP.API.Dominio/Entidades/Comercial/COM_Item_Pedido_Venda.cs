@@ -89,7 +89,7 @@ namespace ERP.API.Dominio.Entidades.Comercial
                 {
                     foreach (COM_Pedido_Venda_Nota_Fiscal pedidoNotaFiscal in Pedido_Venda.NotasFiscaisPedidoVenda)
                     {
-                        quantidadeEntregue += pedidoNotaFiscal.Nota_Fiscal.ItensNotaFiscal.Sum(x => x.Quantidade_Primaria);
+                        quantidadeEntregue += pedidoNotaFiscal.Nota_Fiscal.ItensNotaFiscal.Where(x => x.Produto != null && x.Produto.Id_Produto == Produto.Id_Produto).Sum(x => x.Quantidade_Primaria);
                     }
                 }
 
@@ -97,7 +97,7 @@ namespace ERP.API.Dominio.Entidades.Comercial
                 {
                     foreach (COM_Pedido_Venda_Operacao_Pdv pedidoOperacaoPdv in Pedido_Venda.OperacoesPdvPedidoVenda)
                     {
-                        quantidadeDevolvida += pedidoOperacaoPdv.Operacao.ItensOperacao.Where(x => !x.Cancelado).Sum(x => x.Quantidade_Primaria);
+                        quantidadeDevolvida += pedidoOperacaoPdv.Operacao.ItensOperacao.Where(x => !x.Cancelado && x.Produto != null && x.Produto.Id_Produto == Produto.Id_Produto).Sum(x => x.Quantidade_Primaria);
                     }
                 }
 
