@@ -130,7 +130,7 @@ namespace ERP.API.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarItemNotaFiscal(FIS_Item_Nota_Fiscal item)
         {
-            var lista = ItensNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == item.Nota_Fiscal.Id_Nota_Fiscal && x.Sequencia_Item_Nota_Fiscal == item.Sequencia_Item_Nota_Fiscal).FirstOrDefault();
+            var lista = ItensNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (item.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Sequencia_Item_Nota_Fiscal == item.Sequencia_Item_Nota_Fiscal).FirstOrDefault();
             if (lista != null)
                 return;
 
@@ -140,7 +140,7 @@ namespace ERP.API.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarFatura(FIS_Fatura_Nota_Fiscal fatura)
         {
-            var lista = FaturasNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == fatura.Nota_Fiscal.Id_Nota_Fiscal && x.Sequencia_Fatura_Nota_Fiscal == fatura.Sequencia_Fatura_Nota_Fiscal).FirstOrDefault();
+            var lista = FaturasNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (fatura.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Sequencia_Fatura_Nota_Fiscal == fatura.Sequencia_Fatura_Nota_Fiscal).FirstOrDefault();
             if (lista != null)
                 return;
 
@@ -150,7 +150,7 @@ namespace ERP.API.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarInfoComplementar(FIS_Informacao_Complementar_Nota_Fiscal infoComplementar)
         {
-            var lista = InformacoesComplementares.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == infoComplementar.Nota_Fiscal.Id_Nota_Fiscal && x.Texto == infoComplementar.Texto).FirstOrDefault();
+            var lista = InformacoesComplementares.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (infoComplementar.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Texto == infoComplementar.Texto).FirstOrDefault();
             if (lista != null)
                 return;
 
