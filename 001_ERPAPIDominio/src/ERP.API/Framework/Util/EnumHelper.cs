@@ -184,7 +184,7 @@ namespace ERP.API.Framework.Util
             for (int i = 0; i < values.Length; i++)
             {
                 row = result.NewRow();
-                row["valor"] = (short)values.GetValue(i);
+                row["valor"] = Convert.ChangeType(values.GetValue(i), Enum.GetUnderlyingType(enumerador));
                 row["nome"] = RetornaDescricaoEnum((Enum)values.GetValue(i));
                 result.Rows.Add(row);
             }
