@@ -1144,7 +1144,7 @@ namespace ERP.API.Framework.AtualizarBanco.Scripts
             _scripts.Add(new ScriptMV { ID = 2492, SQL = @"UPDATE serie_documento_fiscal SET imprimir_parcelamento = 0" });
             _scripts.Add(new ScriptMV { ID = 2493, SQL = @"ALTER TABLE produto_lote_validade ADD data_fabricacao datetime;
                         ALTER TABLE produto_lote_validade ADD codigo_agregacao varchar(30);" });
-            _scripts.Add(new ScriptMV { ID = 2494, SQL = @"ALTER TABLE produto_lote_validade SET codigo_agregacao = '';" });
+            _scripts.Add(new ScriptMV { ID = 2494, SQL = @"UPDATE produto_lote_validade SET codigo_agregacao = '';" });
             _scripts.Add(new ScriptMV { ID = 2495, SQL = @"ALTER TABLE operadora_cartao add ativa bit;
                         ALTER TABLE operadora_cartao add padrao bit;                       
                         ALTER TABLE operadora_cartao add antecipar_credito bit;
