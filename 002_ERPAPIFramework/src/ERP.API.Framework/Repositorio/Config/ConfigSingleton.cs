@@ -7,7 +7,8 @@ namespace ERP.API.Framework.Repositorio.Config
 {
     public class ConfigSingleton
     {
-        private static ConfigSingleton instancia;
+        private static volatile ConfigSingleton instancia;
+        private static readonly object bloqueio = new object();
         public NHibernate.ISessionFactory SessionFactory;
         public NHibernate.ISession Session;
 
@@ -17,18 +18,21 @@ namespace ERP.API.Framework.Repositorio.Config
 
         private static void CriarInstancia()
         {
-            if (instancia == null || instancia.SessionFactory == null)
+            lock (bloqueio)
             {
-                try
+                if (instancia == null || instancia.SessionFactory == null)
                 {
-                    instancia = null;
-                    instancia = new ConfigSingleton();
-                    instancia.SessionFactory = FluentNHConfigurationSettings.CreateSessionFactory();
-                }
-                catch (Exception e)
-                {
-                    FileLog.GravarLog(e, "ConfigSingleton - CriarInstancia "); 
-                    throw e;
+                    try
+                    {
+                        ConfigSingleton novaInstancia = new ConfigSingleton();
+                        novaInstancia.SessionFactory = FluentNHConfigurationSettings.CreateSessionFactory();
+                        instancia = novaInstancia;
+                    }
+                    catch (Exception e)
+                    {
+                        FileLog.GravarLog(e, "ConfigSingleton - CriarInstancia "); 
+                        throw e;
+                    }
                 }
             }
         }
