@@ -11,7 +11,7 @@ namespace ERP.API.Framework.Repositorio.Config
     {
         public void Accept(IAcceptanceCriteria<FluentNHibernate.Conventions.Inspections.IPropertyInspector> criteria)
         {
-            criteria.Expect(x => x.Property.PropertyType.IsEnum);
+            criteria.Expect(x => x.Property.PropertyType.IsEnum || (Nullable.GetUnderlyingType(x.Property.PropertyType) != null && Nullable.GetUnderlyingType(x.Property.PropertyType).IsEnum));
         }
 
         public void Apply(IPropertyInstance target)
