@@ -313,7 +313,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                 itemPedidoVenda.Nop = repositorio.Retorna<FIS_Nop>(item.Nop.Id_Nop);
                 itemPedidoVenda.Produto = repositorio.Retorna<LGT_Produto>(item.Produto_Variacao.Produto.Id_Produto);
                 itemPedidoVenda.Observacao = String.Empty;
-                itemPedidoVenda.Percentual_Desconto = ((item.Valor_Total_Bruto_Comercial - item.Valor_Total_Liquido_Comercial) / item.Valor_Total_Bruto_Comercial) * 100;
+                itemPedidoVenda.Percentual_Desconto = item.Valor_Total_Bruto_Comercial == 0 ? 0 : ((item.Valor_Total_Bruto_Comercial - item.Valor_Total_Liquido_Comercial) / item.Valor_Total_Bruto_Comercial) * 100;
                 itemPedidoVenda.Sequencia_Item = item.Sequencia;
                 itemPedidoVenda.Valor_Unitario = item.Valor_Unitario_Bruto_Tributavel;
                 itemPedidoVenda.Valor_Unitario_Liquido_Tributavel = item.Valor_Unitario_Liquido_Tributavel;
@@ -575,6 +575,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                 {
                     tran.Rollback();
                     session.Close();
+                    throw;
                 }
             }
         }
@@ -622,6 +623,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                 {
                     tran.Rollback();
                     session.Close();
+                    throw;
                 }
             }
         }
@@ -668,6 +670,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                 {
                     tran.Rollback();
                     session.Close();
+                    throw;
                 }
             }
         }
@@ -766,7 +769,7 @@ namespace ERP.API.RegraDeNegocio.Regras
                     itemLm.Valor_Total_Bruto = item.Valor_Total_Bruto_Tributavel;
                     itemLm.Valor_Unitario_Tributavel = item.Valor_Unitario_Bruto_Tributavel;
                     itemLm.Valor_Total_Tributavel = item.Valor_Total_Bruto_Tributavel;
-                    itemLm.Percentual_Desconto = (100 - Math.Round(item.Valor_Total_Liquido_Tributavel * 100 / item.Valor_Total_Bruto_Tributavel, 3));
+                    itemLm.Percentual_Desconto = item.Valor_Total_Bruto_Tributavel == 0 ? 0 : (100 - Math.Round(item.Valor_Total_Liquido_Tributavel * 100 / item.Valor_Total_Bruto_Tributavel, 3));
                     itemLm.Id_Endereco_Estoque = -1;
 
                     repositorio.Salva(itemLm);
