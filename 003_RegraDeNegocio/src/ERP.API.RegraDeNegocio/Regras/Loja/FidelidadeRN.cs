@@ -31,7 +31,7 @@ namespace ERP.API.RegraDeNegocio.Regras
 
             PES_Fidelidade_Pontuacao pontuacao = regra.PontuacaoRegra.Where(x => x.Valor_Inicial <= valorAcumulado && x.Valor_Final >= valorAcumulado).FirstOrDefault();
 
-            if (pontuacao == null)
+            if (pontuacao == null && regra.PontuacaoRegra.Any())
             {
                 var maxValorFinalRegra = regra.PontuacaoRegra.Max(x => x.Valor_Final);
                 pontuacao = regra.PontuacaoRegra.Where(x => x.Valor_Final == maxValorFinalRegra).FirstOrDefault();
@@ -252,7 +252,7 @@ namespace ERP.API.RegraDeNegocio.Regras
 
             novoHistoricoCompra.Pontos_Operacao = pontosOperacao;
             novoHistoricoCompra.Valor_Operacao = valorOperacao;
-            novoHistoricoCompra.Tipo_Uso = (short)tipoUso;
+            novoHistoricoCompra.Tipo_Uso = (short)TipoUsoFidelidade.CompraCliente;
             novoHistoricoCompra.Data_Hora_Emissao = DateTime.Now;
             novoHistoricoCompra.Operacao_Pdv = session.Get<PDV_Operacao_Pdv>(idOperacaoPdv);
             novoHistoricoCompra.Nota_Fiscal = session.Get<FIS_Nota_Fiscal>(idNotaFiscal);
