@@ -39,6 +39,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 					ValidarAoIncluir();
 					break;
 				case TipoDeValidacao.AoAtualizar:
+					ValidarAoAtualizar();
 					break;
 				case TipoDeValidacao.AoExcluir:
 					break;
@@ -128,7 +129,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 				}
 
 				#region Regras Para Provisória
-				if (Regex.Replace(model.PessoaJuridica.Ie, @"[^\d]", "").Length > 14)
+				if (!string.IsNullOrEmpty(model.PessoaJuridica.Ie) && Regex.Replace(model.PessoaJuridica.Ie, @"[^\d]", "").Length > 14)
 				{
 					_inconformidades.Add(new RegraInvalida("- IE deve conter no máximo 14 caracteres."));
 				}
