@@ -161,7 +161,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             {
                 var expressaoCalculo = infoComplementar.Expressao_Calculo;
                 expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL_SOMA_ITENS, notaFiscal.ItensNotaFiscal.Sum(x => x.Valor_Total).ToString("n2"));
-                expressaoCalculo = expressaoCalculo.Replace(ALIQUOTA, infoComplementar.Aliquota.Value.ToString("n2"));
+                expressaoCalculo = expressaoCalculo.Replace(ALIQUOTA, infoComplementar.Aliquota.GetValueOrDefault().ToString("n2"));
                 expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL, notaFiscal.Valor_Total.ToString("n2"));
                 expressaoCalculo = expressaoCalculo.Replace(BASE_CALCULO, notaFiscal.Valor_Base_Calculo_Icms.ToString("n2"));
                 if (notaFiscal.ItensNotaFiscal.Sum(x => x.Valor_Icms_St) > 0)
@@ -255,13 +255,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             {
                 var expressaoCalculo = infoComplementar.Expressao_Calculo;
                 expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL_ITEM, itemNotaFiscal.Valor_Total.ToString("n2"));
-                expressaoCalculo = expressaoCalculo.Replace(ALIQUOTA, infoComplementar.Aliquota.Value.ToString("n2"));
+                expressaoCalculo = expressaoCalculo.Replace(ALIQUOTA, infoComplementar.Aliquota.GetValueOrDefault().ToString("n2"));
                 expressaoCalculo = expressaoCalculo.Replace(VALOR_UNITARIO_ITEM, itemNotaFiscal.Valor_Unitario.ToString("n2"));
                 expressaoCalculo = expressaoCalculo.Replace(BASE_CALCULO, itemNotaFiscal.Valor_Base_Calculo_Icms.ToString("n2"));
 
-                if (itemNotaFiscal.Valor_Icms_St > 0)
                 {
-                    if (expressaoCalculo.Contains(MVA_PERCENTUAL))
+                    if (itemNotaFiscal.Valor_Icms_St > 0 && expressaoCalculo.Contains(MVA_PERCENTUAL))
                     {
                         expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL_ITEM, itemNotaFiscal.Valor_Total.ToString("n2"));
                     }
