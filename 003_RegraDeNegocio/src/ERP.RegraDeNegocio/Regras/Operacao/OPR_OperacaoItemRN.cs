@@ -58,10 +58,11 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
             item.Sequencia = Sequencia;
 
             var produtoVariacao = session.Query<LGT_Produto_Variacao>().Where(x => x.Id_Variacao == idVariacao && x.Produto == produto).FirstOrDefault();
-            if (produtoVariacao != null)
+            if (produtoVariacao == null)
             {
-                item.Produto_Variacao = produtoVariacao;
+                throw new Exception("Variação do produto não encontrada");
             }
+            item.Produto_Variacao = produtoVariacao;
 
             if (promocao != null)
             {
@@ -226,6 +227,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
             decimal vlLiquidoTotalKit = 0;
             decimal vlBrutoItem = 0;
             decimal vlLiquidoItem = 0;
+            decimal vlDescontoTotalKit = 0;
 
             foreach (var itemKit in itens)
             {
@@ -287,12 +289,14 @@ namespace ERP.API.RegraDeNegocio.Regras.Operacao
                         vlLiquidoItem = Math.Round(vlLiquidoItem + (vlLiquidoCalculadoKit - vlLiquidoTotalKit), 2);
                     }
                     SalvarOperacaoItem(session, operacao, itemKit.ProdutoItemKit, itemKit.Produto_Variacao_Item_Kit.Id_Variacao, promocao, cadastroLogistico, quantidadeItem,
-                                       valorUnBrutoItem, valorUnLiquidoItem, valorUnBrutoItem, valorUnLiquidoItem, desconto);
+                                       valorUnBrutoItem, valorUnLiquidoItem, valorUnBrutoItem, valorUnLiquidoItem, desconto - vlDescontoTotalKit);
                 }
                 else
                 {
+                    decimal descontoItem = Math.Round(desconto * valorRateio, 2);
+                    vlDescontoTotalKit += descontoItem;
                     SalvarOperacaoItem(session, operacao, itemKit.ProdutoItemKit, itemKit.Produto_Variacao_Item_Kit.Id_Variacao, promocao, cadastroLogistico, quantidadeItem,
-                                       valorUnBrutoItem, valorUnLiquidoItem, valorUnBrutoItem, valorUnLiquidoItem, desconto);
+                                       valorUnBrutoItem, valorUnLiquidoItem, valorUnBrutoItem, valorUnLiquidoItem, descontoItem);
                 }
                 i++;
             }
