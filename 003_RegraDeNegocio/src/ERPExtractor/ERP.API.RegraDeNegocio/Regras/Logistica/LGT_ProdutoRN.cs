@@ -430,7 +430,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
             DateTime dataFim = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
             foreach (var item in rep.Consulta<COM_Promocao_Hierarquia>(x => x.Hierarquia_Produto.Id_Hierarquia_Produto == idHierarquia
                 && x.Promocao.Ativo == true && x.Promocao.Tipo_Promocao == (short)tipoPromocao
-                && (x.Promocao.Data_Inicial <= dataIni && x.Promocao.Data_Final >= dataFim)))
+                && (x.Promocao.Data_Inicial <= dataFim && x.Promocao.Data_Final >= dataIni)))
             {
                 if (item != null)
                 {
