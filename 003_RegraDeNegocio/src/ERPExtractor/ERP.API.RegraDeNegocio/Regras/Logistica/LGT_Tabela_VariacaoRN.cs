@@ -20,6 +20,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     ValidarAoIncluir();
                     break;
                 case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoAtualizar:
+                    ValidarAoAtualizar();
                     break;
                 case ERP.API.Dominio.Enumerados.TipoDeValidacao.AoExcluir:
                     break;
