@@ -307,7 +307,8 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 {
                     itemNota.Valor_Bc_Icms_St_Retido = item.Produto_Variacao.Produto.Valor_Unitario_Bc_Icms_St_Compra*
                                                        item.Quantidade_Comercial;
-                    itemNota.Aliquota_Icms_St = FIS_TributacaoRN.RetornaAliquotaInternaSaida(session, notafiscal.Pessoa.Cidade.Uf.Uf);
+                    itemNota.Aliquota_Icms_St = FIS_TributacaoRN.RetornaAliquotaInternaSaida(session,
+                        notafiscal.Pessoa != null ? notafiscal.Pessoa.Cidade.Uf.Uf : notafiscal.Filial.Cidade.Uf.Uf);
                     itemNota.Valor_Icms_St_Retido = Math.Round(item.Produto_Variacao.Produto.Valor_Unitario_Icms_St_Compra * item.Quantidade_Comercial, 2);
                 }
 
@@ -1393,7 +1394,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             nfe.Trans_SiglaUF = notaFiscal.Entidade_Transportadora.Cidade.Uf.Uf;
             nfe.Trans_TipoEntidade = (short)notaFiscal.Entidade_Transportadora.Tipo_Entidade;
             nfe.VeiTrans_Placa = notaFiscal.Placa_Veiculo;
-            nfe.VeiTrans_SiglaUF = notaFiscal.Uf_Placa_Veiculo.Uf;
+            nfe.VeiTrans_SiglaUF = notaFiscal.Uf_Placa_Veiculo != null ? notaFiscal.Uf_Placa_Veiculo.Uf : null;
         }
     }
 }
