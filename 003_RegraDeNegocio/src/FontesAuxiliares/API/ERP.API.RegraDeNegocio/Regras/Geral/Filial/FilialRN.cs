@@ -31,6 +31,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Geral.Filial
                     this.ValidarAoIncluir();
                     break;
                 case TipoDeValidacao.AoAtualizar:
+                    this.ValidarAoAtualizar();
                     break;
                 case TipoDeValidacao.AoExcluir:
                     break;
