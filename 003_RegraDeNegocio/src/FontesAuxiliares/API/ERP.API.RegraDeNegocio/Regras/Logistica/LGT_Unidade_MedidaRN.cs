@@ -28,6 +28,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     ValidarAoIncluir();
                     break;
                 case TipoDeValidacao.AoAtualizar:
+                    ValidarAoAtualizar();
                     break;
                 case TipoDeValidacao.AoExcluir:
                     break;
