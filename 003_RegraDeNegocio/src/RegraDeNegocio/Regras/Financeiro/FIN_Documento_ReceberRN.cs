@@ -207,7 +207,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
                 var filial = session.Query<FIL_Filial>().Where(x => x.Id_Filial == idFilial).FirstOrDefault();
                 GER_Feriado feriado = session.Query<GER_Feriado>().Where(x => x.Data == docReceber.Data_Vencimento && x.Filial == filial).FirstOrDefault();
 
-                if (feriado != null)
+                if (feriado != null && descontarFeriado == false)
                 {
                     dias = dias - (dias == 1 ? 1 : 0);
                 }
