@@ -11,6 +11,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
     public class FIS_Serie_Documento_FiscalRN : EntidadeRN
     {
         private static IRepositorio<ERP.API.Dominio.IEntidade> repositorio = RepositorioFactory<ERP.API.Dominio.IEntidade>.CriarRepositorio();
+        private static readonly object _lockNsu = new object();
 
         public FIS_Serie_Documento_FiscalRN(IModel model, TipoDeValidacao tipoVal, IList<RegraInvalida> inconformidades) : base(model, tipoVal, inconformidades)
         {
@@ -48,16 +49,19 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
         public static int Consultar_e_Atualizar_NSU(int idModeloDocFiscal, int idSerie)
         {
-            FIS_Serie_Documento_Fiscal serie = repositorio.Consulta<FIS_Serie_Documento_Fiscal>(x => x.Id_Modelo_Documento_Fiscal == idModeloDocFiscal && x.Id_Serie_Documento_Fiscal == idSerie).FirstOrDefault();
-
-            if (serie == null)
+            lock (_lockNsu)
             {
-                throw new RegraDeNegocioException(string.Format("Não foi cadastra uma série para esse documento fiscal. Id Modelo Documento Fiscal: {0}  Id Serie Documento Fiscal: {1}",idModeloDocFiscal, idSerie));
-            }
-            serie.Nsu++;
-            repositorio.Salva(serie);
+                FIS_Serie_Documento_Fiscal serie = repositorio.Consulta<FIS_Serie_Documento_Fiscal>(x => x.Id_Modelo_Documento_Fiscal == idModeloDocFiscal && x.Id_Serie_Documento_Fiscal == idSerie).FirstOrDefault();
 
-            return serie.Nsu;
+                if (serie == null)
+                {
+                    throw new RegraDeNegocioException(string.Format("Não foi cadastra uma série para esse documento fiscal. Id Modelo Documento Fiscal: {0}  Id Serie Documento Fiscal: {1}",idModeloDocFiscal, idSerie));
+                }
+                serie.Nsu++;
+                repositorio.Salva(serie);
+
+                return serie.Nsu;
+            }
 
         }
 
