@@ -145,13 +145,17 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
 
                     if (origemEmissao == TipoOrigemEmissaoNfe.OperacaoPdv)
                     {
-                        nop = configFilial.Nop_Venda_Ecf;
-                        if (nop == null)
+                        FIS_Nop nopPdv = configFilial.Nop_Venda_Ecf;
+                        if (nopPdv == null)
                         {
                             if (configuracaoEmpresa.Id_Nop_Venda_Ecf.HasValue)
                             {
-                                nop = session.Get<FIS_Nop>(configuracaoEmpresa.Id_Nop_Venda_Ecf);
+                                nopPdv = session.Get<FIS_Nop>(configuracaoEmpresa.Id_Nop_Venda_Ecf);
                             }
+                        }
+                        if (nopPdv != null)
+                        {
+                            nop = nopPdv;
                         }
                     }
 
