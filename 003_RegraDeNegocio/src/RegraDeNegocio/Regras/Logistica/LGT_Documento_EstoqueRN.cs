@@ -477,7 +477,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         if (operacaoEstorno)
                         {
                             LGT_Produto_Lote_ValidadeRN.MovimentarQuantidadeLoteProduto(
-                                session, item.Produto.Id_Produto, docProcessar.Local_Estoque.Filial.Id_Filial, item.Numero_Lote_Validade, -item.Quantidade_Primaria
+                                session, item.Produto.Id_Produto, docProcessar.Local_Estoque.Filial.Id_Filial, item.Numero_Lote_Validade, operacaoDocumento == OperacaoDocumentoEstoque.Entrada ? -item.Quantidade_Primaria : item.Quantidade_Primaria
                             );
                         }
 
