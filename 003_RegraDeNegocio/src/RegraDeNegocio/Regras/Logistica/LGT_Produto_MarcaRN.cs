@@ -22,6 +22,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                     ValidarAoIncluir();
                     break;
                 case TipoDeValidacao.AoAtualizar:
+                    ValidarAoAtualizar();
                     break;
                 case TipoDeValidacao.AoExcluir:
                     break;
