@@ -243,7 +243,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
             int seqItem = 1;
 
             // Processa todos os itens do CME atual
-            IEnumerable<FIS_Item_Nota_Fiscal> itensNotaFiscal = notaFiscal.ItensNotaFiscal.Where(x => x.Nop.Id_Cme == documentoEstoque.Cme.Id_Cme && x.Nop.Id_Cme != cmePadrao.Id_Cme);
+            IEnumerable<FIS_Item_Nota_Fiscal> itensNotaFiscal = notaFiscal.ItensNotaFiscal.Where(x => x.Nop.Movimenta_Estoque && x.Nop.Id_Cme == documentoEstoque.Cme.Id_Cme && x.Nop.Id_Cme != cmePadrao.Id_Cme);
 
             // Caso não tenha CME nenhum item, processa as outras com CME padrão
             if (itensNotaFiscal.Count() == 0)
