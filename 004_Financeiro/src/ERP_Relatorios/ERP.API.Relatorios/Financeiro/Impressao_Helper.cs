@@ -14,6 +14,7 @@ namespace ERP.API.Relatorios.Financeiro
 {
     public static class Impressao_Helper
     {
+        [ThreadStatic]
         public static IList<Stream> m_streams;
 
         public static List<string> GerarCompParcelamento(MV_Comp_Parcelamento model)
