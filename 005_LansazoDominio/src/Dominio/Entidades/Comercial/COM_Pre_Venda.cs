@@ -41,7 +41,7 @@ namespace Lansazo.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemPreVenda(COM_Item_Pre_Venda item)
         {
-            if (ItensPreVenda.Where(x => x.Pre_Venda.Id_Pre_Venda == item.Pre_Venda.Id_Pre_Venda).FirstOrDefault() == null)
+            if (!ItensPreVenda.Contains(item))
             {
                 item.Pre_Venda = this;
                 ItensPreVenda.Add(item);
