@@ -146,7 +146,7 @@ namespace Lansazo.Dominio.Mapeamento.Fiscal
 			base.References(x => x.Food_Cliente, "food_id_cliente");
 			base.References(x => x.Promocao, "id_promocao");
 
-			this.HasMany(x => x.ItensNotaFiscalDeclaracaoImportacao).KeyColumns.Add("sequencia_item_nota_fiscal", "id_nota_fiscal").Cascade.AllDeleteOrphan().Inverse();
+			this.HasMany(x => x.ItensNotaFiscalDeclaracaoImportacao).KeyColumns.Add("id_nota_fiscal", "sequencia_item_nota_fiscal").Cascade.AllDeleteOrphan().Inverse();
 			this.HasMany(x => x.ItensNotaFiscalRastro).KeyColumns.Add("id_nota_fiscal", "sequencia_item_nota_fiscal").Cascade.AllDeleteOrphan().Inverse();
 			this.HasMany(x => x.ItensNotaFiscalExportacao).KeyColumns.Add("id_nota_fiscal", "sequencia_item_nota_fiscal").Cascade.AllDeleteOrphan().Inverse();
 		}
