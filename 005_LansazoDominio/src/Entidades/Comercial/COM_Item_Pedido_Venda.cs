@@ -75,14 +75,14 @@ namespace Lansazo.Dominio.Entidades.Comercial
                 {
                     foreach (var nota in this.Pedido_Venda.NotasFiscaisPedidoVenda)
                     {
-                        qtdNota += nota.Nota_Fiscal.ItensNotaFiscal.Sum(x => x.Quantidade_Primaria);
+                        qtdNota += nota.Nota_Fiscal.ItensNotaFiscal.Where(x => x.Produto.Id_Produto == this.Produto.Id_Produto).Sum(x => x.Quantidade_Primaria);
                     }
                 }
                 if (this.Pedido_Venda.OperacoesPdvPedidoVenda.Count() > 0)
                 {
                     foreach (var pdv in this.Pedido_Venda.OperacoesPdvPedidoVenda)
                     {
-                        qtdPdv += pdv.Operacao.ItensOperacao.Where(x => x.Cancelado == false).Sum(x => x.Quantidade_Primaria);
+                        qtdPdv += pdv.Operacao.ItensOperacao.Where(x => x.Cancelado == false && x.Produto.Id_Produto == this.Produto.Id_Produto).Sum(x => x.Quantidade_Primaria);
                     }
                 }
                 retorno = QuantidadeItem -  qtdNota - qtdPdv;
