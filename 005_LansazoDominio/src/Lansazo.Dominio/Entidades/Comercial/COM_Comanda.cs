@@ -36,7 +36,7 @@ namespace Lansazo.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemComanda(COM_Comanda_Produto item)
         {
-          var iLoc = ItensComada.Where(x => x.Comanda.Id_Comanda == item.Comanda.Id_Comanda).FirstOrDefault();
+          var iLoc = ItensComada.Where(x => Equals(x, item)).FirstOrDefault();
 
           if (iLoc != null)
             return;                      
