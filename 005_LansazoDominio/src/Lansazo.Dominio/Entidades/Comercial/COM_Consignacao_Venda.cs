@@ -128,7 +128,7 @@ namespace Lansazo.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemConsignacao(COM_Consignacao_Venda_Item item)
         {
-          var iLoc = ItensConsignacao.Where(x => x.Consignacao_Venda.Id_Consignacao_Venda == item.Consignacao_Venda.Id_Consignacao_Venda 
+          var iLoc = ItensConsignacao.Where(x => x.Consignacao_Venda.Id_Consignacao_Venda == (item.Consignacao_Venda ?? this).Id_Consignacao_Venda 
                                                   && x.Sequencia_Item == item.Sequencia_Item
                                                 ).FirstOrDefault();
 
