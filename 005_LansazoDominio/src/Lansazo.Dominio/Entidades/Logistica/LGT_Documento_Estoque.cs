@@ -38,7 +38,7 @@ namespace Lansazo.Dominio.Entidades.Logistica
 		{
 
 			if (this.ItensDocumentoEstoque.Where(x => x.Documento_Estoque.
-					Id_Documento_Estoque == item.Documento_Estoque.Id_Documento_Estoque && x.Sequencia_Item == item.Sequencia_Item).FirstOrDefault() != null)
+					Id_Documento_Estoque == (item.Documento_Estoque ?? this).Id_Documento_Estoque && x.Sequencia_Item == item.Sequencia_Item).FirstOrDefault() != null)
 			{
 				return;
 			}
