@@ -102,8 +102,7 @@ namespace Lansazo.Dominio.Entidades.Logistica
         public virtual void AdicionarItemOrdemCompra(LGT_Item_Ordem_Compra item)
         {
             if ((from x in this.ItensOrdemCompra
-                 where x.Ordem_Compra.Id_Ordem_Compra == item.Ordem_Compra.Id_Ordem_Compra
-                 && x.Id_Item_Ordem_Compra == item.Id_Item_Ordem_Compra
+                 where x == item || (item.Id_Item_Ordem_Compra != 0 && x.Id_Item_Ordem_Compra == item.Id_Item_Ordem_Compra)
                  select x).FirstOrDefault() != null)
             {
                 return;
