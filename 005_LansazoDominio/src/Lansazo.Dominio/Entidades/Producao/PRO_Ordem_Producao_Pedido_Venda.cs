@@ -10,7 +10,11 @@ namespace Lansazo.Dominio.Entidades.Producao
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            if (ReferenceEquals(this, obj)) return true;
+            var other = obj as PRO_Ordem_Producao_Pedido_Venda;
+            if (other == null) return false;
+            return Equals(this.Ordem_Producao.Id_Ordem_Producao, other.Ordem_Producao.Id_Ordem_Producao) &&
+                Equals(this.Pedido_Venda.Id_Pedido_Venda, other.Pedido_Venda.Id_Pedido_Venda);
         }
 
         public override int GetHashCode()
