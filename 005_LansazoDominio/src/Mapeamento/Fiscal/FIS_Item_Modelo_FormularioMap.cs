@@ -1,7 +1,7 @@
 using System;
 using FluentNHibernate.Mapping;
 using Lansazo.Dominio.Entidades.Logistica;
-using Lansazo.Dominio.Entidades.Enumerados;
+using static Lansazo.Dominio.Entidades.Enumerados;
 using Lansazo.Dominio.Entidades.Fiscal;
 using Lansazo.Dominio.Classes.Fiscal;
 
@@ -22,7 +22,7 @@ namespace Lansazo.Dominio.Mapeamento.Fiscal
             Map(x => x.Literal, "literal").Length(256).Not.Nullable();
             Map(x => x.Tipo_Tratamento_Tamanho, "tipo_tratamento_tamanho").Not.Nullable();
             References(x => x.CampoFormulario, "id_campo_formulario").Not.Nullable();
-            References(x => x.ModeloFormulario, "id_modelo_formulario").Not.Nullable();
+            References(x => x.ModeloFormulario, "id_modelo_formulario").Not.Nullable().Not.Insert().Not.Update();
             References(x => x.ModeloFormularioAgrupamento).Columns("id_modelo_formulario", "id_agrupamento").Not.Nullable();
         }
     }
