@@ -35,6 +35,7 @@ namespace Lansazo.Framework.AtualizarSistema
             {
                 return;
             }
+            List<ScriptsEmLote> executados = new List<ScriptsEmLote>();
             try
             {
                 db.BeginTransaction(IsolationLevel.ReadUncommitted);
@@ -45,11 +46,16 @@ namespace Lansazo.Framework.AtualizarSistema
                     if (script == null || script.Length == 0)
                         continue;
 
-                    Atualizar_SIS_Script(item);
                     ProcessarScripts(db, item, script);
+                    executados.Add(item);
                 }
 
                 db.Commit();
+
+                foreach (var item in executados)
+                {
+                    Atualizar_SIS_Script(item);
+                }
             }
             catch (Exception ex)
             {
