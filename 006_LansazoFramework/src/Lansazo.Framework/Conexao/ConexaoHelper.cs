@@ -96,15 +96,30 @@ namespace Lansazo.Framework.Conexao
         {
             XmlParseHelper<XML_Conexoes> parseFile = new XmlParseHelper<XML_Conexoes>();
             /*criptografia     */
+            List<string> senhasOriginais = new List<string>();
             if (xmlConexoes != null)
             {
                 foreach (var item in xmlConexoes.conexao)
                 {
+                    senhasOriginais.Add(item.SenhaBancoDados);
                     item.SenhaBancoDados = CriptografiaHelper.CryptoV(item.SenhaBancoDados);
                 }
             }
 
-            parseFile.SaveData(ArquivoConexoes, xmlConexoes);
+            try
+            {
+                parseFile.SaveData(ArquivoConexoes, xmlConexoes);
+            }
+            finally
+            {
+                if (xmlConexoes != null)
+                {
+                    for (int i = 0; i < senhasOriginais.Count && i < xmlConexoes.conexao.Count; i++)
+                    {
+                        xmlConexoes.conexao[i].SenhaBancoDados = senhasOriginais[i];
+                    }
+                }
+            }
         }
 
         public static XML_Conexoes CarregarConexoes()
