@@ -75,7 +75,8 @@ namespace Lansazo.Framework.Repositorio
         {
             ISessionFactory _sessionFacoty = ConfigSingleton.GetInstancia().SessionFactory;
             var sql = "SELECT getdate()";
-            return _sessionFacoty.OpenSession().CreateSQLQuery(sql).UniqueResult<DateTime>();
+            using (ISession session = _sessionFacoty.OpenSession())
+                return session.CreateSQLQuery(sql).UniqueResult<DateTime>();
         }
 
         private static DateTime DataHora_Oracle()
