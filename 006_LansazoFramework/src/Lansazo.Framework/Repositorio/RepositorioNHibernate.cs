@@ -314,18 +314,19 @@ namespace Lansazo.Framework.Repositorio
             pagina = pagina > 0 ? pagina : 1;
             numRegistros = numRegistros > 0 ? numRegistros : 25;
 
-            if (pagina > 1)
-                query.Skip((pagina - 1) * numRegistros);
+            query.Skip((pagina - 1) * numRegistros);
 
             query.Take(numRegistros);
 
-            if (query.RowCount() == 0 && pagina > 1)
+            var lista = query.List();
+
+            if (lista.Count == 0 && pagina > 1)
             {
                 pagina = pagina - 1;
                 return Consulta(query, numRegistros, ref pagina);
             }
 
-            return query.List();
+            return lista;
         }
 
         public IList<T2> Consulta<T2>(IQueryOver<T2> query, int numRegistros, ref int pagina)
@@ -333,18 +334,19 @@ namespace Lansazo.Framework.Repositorio
             pagina = pagina > 0 ? pagina : 1;
             numRegistros = numRegistros > 0 ? numRegistros : 25;
 
-            if (pagina > 1)
-                query.Skip((pagina - 1) * numRegistros);
+            query.Skip((pagina - 1) * numRegistros);
 
             query.Take(numRegistros);
 
-            if (query.RowCount() == 0 && pagina > 1)
+            var lista = query.List();
+
+            if (lista.Count == 0 && pagina > 1)
             {
                 pagina = pagina - 1;
                 return Consulta<T2>(query, numRegistros, ref pagina);
             }
 
-            return query.List();
+            return lista;
         }
 
         public override int ExecuteNoQuery(string sql)
