@@ -7,7 +7,8 @@ namespace Lansazo.Framework.Repositorio.Config
 {
     public class ConfigSingleton
     {
-        private static ConfigSingleton instancia = null;
+        private static volatile ConfigSingleton instancia = null;
+        private static readonly object bloqueio = new object();
         public ISessionFactory SessionFactory;
         public ISession Session;
 
@@ -18,18 +19,21 @@ namespace Lansazo.Framework.Repositorio.Config
 
         private static void CriarInstancia()
         {
-            if (instancia == null || instancia.SessionFactory == null)
+            lock (bloqueio)
             {
-                try
+                if (instancia == null || instancia.SessionFactory == null)
                 {
-                    instancia = null;
-                    instancia = new ConfigSingleton();
-                    instancia.SessionFactory = FluentNHConfigurationSettings.CreateSessionFactory();
-                }
-                catch (Exception ex)
-                {
-                    FileLog.GravarLog(ex, "ConfigSingleton - CriarInstancia ");
-                    throw ex;
+                    try
+                    {
+                        ConfigSingleton nova = new ConfigSingleton();
+                        nova.SessionFactory = FluentNHConfigurationSettings.CreateSessionFactory();
+                        instancia = nova;
+                    }
+                    catch (Exception ex)
+                    {
+                        FileLog.GravarLog(ex, "ConfigSingleton - CriarInstancia ");
+                        throw ex;
+                    }
                 }
             }
         }
