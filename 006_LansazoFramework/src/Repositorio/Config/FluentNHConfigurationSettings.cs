@@ -172,7 +172,7 @@ namespace Lansazo.Framework.Repositorio.Config
         private static IPersistenceConfigurer CriarConexaoOracle(Xml_Conexao conexaoModel)
         {
             var connectionString = string.Format(
-                     "User ID={0};Password={1};Data Source={2}{3}"
+                     "User ID={0};Password={1};Data Source={2}/{3}"
                      ,conexaoModel.UsuarioBancoDados,conexaoModel.SenhaBancoDados,conexaoModel.IpServidor,conexaoModel.NomeDatabase);
 
             return OracleDataClientConfiguration.Oracle10
