@@ -47,11 +47,11 @@ namespace Lansazo.Framework.Util
             List<string> listaFormatada = new List<string>();
             emails = emails.Replace(" ", "");
 
-            string[] listaEmail = emails.Split(';');
+            string[] listaEmail = emails.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
             for (int i = 0; i < listaEmail.Length; i++)
             {
-                if (listaEmail[i][0] == '"')
+                if (listaEmail[i][0] == '"' && i + 1 < listaEmail.Length)
                 {
                     listaFormatada.Add(listaEmail[i] + listaEmail[++i]);
                 }
@@ -485,6 +485,8 @@ namespace Lansazo.Framework.Util
                 {
                     sb.AppendLine(linha);
                 }
+                if (texto.Length % caracteresPorLinha > 0)
+                    sb.AppendLine(texto.Substring(texto.Length - texto.Length % caracteresPorLinha));
 
                 textoQuebrado = sb.ToString();
             }
@@ -514,6 +516,8 @@ namespace Lansazo.Framework.Util
                         {
                             retorno.Add(linha);
                         }
+                        if (item.Length % caracteresPorLinha > 0)
+                            retorno.Add(item.Substring(item.Length - item.Length % caracteresPorLinha));
                     }
                     else
                     {
