@@ -110,6 +110,9 @@ namespace SelneLor
         #region Override
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
+            if (e.Handled)
+                return;
             e.Handled = true;
 
             if (e.KeyChar.Equals('\b'))
@@ -158,6 +161,7 @@ namespace SelneLor
             {
                 this.ForeColor = this.CorPositivo;
             }
+            base.OnTextChanged(e);
         }
         protected override void OnCreateControl()
         {
@@ -168,14 +172,17 @@ namespace SelneLor
         {
             base.Text = ConsistirValor(this.Text);
             base.Text = FormatarValor(this.Text);
+            base.OnLostFocus(e);
         }
         protected override void OnEnter(EventArgs e)
         {
             base.Text = RemoverFormatacao(this.Text);
+            base.OnEnter(e);
         }
         protected override void OnClick(EventArgs e)
         {
             this.SelectAll();
+            base.OnClick(e);
         }
         #endregion
 
@@ -195,19 +202,19 @@ namespace SelneLor
         public int GetValorInt32()
         {
             int valor = 0;
-            int.TryParse(this.Valor.ToString(), out valor);
+            int.TryParse(Math.Truncate(this.Valor).ToString(), out valor);
             return valor;
         }
         public int GetValorInt()
         {
             int valor = 0;
-            int.TryParse(this.Valor.ToString(), out valor);
+            int.TryParse(Math.Truncate(this.Valor).ToString(), out valor);
             return valor;
         }
         public short GetValorShort()
         {
             short valor = 0;
-            short.TryParse(this.Valor.ToString(), out valor);
+            short.TryParse(Math.Truncate(this.Valor).ToString(), out valor);
             return valor;
         }
         #endregion
@@ -270,13 +277,14 @@ namespace SelneLor
         }
         private string AlterarSinal(string valor)
         {
+            double dValor;
             if (valor.Length > 0)
             {
                 if (NumeroNegativo(valor))
                 {
                     valor = valor.Substring(1);
                 }
-                else if (double.Parse(valor) != 0)
+                else if (double.TryParse(valor, out dValor) && dValor != 0)
                 {
                     valor = "-" + valor;
                 }
