@@ -23,7 +23,7 @@ namespace Lansazo.Util
             if (!Regex.IsMatch(expressao, @"^[0-9\s\.\+\-\*/%\(\)]*$"))
                 throw new Exception("Não foi possivel calcular a expressão: " + expressao);
 
-            var sourceCode = string.Format("public static class Func{{ public static double func(){{ return {0};}}}}", expressao);
+            var sourceCode = string.Format("public static class Func{{ public static double func(){{ return {0};}}}}", Regex.Replace(expressao, @"\d+(\.\d+)?", "${0}d"));
 
             var parameters = new CompilerParameters();
             parameters.GenerateExecutable = false;
