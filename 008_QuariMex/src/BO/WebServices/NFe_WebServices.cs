@@ -879,7 +879,7 @@ namespace QuariMex.BO
                     }
                     else
                     {
-                        strEstado = "https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx";
+                        strEstado = "https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx";
                     }
                     break;
                 case Tipo_Cod_Estados_IBGE.GO: // GOIAS - "https://homolog.sefaz.go.gov.br/nfe/services/NFeStatusServico4?wsdl";
@@ -959,7 +959,7 @@ namespace QuariMex.BO
                     }
                     else
                     {
-                        strEstado = "https://hom.sefazvirtual.fazenda.gov.br/NfeStatusServico2/NfeStatusServico2.asmx";
+                        strEstado = "https://hom.sefazvirtual.fazenda.gov.br/NFeStatusServico4/NFeStatusServico4.asmx";
                     }
                     break;
                 case Tipo_Cod_Estados_IBGE.RO:
@@ -983,7 +983,7 @@ namespace QuariMex.BO
                     }
                     else
                     {
-                        strEstado = "https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx";
+                        strEstado = "https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx";
                     }
                     break;
 
