@@ -1,6 +1,7 @@
 using SelreNex.Dominio.Util;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -56,19 +57,19 @@ namespace QuariMex.BO.v4
             {
                 if (det.imposto != null && det.imposto.ICMSUFDest != null)
                 {
-                    string tempICMSUFDest = det.imposto.ICMSUFDest.vICMSUFDest.Replace('.', ',');
+                    string tempICMSUFDest = det.imposto.ICMSUFDest.vICMSUFDest;
                     decimal valorICMSUFDest = 0;
-                    decimal.TryParse(tempICMSUFDest, out valorICMSUFDest);
+                    decimal.TryParse(tempICMSUFDest, NumberStyles.Number, CultureInfo.InvariantCulture, out valorICMSUFDest);
                     vICMSUFDest = vICMSUFDest + valorICMSUFDest;
 
-                    string tempICMSUFRemet = det.imposto.ICMSUFDest.vICMSUFRemet.Replace('.', ',');
+                    string tempICMSUFRemet = det.imposto.ICMSUFDest.vICMSUFRemet;
                     decimal tempICMSUFRemetValor = 0;
-                    decimal.TryParse(tempICMSUFRemet, out tempICMSUFRemetValor);
+                    decimal.TryParse(tempICMSUFRemet, NumberStyles.Number, CultureInfo.InvariantCulture, out tempICMSUFRemetValor);
                     vICMSUFRemet = vICMSUFRemet + tempICMSUFRemetValor;
 
-                    string vFCPUFDestRemet = det.imposto.ICMSUFDest.vFCPUFDest.Replace('.', ',');
+                    string vFCPUFDestRemet = det.imposto.ICMSUFDest.vFCPUFDest;
                     decimal vFCPUFDestValor = 0;
-                    decimal.TryParse(vFCPUFDestRemet, out vFCPUFDestValor);
+                    decimal.TryParse(vFCPUFDestRemet, NumberStyles.Number, CultureInfo.InvariantCulture, out vFCPUFDestValor);
                     vFCPUFDest = vFCPUFDest + vFCPUFDestValor;
                 }
 
