@@ -30,15 +30,15 @@ namespace QuariMex.BO.SAT
 			// utilizando o certificado digital para assinar os dados de entrada.
 			using (RSACryptoServiceProvider rsa = (RSACryptoServiceProvider)certificado.PrivateKey)
 			{
-				// criação de HASH SHA1 da informação
-				SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
-				byte[] hash = sha1.ComputeHash(dados);
+				// criação de HASH SHA256 da informação
+				SHA256 sha256 = SHA256.Create();
+				byte[] hash = sha256.ComputeHash(dados);
 
 				// assinatura com a chave privada do certificado digital.
 				RSAPKCS1SignatureFormatter rsaFormatter = new RSAPKCS1SignatureFormatter(rsa);
 
-				// hash cryptography SHA-1.
-				rsaFormatter.SetHashAlgorithm("SHA1");
+				// hash cryptography SHA-256.
+				rsaFormatter.SetHashAlgorithm("SHA256");
 
 				// retorno da assinatura.
 				return rsaFormatter.CreateSignature(hash);
