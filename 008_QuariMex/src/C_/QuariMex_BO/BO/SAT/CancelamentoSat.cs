@@ -26,7 +26,7 @@ namespace QuariMex.BO.SAT
 
 				XmlDocument xmlCanc = GerarXml(nfeSalva);
 
-				nfe.XML_Cancelamento = SelreNex.Dominio.BO.ProcessadorRegistros.SalvarXmlSAT(xmlCanc, nfe, Tipo_Prefixo_Arquivo_NFE.can_);
+				nfeSalva.XML_Cancelamento = SelreNex.Dominio.BO.ProcessadorRegistros.SalvarXmlSAT(xmlCanc, nfe, Tipo_Prefixo_Arquivo_NFE.can_);
 
 				XmlNode elemento = xmlCanc.GetElementsByTagName("LoteCFeCanc")[0];
 
