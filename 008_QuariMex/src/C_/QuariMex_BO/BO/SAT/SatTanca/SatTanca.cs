@@ -32,7 +32,8 @@ namespace QuariMex.BO.SAT
 				satRetorno.Mensagem = listaRetorno[2];
 				satRetorno.Cod = listaRetorno[3];
 				satRetorno.MensagemSefaz = listaRetorno[4];
-				satRetorno.CSR = listaRetorno[5];
+				if (listaRetorno.Length > 5)
+					satRetorno.CSR = listaRetorno[5];
 				return satRetorno;
 			}
 			catch (Exception ex)
