@@ -436,13 +436,18 @@ namespace QuariMex.BO
             foreach (var item in cargasDescargas)
             {
                 var nota = _session.Query<FIS_Nota_Fiscal>().Where(x=> x.Chave_Documento_Fiscal == item.Chave_Acesso_NFe).FirstOrDefault();
+                qtde++;
+                if (nota == null)
+                    continue;
 
                 var produtos = _session.Query<FIS_Item_Nota_Fiscal>().Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == nota.Id_Nota_Fiscal);
 
                 var produto = produtos.OrderByDescending(x=> x.Valor_Total ).First();
                 listProdutos.Add(produto);
-                qtde++;
             }
+
+            if (listProdutos.Count == 0)
+                return null;
 
             var produtoLiberacao = listProdutos.OrderByDescending(x=> x.Valor_Total).ToList().First();
 
