@@ -30,7 +30,7 @@ namespace QuariMex.BO.SAT
                 res.Mensagem = partes[2];
                 res.Cod = partes[3];
                 res.MensagemSefaz = partes[4];
-                res.CSR = partes[5];
+                if (partes.Length > 5) res.CSR = partes[5];
 
                 return res;
 
