@@ -75,10 +75,22 @@ namespace SelreNex.Dominio.Config
 
         public void Salvar()
         {
+            string databaseName = null;
+            string serverName_IP = null;
+            string userID = null;
+            string password = null;
+            bool criptografado = false;
+
             try
             {
                 if (this.Config == null)
                     this.Config = new ConfigXml();
+
+                databaseName = this.Config.DatabaseName;
+                serverName_IP = this.Config.ServerName_IP;
+                userID = this.Config.UserID;
+                password = this.Config.Password;
+                criptografado = true;
 
                 this.Config.DatabaseName = CriptografiaHelper.CryptoV(this.Config.DatabaseName);
                 this.Config.ServerName_IP = CriptografiaHelper.CryptoV(this.Config.ServerName_IP);
@@ -99,6 +111,16 @@ namespace SelreNex.Dominio.Config
             {
                 LogHelper.GravarLog(ex, "Erro ao salvar as configurações.");
                 throw ex;
+            }
+            finally
+            {
+                if (criptografado)
+                {
+                    this.Config.DatabaseName = databaseName;
+                    this.Config.ServerName_IP = serverName_IP;
+                    this.Config.UserID = userID;
+                    this.Config.Password = password;
+                }
             }
         }
 
