@@ -46,9 +46,9 @@ namespace SelreNex.Dominio.Entidades
 
                     System.Reflection.PropertyInfo prop = de_Entidade.GetType().GetProperty(p.Name);
 
-                    var tipoDe = prop.PropertyType;
+                    var tipoDe = prop != null ? prop.PropertyType : null;
 
-                    if (p != null)
+                    if (prop != null)
                     {
                         if (ignorarCampos != null)
                         {
@@ -60,8 +60,8 @@ namespace SelreNex.Dominio.Entidades
                         if (de == null)
                             de = string.Empty;
 
-                        object para = p.GetValue(de_Entidade, null);
-                        if (para == null)
+                        object para = prop.GetValue(de_Entidade, null);
+                        if (para == null && p.PropertyType == typeof(string))
                             para = string.Empty;
 
                         if (!(de.Equals(para)))
