@@ -47,7 +47,8 @@ namespace SelreNex.Dominio.Util
         public static string ValidarCampoDecimal(string valor, int casas, char separador)
         {
             decimal numero;
-            if (!decimal.TryParse(valor, NumberStyles.Number, CultureInfo.CurrentCulture, out numero)
+            if (!decimal.TryParse(valor, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out numero)
+                && !decimal.TryParse(valor, NumberStyles.Number, CultureInfo.CurrentCulture, out numero)
                 && !decimal.TryParse(valor, NumberStyles.Number, CultureInfo.InvariantCulture, out numero))
                 numero = 0;
             return ValidarCampoDecimal(numero, casas, separador);
