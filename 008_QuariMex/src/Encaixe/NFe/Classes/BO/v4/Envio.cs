@@ -243,6 +243,7 @@ namespace QuariMex.BO.v4
                     case 2:
                     case 3:
                     case 4:
+                    case 5:
                     case 51:
                     case 52:
                     case 53:
