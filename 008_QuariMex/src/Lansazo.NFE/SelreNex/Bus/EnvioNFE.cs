@@ -11,6 +11,7 @@ using QuariMex.Util;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -109,6 +110,7 @@ namespace SelreNex.Dominio.BO
             selreNex.Ide_DataHoraEntradaContig = selreNex.Ide_DataHoraEntradaContig == DateTime.MinValue ? DateTime.Now : selreNex.Ide_DataHoraEntradaContig;
             selreNex.Issqn_DataServico = selreNex.Issqn_DataServico == DateTime.MinValue ? DateTime.Now : selreNex.Issqn_DataServico;
             selreNex.Ide_CodNumericoChaveAcesso = selreNex.Id;
+            selreNex.Ide_DataHoraEmissao = selreNex.Ide_DataHoraEmissao == DateTime.MinValue ? DateTime.Now : selreNex.Ide_DataHoraEmissao;
 
             int digitoVerificador;
             string chaveAcesso = NotaFiscalHelper.GerarChaveCompleta(string.Format("{0}{1}{2}{3}{4}{5}{6}{7}",
@@ -1760,21 +1762,21 @@ namespace SelreNex.Dominio.BO
                     continue;
 
 
-                 var value = prod.imposto.ICMSUFDest.vICMSUFDest.Replace('.', ',');
+                 var value = prod.imposto.ICMSUFDest.vICMSUFDest;
                  decimal temp = 0;
-                 decimal.TryParse(value, out temp);
+                 decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out temp);
 
                  vICMSUFDest += temp;
 
-                 var value2 = prod.imposto.ICMSUFDest.vICMSUFRemet.Replace('.', ',');
+                 var value2 = prod.imposto.ICMSUFDest.vICMSUFRemet;
                  decimal temp2 = 0;
-                 decimal.TryParse(value2, out temp2);
+                 decimal.TryParse(value2, NumberStyles.Number, CultureInfo.InvariantCulture, out temp2);
 
                  vICMSUFRemet += temp2;
 
-                 var value3 = prod.imposto.ICMSUFDest.vFCPUFDest.Replace('.', ',');
+                 var value3 = prod.imposto.ICMSUFDest.vFCPUFDest;
                  decimal temp3 = 0;
-                 decimal.TryParse(value3, out temp3);
+                 decimal.TryParse(value3, NumberStyles.Number, CultureInfo.InvariantCulture, out temp3);
 
                  vFCPUFDest += temp3;
             }
@@ -1849,10 +1851,10 @@ namespace SelreNex.Dominio.BO
                     tNFeInfNFeTranspRetTransp.CFOP = (TCfopTransp)Enum.Parse(typeof(TCfopTransp), consultaCfop);
                 }
                 tNFeInfNFeTranspRetTransp.cMunFG = selreNex.RetTrans_CodMunicipioGerador.ToString();
-                tNFeInfNFeTranspRetTransp.pICMSRet = selreNex.RetTrans_PercICMSRet.ToString(this._decimal2casasFormat);
-                tNFeInfNFeTranspRetTransp.vBCRet = selreNex.RetTrans_ValorBCICMS.ToString(this._decimal2casasFormat);
-                tNFeInfNFeTranspRetTransp.vICMSRet = selreNex.RetTrans_ValorICMS.ToString(this._decimal2casasFormat);
-                tNFeInfNFeTranspRetTransp.vServ = selreNex.RetTrans_ValorServico.ToString(this._decimal2casasFormat);
+                tNFeInfNFeTranspRetTransp.pICMSRet = ValidarCampo.ValidarCampoDecimal(selreNex.RetTrans_PercICMSRet, this._decimal2casas, '.');
+                tNFeInfNFeTranspRetTransp.vBCRet = ValidarCampo.ValidarCampoDecimal(selreNex.RetTrans_ValorBCICMS, this._decimal2casas, '.');
+                tNFeInfNFeTranspRetTransp.vICMSRet = ValidarCampo.ValidarCampoDecimal(selreNex.RetTrans_ValorICMS, this._decimal2casas, '.');
+                tNFeInfNFeTranspRetTransp.vServ = ValidarCampo.ValidarCampoDecimal(selreNex.RetTrans_ValorServico, this._decimal2casas, '.');
             }
 
             if (selreNex.Vol_Quantidade > 0)
@@ -1939,7 +1941,10 @@ namespace SelreNex.Dominio.BO
                 infProtesto = string.Format(" Valores totais do ICMS Interestadual: DIFAL da UF destino R${0} + FCP R${1}; DIFAL da UF Origem R${2}.",
                             total.ICMSTot.vICMSUFDest.Replace(".",","), total.ICMSTot.vFCPUFDest.Replace(".", ","), total.ICMSTot.vICMSUFRemet.Replace(".", ","));
 
-                selreNex.Info_Complementares += infProtesto;
+                if (string.IsNullOrEmpty(selreNex.Info_Complementares) || !selreNex.Info_Complementares.Contains(infProtesto))
+                {
+                    selreNex.Info_Complementares += infProtesto;
+                }
             }
 
             if (!string.IsNullOrEmpty(selreNex.Info_Complementares))
