@@ -198,7 +198,9 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
                     }
                 }
                 
-                statusNFSe = StatusNFSe.Inutilizada;
+                statusNFSe = doc.GetElementsByTagName("mensagem").Count > 0 && doc.GetElementsByTagName("protocolosInutilizacao").Count == 0
+                    ? StatusNFSe.RetornoAtualizado
+                    : StatusNFSe.Inutilizada;
                 motivo = msgRetorno.ToString();
             }
 
