@@ -61,7 +61,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
                 if (doc.GetElementsByTagName("Protocolo").Count > 0)
                     numeroProtocolo = doc.GetElementsByTagName("Protocolo")[0].InnerText;
 
-                statusNFSe = StatusNFSe.LoteEnviado;
+                statusNFSe = string.IsNullOrEmpty(numeroProtocolo) ? StatusNFSe.LoteRejeitado : StatusNFSe.LoteEnviado;
                 ixvaroNFSe.Numero_Protocolo = numeroProtocolo;
                 ixvaroNFSe.Numero_Lote = NumeroLote;
                 ixvaroNFSe.StatusNFSe = statusNFSe;
