@@ -349,6 +349,8 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
                 if (xmlRetornoPDF.GetElementsByTagName("NFS-ePDF").Count > 0)
                     pdfRetorno = xmlRetornoPDF.GetElementsByTagName("NFS-ePDF")[0].InnerText;
 
+                if (string.IsNullOrEmpty(pdfRetorno))
+                    return string.Empty;
                 return this.SalvarPDF_NFSe(pdfRetorno, nfse);
             }
             else
