@@ -164,7 +164,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             presta.xFant       = grsNFSe.Prest_Nome_Fantasia.ValidarString(60);
             presta.IM          = grsNFSe.Prest_Im.ValidarString();
             presta.xEmail      = grsNFSe.Prest_Email;
-            presta.xSite       = (grsNFSe.Prest_Site.Length > 50) ? grsNFSe.Prest_Site.Substring(0, 50) : grsNFSe.Prest_Site;
+            presta.xSite       = (grsNFSe.Prest_Site != null && grsNFSe.Prest_Site.Length > 50) ? grsNFSe.Prest_Site.Substring(0, 50) : grsNFSe.Prest_Site;
             presta.fone        = grsNFSe.Prest_Fone_Ddd + grsNFSe.Prest_Fone_Numero;
             presta.IE          = grsNFSe.Prest_Ie.ValidarString();
             presta.regimeTrib  = grsNFSe.Prest_Regime_Trib;
@@ -314,7 +314,7 @@ namespace QuariMex.NFSe.RS.CaxiasDoSul
             //
             inf.infAdicLT = grsNFSe.Prest_Cod_Ibge_Cidade.Value.ToString();
             inf.infAdicES = "N";
-            if (!string.IsNullOrEmpty(grsNFSe.InformacoesAdicionais.Trim()))
+            if (!string.IsNullOrEmpty(grsNFSe.InformacoesAdicionais) && !string.IsNullOrEmpty(grsNFSe.InformacoesAdicionais.Trim()))
             {
                 string[] saida  = grsNFSe.InformacoesAdicionais.Trim().Split(Environment.NewLine.ToCharArray());
                 IList<string> lstInfoAdic = new List<string>();
