@@ -461,6 +461,7 @@ namespace QuariMex.BO.SAT
             case "900":
                 var icmssn900 = new QuariMex.Schemas.SAT.CfeRecepcao_0008.envCFeCFeInfCFeDetImpostoICMSICMSSN900();
                 icmssn900.CSOSN = cst;
+                icmssn900.Orig = nfeItem.Prod_IcmsOrig.ToString();
                 icmssn900.pICMS = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_IcmsAliquota, 2, '.');
 
                 return icmssn900;
