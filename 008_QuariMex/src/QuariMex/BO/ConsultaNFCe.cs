@@ -77,6 +77,9 @@ namespace SelreNex.Dominio.BO
                     DataHoraEnvio = protNFe.GetElementsByTagName("dhRecbto")[0].InnerText;
             }
 
+            if (cStatus.Equals("150") && !string.IsNullOrEmpty(protocolo))
+                situacao = 2; //NFE_Situacao.NotaAprovada;
+
             string motivo = string.Format("{0} - {1}", cStatus, xMotivo);
 
             selreNex.Protocolo = protocolo;
