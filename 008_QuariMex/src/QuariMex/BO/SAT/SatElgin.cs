@@ -25,7 +25,7 @@ namespace QuariMex.BO.SAT
 				retorno.Mensagem = as_[2];
 				retorno.Cod = as_[3];
 				retorno.MensagemSefaz = as_[4];
-				retorno.CSR = as_[5];			
+				retorno.CSR = as_.Length > 5 ? as_[5] : null;			
 				return retorno;
 
 			}
