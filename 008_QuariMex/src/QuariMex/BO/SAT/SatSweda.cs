@@ -23,7 +23,7 @@ namespace QuariMex.BO.SAT
                 retornoSat.Mensagem = arrRet[2];
                 retornoSat.Cod = arrRet[3];
                 retornoSat.MensagemSefaz = arrRet[4];
-                retornoSat.CSR = arrRet[5];
+                if (arrRet.Length > 5) { retornoSat.CSR = arrRet[5]; }
 
                 return retornoSat;
             }
