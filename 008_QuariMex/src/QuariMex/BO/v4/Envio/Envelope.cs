@@ -561,6 +561,13 @@ namespace QuariMex.BO.v4
                     icmsSN203.vBCST = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_IcmsValorBCST, _decimal2casas, '.');
                     icmsSN203.vICMSST = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_IcmsValorST, _decimal2casas, '.');
 
+                    if (destinoConsumidorFinal && nfeItem.Prod_ValorFundoCombPobrezaST > 0)
+                    {
+                        icmsSN203.vBCFCPST = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_ValorBCFundoCombPobrezaST, _decimal2casas, '.');
+                        icmsSN203.pFCPST = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_PercFundoCombPobrezaST, _decimal2casas, '.');
+                        icmsSN203.vFCPST = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_ValorFundoCombPobrezaST, _decimal2casas, '.');
+                    }
+
                     return icmsSN203;
                 #endregion
 
