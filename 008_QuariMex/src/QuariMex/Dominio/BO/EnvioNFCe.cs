@@ -1022,21 +1022,14 @@ namespace SelreNex.Dominio.BO {
             return cofins01;
         }
         private object CriarTag_COFINSQtde(NFe_Item nfeItem) {
-            TNFeInfNFeDetImpostoCOFINSCOFINSOutr cofins03 = new TNFeInfNFeDetImpostoCOFINSCOFINSOutr();
+            TNFeInfNFeDetImpostoCOFINSCOFINSQtde cofins03 = new TNFeInfNFeDetImpostoCOFINSCOFINSQtde();
             string cofinsCST = string.Format("Item{0}", nfeItem.Prod_CofinsCst.ToString().PadLeft(2, '0'));
-            cofins03.CST = (TNFeInfNFeDetImpostoCOFINSCOFINSOutrCST)Enum.Parse(typeof(TNFeInfNFeDetImpostoCOFINSCOFINSOutrCST), cofinsCST);
+            cofins03.CST = (TNFeInfNFeDetImpostoCOFINSCOFINSQtdeCST)Enum.Parse(typeof(TNFeInfNFeDetImpostoCOFINSCOFINSQtdeCST), cofinsCST);
 
-            IList<string> _valories = new List<string>();
-            IList<ItemsChoiceType3> _valoriesType = new List<ItemsChoiceType3>();
-
-            _valories.Add(ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_PisOut_ValorBC.ToString(), _decimal2casas, '.'));
-            _valoriesType.Add(ItemsChoiceType3.vBC);
-            _valories.Add(ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_CofinsQ_ValorAliProd.ToString(), _decimal2casas, '.'));
-            _valoriesType.Add(ItemsChoiceType3.vAliqProd);
+            cofins03.qBCProd = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_QuantidadeTributavel, _decimal4casas, '.');
+            cofins03.vAliqProd = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_CofinsQ_ValorAliProd.ToString(), _decimal2casas, '.');
             cofins03.vCOFINS = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_Cofins_Valor.ToString(), _decimal2casas, '.');
 
-            cofins03.Items = _valories.ToArray();
-            cofins03.ItemsElementName = _valoriesType.ToArray();
             return cofins03;
         }
         private object CriarTag_COFINSNT(NFe_Item nfeItem) {
