@@ -294,7 +294,7 @@ namespace QuariMex.BO.SAT
             {
                 //PREENCHIMENTO DE DADOS RETORNO
 
-                IntPtr pBuff = DLL_SatDimep.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                IntPtr pBuff = DLL_SatDimep.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
 
                 string retorno = Marshal.PtrToStringAnsi(pBuff);
 

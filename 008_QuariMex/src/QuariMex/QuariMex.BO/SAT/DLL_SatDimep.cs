@@ -48,8 +48,7 @@ namespace QuariMex.BO.SAT
         [DllImport("DLLSAT.DLL", CallingConvention = CallingConvention.StdCall)]
         public static extern nint ConsultarStatusOperacional(
             int numeroSessao,
-            string codigoDeAtivacao,
-            string dadosVenda);
+            string codigoDeAtivacao);
 
         [DllImport("DLLSAT.DLL", CallingConvention = CallingConvention.StdCall)]
         public static extern nint ConsultarNumeroSessao(
