@@ -22,7 +22,7 @@ namespace QuariMex.BO.SAT
                 retorno.Mensagem = split[2];
                 retorno.Cod = split[3];
                 retorno.MensagemSefaz = split[4];
-                retorno.CSR = split[5];
+                if (split.Length > 5) retorno.CSR = split[5];
                 return retorno;
             }
             catch (Exception ex)
@@ -141,6 +141,9 @@ namespace QuariMex.BO.SAT
                         retorno.Mensagem = split[3];
                         retorno.Cod = split[4];
                         retorno.MensagemSefaz = split[5];
+                        break;
+                    case 1:
+                        retorno.MensagemSefaz = split[0];
                         break;
                     default:
                         retorno.EEEEE = split[0];
