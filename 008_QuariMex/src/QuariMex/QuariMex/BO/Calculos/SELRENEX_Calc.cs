@@ -227,11 +227,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (IcmsValorTotalPIS > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(IcmsValorTotalPIS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (IcmsValorTotalCOFINS > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(IcmsValorTotalCOFINS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
@@ -402,11 +402,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (IcmsValorTotalPIS > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(IcmsValorTotalPIS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (IcmsValorTotalCOFINS > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(IcmsValorTotalCOFINS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
@@ -570,11 +570,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (IcmsValorTotalPIS > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(IcmsValorTotalPIS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (IcmsValorTotalCOFINS > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(IcmsValorTotalCOFINS, 2);
+            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
