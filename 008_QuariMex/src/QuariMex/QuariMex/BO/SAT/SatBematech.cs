@@ -45,7 +45,8 @@ namespace QuariMex.BO.SAT
                 satRetorno.Mensagem = retVetor[2];
                 satRetorno.Cod = retVetor[3];
                 satRetorno.MensagemSefaz = retVetor[4];
-                satRetorno.CSR = retVetor[5];
+                if (retVetor.Length > 5)
+                    satRetorno.CSR = retVetor[5];
 
                 return satRetorno;
       
