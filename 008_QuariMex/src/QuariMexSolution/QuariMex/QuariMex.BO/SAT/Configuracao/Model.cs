@@ -212,7 +212,7 @@ namespace QuariMex.BO.SAT
                         [XmlRoot("COFINS")]
                         public class COFINS
                         {
-                            [XmlElement("CST")]
+                            [XmlElement("COFINSSN")]
                             public COFINSSN COFINSSN { get; set; }
                         }
 
