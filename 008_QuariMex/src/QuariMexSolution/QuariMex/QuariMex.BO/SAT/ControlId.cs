@@ -35,7 +35,7 @@ namespace QuariMex.BO.SAT
                     Mensagem = sValor[2],
                     Cod = sValor[3],
                     MensagemSefaz = sValor[4],
-                    CSR = sValor[5]
+                    CSR = sValor.Length > 5 ? sValor[5] : null
                 };
 
                 return sat;
