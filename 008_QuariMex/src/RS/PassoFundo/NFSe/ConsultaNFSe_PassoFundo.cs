@@ -70,7 +70,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
                 if (docRetorno.GetElementsByTagName("Situacao").Count > 0)
                     sSituacao = docRetorno.GetElementsByTagName("Situacao")[0].InnerText;
 
-                if (docRetorno.GetElementsByTagName("MensagemRetorno").Count > 0)
+                if (docRetorno.GetElementsByTagName("MensagemRetorno").Count > 0 || sSituacao.Equals("4"))
                 {
                     if (sSituacao.Equals("4"))
                     {
