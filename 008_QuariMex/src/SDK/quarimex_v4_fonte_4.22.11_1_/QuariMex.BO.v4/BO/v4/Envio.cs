@@ -412,7 +412,7 @@ namespace QuariMex.BO.v4 {
             var finNfe = string.Format("Item{0}", nfe.Ide_FinalidadeNFe);
             ide.finNFe = (TFinNFe)Enum.Parse(typeof(TFinNFe), finNfe);
             var dataSaida = string.Empty;
-            if (nfe.Ide_DataHoraSaidaEntrada >= DateTime.MinValue
+            if (nfe.Ide_DataHoraSaidaEntrada > DateTime.MinValue
                 && (nfe.Ide_ModeloDocumento.Equals("55"))) {
                 dataSaida = string.Format("{0}{1}",
                                         nfe.Ide_DataHoraSaidaEntrada.ToString("yyyy-MM-ddTHH:mm:ss"), QuariMex.Util.FusoHorarioHelper.RetornaUTC());
