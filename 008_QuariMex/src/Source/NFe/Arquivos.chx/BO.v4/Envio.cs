@@ -201,7 +201,7 @@ namespace QuariMex.BO.v4
             refNF.mod = TNFeInfNFeIdeNFrefRefNFMod.Item01;
 
             DateTime dtEmissao;
-            dtEmissao = DateTime.TryParse(nfeRef.AnoMesEmissao, out dtEmissao) ? dtEmissao : DateTime.Now;
+            dtEmissao = DateTime.TryParseExact(nfeRef.AnoMesEmissao, "yyMM", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dtEmissao) || DateTime.TryParse(nfeRef.AnoMesEmissao, out dtEmissao) ? dtEmissao : DateTime.Now;
 
             refNF.AAMM = dtEmissao.ToString("yyMM");
             refNF.CNPJ = nfeRef.CNPJ_CPF;
