@@ -25,7 +25,8 @@ namespace QuariMex.BO.SAT
                 retSAT.Mensagem = array[2];
                 retSAT.Cod = array[3];
                 retSAT.MensagemSefaz = array[4];
-                retSAT.CSR = array[5];
+                if (array.Length > 5)
+                    retSAT.CSR = array[5];
 
                 return retSAT;
             }
@@ -175,6 +176,12 @@ namespace QuariMex.BO.SAT
                             retSAT.Mensagem = array[3];
                             retSAT.Cod = array[4];
                             retSAT.MensagemSefaz = array[5];
+                            break;
+                        }
+                    case 1:
+                        {
+                            retSAT.EEEEE = "ERRO";
+                            retSAT.Mensagem = array[0];
                             break;
                         }
                     default:
