@@ -159,9 +159,10 @@ namespace MelreDor.Termicas.Generica
                 QRCodeHelper reporting = new QRCodeHelper();
                 MemoryStream ms = reporting.GerarQRCodeImpressaoPDF(nfe, false);
                 Image imagem = Image.FromStream(ms);
-                imagem.Save(ms, ImageFormat.Jpeg);
+                MemoryStream msImagem = new MemoryStream();
+                imagem.Save(msImagem, ImageFormat.Jpeg);
                 reporting.RetornaCaminhoImagemQRCode(nfe);
-                danfesimp.ImagemQR = ms.ToArray();
+                danfesimp.ImagemQR = msImagem.ToArray();
 
                 string url = RetornaSiteConsultaNFCe(nfe.Ide_CodUFEmitente, nfe.Ide_Ambiente);
                 danfesimp.UrlConsultaChaveAcesso = url;
@@ -189,9 +190,10 @@ namespace MelreDor.Termicas.Generica
                     QRCodeHelper reporting2 = new QRCodeHelper();
                     MemoryStream ms2 = reporting2.GerarQRCodeImpressaoPDF(nfe, true);
                     Image imagem2 = Image.FromStream(ms2);
-                    imagem2.Save(ms2, ImageFormat.Jpeg);
+                    MemoryStream msImagem2 = new MemoryStream();
+                    imagem2.Save(msImagem2, ImageFormat.Jpeg);
                     reporting2.RetornaCaminhoImagemQRCode(nfe);
-                    danfesimp.SatQRCodeCancelamento = ms2.ToArray();
+                    danfesimp.SatQRCodeCancelamento = msImagem2.ToArray();
                     chaveConsulataBarrasCancelamento = nfe.Sat_Can_ChaveConsulta.Substring(3);
                     Barcode barCode2 = new Barcode(chaveConsulataBarrasCancelamento, TYPE.CODE128B);
                     Image imgBarCode2 = barCode2.Encode(BarcodeLib.TYPE.CODE128B, chaveConsulataBarrasCancelamento, 300, 50);
