@@ -97,7 +97,7 @@ namespace MelreDor.Termicas.Elgin
             comandoImpresao.Clear();
 
             //Endereço
-            string enderecoComplemento = nfce.Emit_Complemento;
+            string enderecoComplemento = nfce.Emit_Complemento ?? string.Empty;
             if (enderecoComplemento.Length > 20)
                 enderecoComplemento = enderecoComplemento.Substring(0, 20);
             string endereco = string.Format("{0}-{1} {2} {3}-{4}", nfce.Emit_Logradouro, nfce.Emit_Numero, enderecoComplemento, nfce.Emit_NomeMunicipio, nfce.Emit_SiglaUF);
@@ -392,7 +392,7 @@ namespace MelreDor.Termicas.Elgin
             r = printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_FONT_BOLD, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
             comandoImpresao.Clear();
-            string enderecoComplemento = nfce.Emit_Complemento;
+            string enderecoComplemento = nfce.Emit_Complemento ?? string.Empty;
             if (enderecoComplemento.Length > 20)
                 enderecoComplemento = enderecoComplemento.Substring(0, 20);
             string endereco = string.Format("{0}-{1} {2} {3}-{4}", nfce.Emit_Logradouro, nfce.Emit_Numero, enderecoComplemento, nfce.Emit_NomeMunicipio, nfce.Emit_SiglaUF);
