@@ -409,7 +409,7 @@ namespace MelreDor.Termicas.Elgin
             strTexto.Clear();
 
             strTexto.Append("\r\n"); 
-            retorno3 = printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+            retorno3 |= printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
             if (!emContigencia)
             {
@@ -418,18 +418,19 @@ namespace MelreDor.Termicas.Elgin
                 string DataAutorizacao = nfce.DataHoraAutorizacao.ToString("dd/MM/yyyy HH:mm:ss");
                 strTexto.Append(CentralizarTexto(protocolo, true, false));
                 strTexto.Append(CentralizarTexto(DataAutorizacao, true, false));
-                retorno3 = printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+                retorno3 |= printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
             }
 
             strTexto.Clear();
             strTexto.Append(linhaTraco + "\r\n");
-            retorno3 = printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+            retorno3 |= printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
-            printer.CutPaper(Constants.FULL_CUT, 0);
+            retorno3 |= printer.CutPaper(Constants.FULL_CUT, 0);
 
             FecharPorta();
 
-            resposta = Retorno_Impressao.Sucesso;
+            if (retorno3 == 0)
+                resposta = Retorno_Impressao.Sucesso;
 
             return resposta;
         }
@@ -732,11 +733,12 @@ namespace MelreDor.Termicas.Elgin
 
             retorno = printer.PrintText("\r\n", Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
-            printer.CutPaper(Constants.FULL_CUT, 0);
+            retorno |= printer.CutPaper(Constants.FULL_CUT, 0);
 
             FecharPorta();
 
-            resposta = Retorno_Impressao.Sucesso;
+            if (retorno == 0)
+                resposta = Retorno_Impressao.Sucesso;
 
             return resposta;
         }
