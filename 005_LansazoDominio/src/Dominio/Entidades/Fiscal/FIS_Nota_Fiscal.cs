@@ -346,7 +346,7 @@ namespace Lansazo.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarItemNotaFiscal(FIS_Item_Nota_Fiscal item)
         {
-            if (ItensNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == item.Nota_Fiscal.Id_Nota_Fiscal && x.Sequencia_Item_Nota_Fiscal == item.Sequencia_Item_Nota_Fiscal).FirstOrDefault() != null)
+            if (ItensNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (item.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Sequencia_Item_Nota_Fiscal == item.Sequencia_Item_Nota_Fiscal).FirstOrDefault() != null)
             {
                 return;
             }
@@ -359,7 +359,7 @@ namespace Lansazo.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarFatura(FIS_Fatura_Nota_Fiscal fatura)
         {
-            if (FaturasNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == fatura.Nota_Fiscal.Id_Nota_Fiscal && x.Sequencia_Fatura_Nota_Fiscal == fatura.Sequencia_Fatura_Nota_Fiscal).FirstOrDefault() != null)
+            if (FaturasNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (fatura.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Sequencia_Fatura_Nota_Fiscal == fatura.Sequencia_Fatura_Nota_Fiscal).FirstOrDefault() != null)
             {
                 return;
             }
@@ -376,7 +376,7 @@ namespace Lansazo.Dominio.Entidades.Fiscal
 
             if (pagamento.Id_Pagamento_Nota_Fiscal > 0)
             {
-                pagamentoExistente = PagamentosNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == pagamento.Nota_Fiscal.Id_Nota_Fiscal && x.Id_Pagamento_Nota_Fiscal == pagamento.Id_Pagamento_Nota_Fiscal).FirstOrDefault();
+                pagamentoExistente = PagamentosNotaFiscal.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (pagamento.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Id_Pagamento_Nota_Fiscal == pagamento.Id_Pagamento_Nota_Fiscal).FirstOrDefault();
             }
 
             if (pagamentoExistente != null)
@@ -392,7 +392,7 @@ namespace Lansazo.Dominio.Entidades.Fiscal
 
         public virtual void AdicionarInfoComplementar(FIS_Informacao_Complementar_Nota_Fiscal infoComplementar)
         {
-            if (InformacoesComplementares.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == infoComplementar.Nota_Fiscal.Id_Nota_Fiscal && x.Texto == infoComplementar.Texto).FirstOrDefault() != null)
+            if (InformacoesComplementares.Where(x => x.Nota_Fiscal.Id_Nota_Fiscal == (infoComplementar.Nota_Fiscal ?? this).Id_Nota_Fiscal && x.Texto == infoComplementar.Texto).FirstOrDefault() != null)
             {
                 return;
             }
