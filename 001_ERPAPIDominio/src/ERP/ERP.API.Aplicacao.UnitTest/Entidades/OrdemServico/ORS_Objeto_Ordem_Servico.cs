@@ -56,7 +56,11 @@ namespace ERP.API.Dominio.Entidades.OrdemServico
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            var other = obj as ORS_Objeto_Ordem_Servico;
+            if (other == null) return false;
+            if (ReferenceEquals(this, other)) return true;
+            return this.Id_Ordem_Servico == other.Id_Ordem_Servico
+                && object.Equals(this.Objeto.Id_Objeto, other.Objeto.Id_Objeto);
         }
 
         public override int GetHashCode()
