@@ -37,10 +37,12 @@ namespace ERP.API.Framework.Conexao
 
 
             //Criptografa Senha 
+            List<string> senhasOriginais = new List<string>();
             if (xmlConexoes != null)
             {
                 foreach (var conexao in xmlConexoes.conexao)
                 {
+                    senhasOriginais.Add(conexao.SenhaBancoDados);
                     conexao.SenhaBancoDados = CriptografiaHelper.CryptoV(conexao.SenhaBancoDados);
                 }
 
@@ -50,7 +52,20 @@ namespace ERP.API.Framework.Conexao
 
 
 
-            XmlParse.SaveData(ArquivoConexoes, xmlConexoes);
+            try
+            {
+                XmlParse.SaveData(ArquivoConexoes, xmlConexoes);
+            }
+            finally
+            {
+                if (xmlConexoes != null)
+                {
+                    for (int i = 0; i < senhasOriginais.Count && i < xmlConexoes.conexao.Count; i++)
+                    {
+                        xmlConexoes.conexao[i].SenhaBancoDados = senhasOriginais[i];
+                    }
+                }
+            }
         }
         #endregion
 
