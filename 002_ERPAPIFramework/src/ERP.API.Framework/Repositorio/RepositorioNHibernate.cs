@@ -318,40 +318,38 @@ namespace ERP.API.Framework.Repositorio
         {
             pagina = pagina > 0 ? pagina : 1;
             numRegistros = numRegistros > 0 ? numRegistros : 25;
-            if (pagina > 1)
-            {
-                query.Skip(((int)pagina - 1) * numRegistros);
-            }
+            query.Skip(((int)pagina - 1) * numRegistros);
 
             query.Take(numRegistros);
 
-            if (query.RowCount() == 0 && pagina > 1)
+            var lista = query.List<T>();
+
+            if (lista.Count == 0 && pagina > 1)
             {
                 pagina--;
                 return Consulta(query, numRegistros, ref pagina);
             }
 
-            return query.List<T>();
+            return lista;
         }
 
         public IList<T0> Consulta<T0>(IQueryOver<T0> query, int numRegistros, ref int pagina)
         {
             pagina = pagina > 0 ? pagina : 1;
             numRegistros = numRegistros > 0 ? numRegistros : 25;
-            if (pagina > 1)
-            {
-                query.Skip(((int)pagina - 1) * numRegistros);
-            }
+            query.Skip(((int)pagina - 1) * numRegistros);
 
             query.Take(numRegistros);
 
-            if (query.RowCount() == 0 && pagina > 1)
+            var lista = query.List<T0>();
+
+            if (lista.Count == 0 && pagina > 1)
             {
                 pagina--;
                 return Consulta<T0>(query, numRegistros, ref pagina);
             }
 
-            return query.List<T0>();
+            return lista;
         }
 
         public override int ExecuteNoQuery(string sql)
@@ -429,8 +427,8 @@ namespace ERP.API.Framework.Repositorio
         {
             var sf = ConfigSingleton.GetInstancia().SessionFactory;
             string sql = "SELECT getdate()";
-            DateTime registros = sf.OpenSession().CreateSQLQuery(sql).UniqueResult<DateTime>();
-            return registros;
+            using (var session = sf.OpenSession())
+                return session.CreateSQLQuery(sql).UniqueResult<DateTime>();
         }
 
         private static DateTime DataHora_Oracle()
