@@ -175,9 +175,9 @@ namespace QuariMex.BO
                                     short tpNf = 0;
                                     short.TryParse(ide["tpNF"].InnerText, out tpNf);
                                     nfeDest.Tipo_Operacao_NFe = tpNf;
-                                    var strValor = total["vNF"].InnerText.Replace(".", ",");
+                                    var strValor = total["vNF"].InnerText;
                                     decimal valor = new decimal();
-                                    decimal.TryParse(strValor, out valor);
+                                    decimal.TryParse(strValor, NumberStyles.Number, CultureInfo.InvariantCulture, out valor);
                                     nfeDest.Valor_Total_NFe = valor;
                                     nfeDest.Digest_Value_NFe = prot["digVal"]?.InnerText; // protNFe.infProt.digVal
                                     DateTime dtEmi = DateTime.Today;
