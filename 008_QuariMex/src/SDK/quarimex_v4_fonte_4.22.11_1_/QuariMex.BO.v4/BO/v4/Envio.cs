@@ -279,6 +279,7 @@ namespace QuariMex.BO.v4 {
             nfe.DataHoraAutorizacao = nfe.DataHoraAutorizacao == DateTime.MinValue ? DateTime.Now : nfe.DataHoraAutorizacao;
             nfe.Ide_DataHoraEntradaContig = nfe.Ide_DataHoraEntradaContig == DateTime.MinValue ? DateTime.Now : nfe.Ide_DataHoraEntradaContig;
             nfe.Issqn_DataServico = nfe.Issqn_DataServico == DateTime.MinValue ? DateTime.Now : nfe.Issqn_DataServico;
+            nfe.Ide_DataHoraEmissao = nfe.Ide_DataHoraEmissao == DateTime.MinValue ? DateTime.Now : nfe.Ide_DataHoraEmissao;
             if (nfe.Ide_CodNumericoChaveAcesso == 0)
                 nfe.Ide_CodNumericoChaveAcesso = new Random().Next(99999999);
 
