@@ -276,7 +276,10 @@ namespace QuariMex.BO.v4
             {
                 //Modificação para que entre no complementar do PR que determina dados sobre o difal ddo icms interestadual
                 var valoresTotaisIcmsInterestadual = string.Format(" Valores totais do ICMS Interestadual: DIFAL da UF destino R${0} + FCP R${1}; DIFAL da UF Origem R${2}.", total.ICMSTot.vICMSUFDest.Replace(".", ","), total.ICMSTot.vFCPUFDest.Replace(".", ","), total.ICMSTot.vICMSUFRemet.Replace(".", ","));
-                selreNex.Info_Complementares += (valoresTotaisIcmsInterestadual);
+                if (string.IsNullOrEmpty(selreNex.Info_Complementares) || !selreNex.Info_Complementares.Contains(valoresTotaisIcmsInterestadual))
+                {
+                    selreNex.Info_Complementares += (valoresTotaisIcmsInterestadual);
+                }
             }
 
             if (!string.IsNullOrEmpty(selreNex.Info_Complementares)) infAdic.infCpl = ValidarCampo.ValidarString(selreNex.Info_Complementares, 5000);
