@@ -512,7 +512,7 @@ namespace SelreNex.Dominio.BO
 
             DateTime dataEmissao;
 
-            if (!DateTime.TryParse(nfeRef.AnoMesEmissao, out dataEmissao))
+            if (!DateTime.TryParseExact(nfeRef.AnoMesEmissao, "yyMM", CultureInfo.InvariantCulture, DateTimeStyles.None, out dataEmissao) && !DateTime.TryParse(nfeRef.AnoMesEmissao, out dataEmissao))
             {
                 dataEmissao = DateTime.Now;
             }
@@ -796,6 +796,7 @@ namespace SelreNex.Dominio.BO
                     case 02:
                     case 03:
                     case 04:
+                    case 05:
                     case 51:
                     case 52:
                     case 53:
