@@ -26,7 +26,7 @@ namespace QuariMex.BO.SAT
                 satRetorno.Mensagem = dados[2];
                 satRetorno.Cod = dados[3];
                 satRetorno.MensagemSefaz = dados[4];
-                satRetorno.CSR = dados[5];
+                if (dados.Length > 5) satRetorno.CSR = dados[5];
 
                 return satRetorno;
             }

@@ -188,6 +188,11 @@ namespace QuariMex.BO.SAT
 
                         break;
 
+                    case 1:
+
+                        res.Mensagem = partes[0];
+                        break;
+
                     default:
 
                         res.EEEEE = partes[0];

@@ -31,7 +31,7 @@ namespace QuariMex.BO.SAT
                 _SatRetorno.Mensagem = _Retorno[2];
                 _SatRetorno.Cod = _Retorno[3];
                 _SatRetorno.MensagemSefaz = _Retorno[4];
-                _SatRetorno.CSR = _Retorno[5];
+                if (_Retorno.Length > 5) _SatRetorno.CSR = _Retorno[5];
                 return _SatRetorno;
 
             }

@@ -27,7 +27,7 @@ namespace QuariMex.BO.SAT
         retorno.Mensagem = retFormatado[2];
         retorno.Cod = retFormatado[3];
         retorno.MensagemSefaz = retFormatado[4];
-        retorno.CSR = retFormatado[5];
+        if (retFormatado.Length > 5) retorno.CSR = retFormatado[5];
 
         return retorno;
       }
@@ -164,6 +164,10 @@ namespace QuariMex.BO.SAT
              retorno.Mensagem = retFormatado[3];
              retorno.Cod = retFormatado[4];
              retorno.MensagemSefaz = retFormatado[5];
+             break;
+
+           case 1:
+             retorno.MensagemSefaz = retFormatado[0];
              break;
 
            default:

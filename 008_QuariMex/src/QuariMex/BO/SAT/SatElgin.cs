@@ -151,6 +151,9 @@ namespace QuariMex.BO.SAT
 						retorno.Cod = as1[4];
 						retorno.MensagemSefaz = as1[5];
 						break;
+					case 1:
+						retorno.MensagemSefaz = as1[0];
+						break;
 					default:
 						retorno.EEEEE = as1[0];
 						retorno.Mensagem = as1[1];

@@ -21,7 +21,7 @@ namespace QuariMex.BO.SAT {
                 satRetorno.Mensagem = retorno[2];
                 satRetorno.Cod = retorno[3];
                 satRetorno.MensagemSefaz = retorno[4];
-                satRetorno.CSR = retorno[5];
+                if (retorno.Length > 5) satRetorno.CSR = retorno[5];
 
                 return satRetorno;
             } catch (Exception ex) {
@@ -137,6 +137,9 @@ namespace QuariMex.BO.SAT {
                         satRetorno.Mensagem = retorno[3];
                         satRetorno.Cod = retorno[4];
                         satRetorno.MensagemSefaz = retorno[5];
+                        break;
+                    case 1:
+                        satRetorno.MensagemSefaz = retorno[0];
                         break;
                     default:
                         satRetorno.EEEEE = retorno[0];

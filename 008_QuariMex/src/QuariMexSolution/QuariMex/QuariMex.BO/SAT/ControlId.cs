@@ -191,6 +191,12 @@ namespace QuariMex.BO.SAT
 
                             break;
                         }
+                    case 1:
+                        {
+                            sat.MensagemSefaz = sValor[0];
+
+                            break;
+                        }
                     default:
                         {
                             sat.EEEEE = sValor[0];
