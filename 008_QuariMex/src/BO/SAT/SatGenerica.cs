@@ -261,7 +261,7 @@ namespace QuariMex.BO.SAT
         {
             try
             {
-                IntPtr retorno = DLL_Sat.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                IntPtr retorno = DLL_Sat.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
                 string strRetorno = Marshal.PtrToStringAnsi(retorno);
                 string[] dados = strRetorno.Split('|');
 

@@ -29,7 +29,7 @@ namespace QuariMex.BO.SAT
         public static extern IntPtr TesteFimAFim(Int32 numeroSessao, string codigoDeAtivacao, string dadosVenda);
 
         [DllImport("SATURANO.DLL", CallingConvention = CallingConvention.StdCall)]
-        public static extern IntPtr ConsultarStatusOperacional(Int32 numeroSessao, string codigoDeAtivacao, string dadosVenda);
+        public static extern IntPtr ConsultarStatusOperacional(Int32 numeroSessao, string codigoDeAtivacao);
 
         [DllImport("SATURANO.DLL", CallingConvention = CallingConvention.StdCall)]
         public static extern IntPtr ConsultarNumeroSessao(Int32 numeroSessao, string codigoDeAtivacao, Int32 conNumeroSessao);

@@ -276,7 +276,7 @@ namespace QuariMex.BO.SAT
         {
             try
             {
-                IntPtr _RetornoPtr = DLL_SatUrano.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                IntPtr _RetornoPtr = DLL_SatUrano.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
                 string _RetornoString = Marshal.PtrToStringAnsi(_RetornoPtr);
                 string[] _Retorno = _RetornoString.Split('|');
                 if (_Retorno.Length == 0) return null;

@@ -242,7 +242,7 @@ namespace QuariMex.BO.SAT
 		{
 			try
 			{
-				IntPtr ptr = DLL_SatElgin.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+				IntPtr ptr = DLL_SatElgin.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
 				string[] as1 = s.Split('|');
 				if (as1.Length == 0)

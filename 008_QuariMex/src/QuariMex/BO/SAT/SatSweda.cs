@@ -236,7 +236,7 @@ namespace QuariMex.BO.SAT
         {
             try
             {
-                IntPtr retornoComando = DLL_SatSweda.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                IntPtr retornoComando = DLL_SatSweda.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
                 string Retorno = Marshal.PtrToStringAnsi(retornoComando);
                 var arrRet = Retorno.Split('|');
 

@@ -228,7 +228,7 @@ namespace QuariMex.BO.SAT
         {
             try
             {
-                var ptr = DLL_SatNitere.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                var ptr = DLL_SatNitere.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
                 var mensagemRetorno = Marshal.PtrToStringAnsi(ptr);
                 var split = mensagemRetorno.Split(new[] { '|' });
                 if (split.Length == 0) return null;

@@ -280,7 +280,7 @@ namespace QuariMex.BO.SAT
             try
             {
 
-                IntPtr ret = DLL_SatGertec.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao, dadosVenda);
+                IntPtr ret = DLL_SatGertec.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
                 string retorno = Marshal.PtrToStringAnsi(ret);
                 string[] array = retorno.Split('|');
 

@@ -358,8 +358,7 @@ namespace QuariMex.BO.SAT
                 IntPtr pointer = DLL_SatBematech.ConsultarStatusOperacional
                                 (
                                     numeroSessao,
-                                    codigoDeAtivacao,
-                                    dadosVenda
+                                    codigoDeAtivacao
                                 );
                 String retorno = Marshal.PtrToStringAnsi(pointer);
                 string[] retVetor = retorno.Split('|');
