@@ -137,7 +137,7 @@ namespace MelreDor.Termicas.Elgin
             retorno3 = printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
             strTexto.Clear();
 
-            string complemento = nfce.Emit_Complemento;
+            string complemento = nfce.Emit_Complemento ?? string.Empty;
             if (complemento.Length > 20)
                 complemento = complemento.Substring(0, 20);
 
@@ -457,7 +457,7 @@ namespace MelreDor.Termicas.Elgin
             retorno = printer.PrintText(strTexto.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_FONT_BOLD, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
             strTexto.Clear();
 
-            string complemento = nfce.Emit_Complemento;
+            string complemento = nfce.Emit_Complemento ?? string.Empty;
             if (complemento.Length > 20)
                 complemento = complemento.Substring(0, 20);
 
