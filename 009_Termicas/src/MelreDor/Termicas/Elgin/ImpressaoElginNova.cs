@@ -336,7 +336,7 @@ namespace MelreDor.Termicas.Elgin
 
             comandoImpresao.Clear();
             comandoImpresao.Append("\r\n");
-            r = printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+            r |= printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
             if (!emContigencia)
             {
@@ -345,17 +345,18 @@ namespace MelreDor.Termicas.Elgin
                 var dtAutor = nfce.DataHoraAutorizacao.ToString("dd/MM/yyyy HH:mm:ss");
                 comandoImpresao.Append(CentralizarTexto(protoc, true, false));
                 comandoImpresao.Append(CentralizarTexto(dtAutor, true, false));
-                r = printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+                r |= printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
 
             }
             comandoImpresao.Clear();
             comandoImpresao.Append(linha+"\r\n");
-            r = printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
+            r |= printer.PrintText(comandoImpresao.ToString(), Constants.ALIGNMENT_CENTER, Constants.TEXT_NORMAL_MODE, Constants.TEXT_SIZE_0WIDTH | Constants.TEXT_SIZE_0HEIGHT);
 
-            printer.CutPaper(Constants.FULL_CUT, 0);
+            r |= printer.CutPaper(Constants.FULL_CUT, 0);
             FecharPorta();
-            ret = Retorno_Impressao.Sucesso;
+            if (r == 0)
+                ret = Retorno_Impressao.Sucesso;
             #endregion
             return ret;
         }
@@ -640,9 +641,10 @@ namespace MelreDor.Termicas.Elgin
 
 
 
-            printer.CutPaper(Constants.FULL_CUT, 0);
+            r |= printer.CutPaper(Constants.FULL_CUT, 0);
             FecharPorta();
-            ret = Retorno_Impressao.Sucesso;
+            if (r == 0)
+                ret = Retorno_Impressao.Sucesso;
 
             #endregion
             return ret;
