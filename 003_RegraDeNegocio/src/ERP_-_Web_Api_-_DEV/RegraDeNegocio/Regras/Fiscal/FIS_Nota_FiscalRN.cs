@@ -321,7 +321,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                     }
                     else
                     {
-                        UFCliente = notafiscal.Pessoa.Cidade.Uf.Uf;
+                        UFCliente = notafiscal.Pessoa != null ? notafiscal.Pessoa.Cidade.Uf.Uf : notafiscal.Filial.Cidade.Uf.Uf;
                     }
                     itemNota.Perc_Icms_Efetivo = FIS_TributacaoRN.RetornaAliquotaInternaSaida(session, UFCliente);
                     itemNota.Valor_Bc_Icms_Efetivo = Math.Round(item.Valor_Total_Liquido_Comercial, 2);
@@ -988,7 +988,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
             }
             else
             {
-                UFCliente = notaFiscal.Pessoa.Cidade.Uf.Uf;
+                UFCliente = notaFiscal.Pessoa != null ? notaFiscal.Pessoa.Cidade.Uf.Uf : notaFiscal.Filial.Cidade.Uf.Uf;
             }
 
             decimal percAliqInterestadual = FIS_TributacaoRN.RetornaAliquotaInternaSaida(repositorio.RepositorioSession, UFCliente);
