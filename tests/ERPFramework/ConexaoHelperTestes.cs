@@ -24,6 +24,7 @@ namespace Testes.ERPFramework
                 var alterada = Conexao("banco_c");
                 alterada.IdConexao = ConexaoHelper.CarregarConexao("conexao_teste").IdConexao;
                 Assert.Empty(ConexaoHelper.SalvarConexao(alterada));
+                Assert.Equal("segredo#1", alterada.SenhaBancoDados); // quem chamou continua com a senha aberta
 
                 var carregada = ConexaoHelper.CarregarConexao(alterada.IdConexao);
                 Assert.Equal("banco_c", carregada.NomeDatabase);

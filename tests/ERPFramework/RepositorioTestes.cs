@@ -26,6 +26,9 @@ namespace Testes.ERPFramework
             int pagina = 2;
             var consulta = repositorio.RepositorioSession.QueryOver<PES_Pais>().WhereRestrictionOn(x => x.Nome).IsLike(marca, MatchMode.Start).OrderBy(x => x.Nome).Asc;
             Assert.Equal(marca + "Chile", repositorio.Consulta(consulta, 2, ref pagina).Single().Nome);
+            pagina = 3; // depois da última: volta à última página
+            Assert.Equal(marca + "Chile", repositorio.Consulta(consulta, 2, ref pagina).Single().Nome);
+            Assert.Equal(2, pagina);
 
             repositorio.ExecuteNoQuery("update pais set id_ibge = '1058' where id_pais = " + brasil.Id_Pais);
             repositorio.Atualizar(brasil);

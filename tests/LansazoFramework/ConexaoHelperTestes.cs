@@ -18,6 +18,7 @@ namespace Testes.LansazoFramework
             try
             {
                 Assert.Empty(ConexaoHelper.AdicionarConexao(nova));
+                Assert.Equal(senha, nova.SenhaBancoDados); // quem chamou continua com a senha aberta
 
                 var ativa = ConexaoHelper.RetornaConexaoAtiva();
                 Assert.Equal(nova.NomeConexao, ativa.NomeConexao);

@@ -16,6 +16,11 @@ namespace Testes.LansazoFramework
             var repositorio = RepositorioFactory<LGT_Ordem_Compra>.CriarRepositorio();
             string marca = Guid.NewGuid().ToString();
 
+            var nova = new LGT_Ordem_Compra(); // itens novos, sem ordem atribuída, entram todos
+            nova.AdicionarItemOrdemCompra(new LGT_Item_Ordem_Compra { Sequencia_Item = 1 });
+            nova.AdicionarItemOrdemCompra(new LGT_Item_Ordem_Compra { Sequencia_Item = 2 });
+            Assert.Equal(2, nova.ItensOrdemCompra.Count);
+
             var ordem = new LGT_Ordem_Compra { Situacao = Enumerados.SituacaoOrdemCompra.Recebimento_Parcial, Observacoes = marca };
             var primeiro = new LGT_Item_Ordem_Compra { Sequencia_Item = 1, Quantidade = 2, Valor_Unitario = 5, Valor_Total = 10, Valor_Total_Custos = 1.5m };
             ordem.AdicionarItemOrdemCompra(primeiro);
@@ -30,6 +35,10 @@ namespace Testes.LansazoFramework
             Assert.Equal(42.25m, lida.ValorTotal);
             Assert.Equal(43.75m, lida.ValorTotalComCusto);
             Assert.Equal("Recebimento parcial", lida.SituacaoDescricao);
+            int pagina = 3; // depois da última: volta à última página
+            var paginada = RepositorioFactory<LGT_Ordem_Compra>.CriarRepositorioNHibernate();
+            Assert.Single(paginada.Consulta(paginada.RepositorioSession.QueryOver<LGT_Ordem_Compra>().Where(x => x.Observacoes == marca), 1, ref pagina));
+            Assert.Equal(1, pagina);
 
             lida.RemoverItemOrdemCompra(lida.ItensOrdemCompra.Single(x => x.Sequencia_Item == 1));
             repositorio.Salva(lida);

@@ -40,14 +40,18 @@ namespace Testes.LansazoUtil
                     Application.DoEvents();
                     Assert.Equal("0,00", campo.Text);
 
+                    int alteracoes = 0;
+                    campo.TextChanged += (s, e) => alteracoes++;
                     campo.SelectAll();
                     campo.Digitar("12a34,5x,6");
+                    Assert.NotEqual(0, alteracoes); // quem assina o TextChanged é avisado
                     Assert.Equal("1234,56", campo.Text);
 
                     outro.Focus();
                     Application.DoEvents();
                     Assert.Equal("1.234,56", campo.Text);
                     Assert.Equal(1234.56m, campo.GetValorDecimal());
+                    Assert.Equal(new[] { 1234, 1234 }, new[] { campo.GetValorInt32(), campo.GetValorInt() });
                 }
             }
             finally

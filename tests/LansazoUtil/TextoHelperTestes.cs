@@ -56,6 +56,9 @@ namespace Testes.LansazoUtil
             Assert.Equal("abc...", CortarTexto("abcdef", 3));
             Assert.Equal(new[] { "a@x.com", "\"Fulano\"<f@x.com>" }, FormatarListaEmails("a@x.com; \"Fulano\";<f@x.com>"));
             Assert.Equal(new[] { "abc", "def", "g" }, RetornarLinhasStringQuebraPorQuantidadeCaracteres("abcdefg", 3));
+            Assert.Equal(new[] { "a@x.com" }, FormatarListaEmails("a@x.com;"));
+            Assert.Equal(new[] { "abc", "def", "g", "hi" }, RetornarLinhasStringQuebraPorQuantidadeCaracteres("abcdefg\r\nhi", 3));
+            Assert.Equal(string.Join(Environment.NewLine, "abc", "def", "g", ""), QuebrarStringLinhaPorQuantidadeCaracteres("abcdefg", 3));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Lansazo.Framework.Repositorio;
 using QuariMex.BO;
@@ -31,6 +32,14 @@ namespace Testes.QuariMexNFe
             Assert.True(File.Exists(nfe.XML_Envio) && File.Exists(nfe.XML_Envio_Ret) && File.Exists(nfe.XML_ConsultaSituacao_Ret));
             sessao.Clear();
             Assert.Equal(nfe.Protocolo, RepositorioFactory<NFe>.CriarRepositorio().Retorna(nfe.Id).Protocolo);
+
+            // sem data de emissão nem de saída: a chave leva o mesmo ano/mês do dhEmi e o dhSaiEnt não vai
+            var semDatas = Sefaz.NovaNFe();
+            semDatas.Ide_DataHoraEmissao = semDatas.Ide_DataHoraSaidaEntrada = DateTime.MinValue;
+            new Envio(sessao).TransmitirNFe(Sefaz.Gravar(semDatas), certificado, Sefaz.Url(NFe_WebServices.Retorna_URLAutorizacao), "");
+            new ConsultaReciboNFe(sessao).ConsultaReciboNFE(semDatas, certificado, Sefaz.Url(NFe_WebServices.Retorna_URLAutorizacaoRetorno));
+            Assert.Equal("100 - Autorizado o uso da NF-e", semDatas.Motivo);
+            Assert.DoesNotContain("dhSaiEnt", File.ReadAllText(semDatas.XML_Envio));
         }
     }
 }

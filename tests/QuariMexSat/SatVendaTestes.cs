@@ -56,6 +56,7 @@ namespace Testes.QuariMexSat
         public void Cancelamento_da_venda_grava_numero_chave_e_data_do_CFe_de_cancelamento()
         {
             var venda = VenderCFe();
+            RepositorioFactory<NFe>.CriarRepositorio().LimparCache(); // a venda chega de outra sessão, como a de quem a leu antes
             new CancelamentoSat().CancelarSat(ModeloSAT.Tanca, venda, Codigo);
 
             var gravada = Recarregar(venda);
@@ -65,6 +66,7 @@ namespace Testes.QuariMexSat
             Assert.NotEqual(gravada.Sat_ChaveConsulta, gravada.Sat_Can_ChaveConsulta);
             Assert.InRange(gravada.Sat_Can_DataHoraEmissao.Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.Contains("chCanc=\"" + gravada.Sat_ChaveConsulta + "\"", File.ReadAllText(gravada.XML_Cancelamento_Ret));
+            Assert.True(File.Exists(gravada.XML_Cancelamento));
         }
     }
 }

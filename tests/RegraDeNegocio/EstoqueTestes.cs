@@ -50,7 +50,8 @@ namespace Testes.RegraDeNegocio
 
             var cme = Mundo.Salva(new LGT_Cme { Id_Cme = 101, Nome = "Compra", Operacao = OperacaoCme.Entrada, Tipo_Valoracao = TipoValoracaoCme.Custo });
             var entrada = Mundo.Salva(new LGT_Documento_Estoque { Cme = cme, Local_Estoque = loja.Local_Estoque, Usuario_Geracao = Mundo.Usuario, Data_Hora_Geracao = DateTime.Now, Operacao = OperacaoDocumentoEstoque.Entrada });
-            entrada.AdicionarItemDocumentoEstoque(Mundo.Salva(new LGT_Item_Documento_Estoque { Documento_Estoque = entrada, Sequencia_Item = 1, Produto = cafe.Produto, Id_Variacao = 1, Quantidade_Primaria = 4, Id_Endereco_Estoque = loja.Id_Endereco_Estoque }));
+            entrada.AdicionarItemDocumentoEstoque(Mundo.Salva(new LGT_Item_Documento_Estoque { Documento_Estoque = entrada, Sequencia_Item = 1, Produto = cafe.Produto, Id_Variacao = 1, Quantidade_Primaria = 4, Id_Endereco_Estoque = loja.Id_Endereco_Estoque, Numero_Lote_Validade = "L1" }));
+            var lote = Mundo.Salva(new LGT_Produto_Lote_Validade { Produto = cafe.Produto, Filial = Mundo.Filial, Numero_Lote = "L1", Quantidade = 14 });
             EstoqueRN.AtualizarSaldoEstoque(s, entrada, OperacaoDocumentoEstoque.Entrada);
             s.Flush();
             Assert.Equal(14m, SaldoDoDia(s, cafe, loja));
@@ -60,6 +61,7 @@ namespace Testes.RegraDeNegocio
 
             LGT_Documento_EstoqueRN.EstornarDocumento(s, s.Get<LGT_Documento_Estoque>(entrada.Id_Documento_Estoque), "lançado em dobro", Mundo.Usuario, out int idEstorno, out int idContrapartida);
             Assert.Equal(6m, SaldoDoDia(s, cafe, loja));
+            Assert.Equal(10m, s.Get<LGT_Produto_Lote_Validade>(lote.Id_Produto_Lote_Validade).Quantidade); // o estorno da entrada tira do lote
             var estorno = s.Get<LGT_Documento_Estoque>(idEstorno);
             Assert.Equal(new object[] { OperacaoDocumentoEstoque.Saida, 4m, -1 }, new object[] { estorno.Operacao, estorno.ItensDocumentoEstoque.Single().Quantidade_Primaria, idContrapartida });
             Assert.True(s.Get<LGT_Documento_Estoque>(entrada.Id_Documento_Estoque).Estornado);

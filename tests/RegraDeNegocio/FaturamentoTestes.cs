@@ -56,6 +56,12 @@ namespace Testes.RegraDeNegocio
             var docCheque = s.Query<FIN_Documento_Receber>().Single(x => x.Numero_Documento_Receber == "000123");
             Assert.Equal(new object[] { "Cheque", 40m, 1 }, new object[] { docCheque.Tipo_Documento_Financeiro.Nome, docCheque.Saldo, docCheque.LancamentosDocReceber.Count });
             Assert.Equal((short)TipoOperacao.Recebimento, s.Query<PDV_Operacao_Pdv>().OrderByDescending(x => x.Id_Operacao).First().Operacao);
+
+            // receber de novo o documento já quitado: a recusa chega a quem chamou
+            var repetida = Operacao(TipoOperacao.Recebimento, cliente);
+            Mundo.Salva(new OPR_Operacao_Recebimento { Operacao = repetida, Documento_Receber = doc, Valor_Total = 100 });
+            Pagamento(repetida, 1, 100);
+            Assert.Equal("O documento CAR-1 já está quitado.", Assert.ThrowsAny<Exception>(() => FaturamentoRN.Processar_Operacao_Pdv(repetida)).Message);
         }
 
         [Fact]

@@ -34,6 +34,10 @@ namespace Testes.RegraDeNegocio
             Assert.Equal(new[] { 45m, 2.25m, 110m }, new[] { pessoa.Quantidade_Pontos, pessoa.Valor_Pontuacao, pessoa.Valor_Faixa_Pontuacao });
             Assert.Equal(new[] { 50m, 5m, 10m, 10m, -10m }, s.Query<PES_Pessoa_Historico_Pontuacao>().Where(x => x.Pessoa == pessoa).OrderBy(x => x.Id_Entidade_Historico_Pontuacao).Select(x => x.Pontos_Operacao).ToArray());
             Assert.Equal(0.5m, FidelidadeRN.RetornarValorComBaseEmQuantidadePontos(s, cliente.Id_Entidade, 10));
+
+            // a venda em que o cliente também usou pontos é estornada: os 5 pontos ganhos nela saem
+            FidelidadeRN.AtualizarHistoricoPontuacaoCliente(s, cliente.Id_Entidade, Mundo.Filial.Id_Filial, TipoUsoFidelidade.Estorno, ops[1], -1, 10, 0);
+            Assert.Equal(40m, pessoa.Quantidade_Pontos);
         }
     }
 }

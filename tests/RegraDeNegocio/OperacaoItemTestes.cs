@@ -53,6 +53,11 @@ namespace Testes.RegraDeNegocio
             Assert.Equal(new[] { 6.67m, 6.67m, 6.66m }, itens.Select(x => x.Valor_Unitario_Bruto_Comercial));
             Assert.Equal(new[] { 2m, 2m, 2m }, itens.Select(x => x.Quantidade_Comercial));
             Assert.Equal(40m, itens.Sum(x => x.Valor_Total_Bruto_Comercial));
+
+            // o desconto do kit é repartido entre os componentes, com a sobra dos centavos no último
+            var comDesconto = Operacao();
+            OPR_OperacaoItemRN.SalvarOperacaoItemKit(s, Mundo.Filial, comDesconto, 5100, TipoPrecoVenda.PrecoVendaVarejo, null, 2, 1);
+            Assert.Equal(new[] { 0.33m, 0.33m, 0.34m }, s.Query<OPR_Operacao_Item>().Where(x => x.Operacao == comDesconto).OrderBy(x => x.Sequencia).Select(x => x.Valor_Total_Desconto).ToList());
         }
     }
 }

@@ -24,6 +24,11 @@ namespace Testes.RegraDeNegocio
             Assert.Equal("6102", FIS_TributacaoRN.RetornaNopPorTipo(s, produto, Mundo.Filial, Mundo.Cliente, TipoOperacaoNotaFiscal.Venda, TipoOrigemEmissaoNfe.Normal).Codigo_Nop);
             Assert.Equal("5405", FIS_TributacaoRN.RetornaNopPorTipo(s, produto, Mundo.Filial, clienteSp, TipoOperacaoNotaFiscal.Venda, TipoOrigemEmissaoNfe.OperacaoPdv).Codigo_Nop);
             Assert.Null(FIS_TributacaoRN.RetornaNopPorTipo(s, produto, Mundo.Filial, clienteSp, TipoOperacaoNotaFiscal.Devolucao, TipoOrigemEmissaoNfe.Normal));
+            var config = s.Get<ERP.API.Dominio.EMP_Configuracao_Empresa>(Mundo.Empresa.Id_Empresa);
+            config.Id_Nop_Venda_Ecf = null; // sem NOP de PDV configurada, o PDV fica com a de venda
+            s.Flush();
+            try { Assert.Equal("5102", FIS_TributacaoRN.RetornaNopPorTipo(s, produto, Mundo.Filial, clienteSp, TipoOperacaoNotaFiscal.Venda, TipoOrigemEmissaoNfe.OperacaoPdv).Codigo_Nop); }
+            finally { config.Id_Nop_Venda_Ecf = Mundo.NopPdv.Id_Nop; s.Flush(); }
 
             Assert.Equal(new object[] { "00", 12m, 1.65m, 7.6m, "53", 0m, 0m, 0m, 0m }, Impostos(FIS_TributacaoRN.RetornaTributacaoProduto(s, Mundo.NopVendaFora, produto, Mundo.Filial, Mundo.Cliente)));
             produto.Tributacao_Pis_Diferenciada = true;

@@ -16,9 +16,9 @@ namespace Testes.RegraDeNegocio
 {
     public class ValidacaoTestes
     {
-        static List<string> Erros<T>(T model) where T : IModel
+        static List<string> Erros<T>(T model, TipoDeValidacao tipo = TipoDeValidacao.AoIncluir) where T : IModel
         {
-            try { ValidarEntidadeFactory<T>.Validar(model, TipoDeValidacao.AoIncluir); return new List<string>(); }
+            try { ValidarEntidadeFactory<T>.Validar(model, tipo); return new List<string>(); }
             catch (RegraDeNegocioException e) { return e.Inconformidades.Select(x => x.Erro).ToList(); }
         }
 
@@ -65,6 +65,13 @@ namespace Testes.RegraDeNegocio
             Assert.Empty(Erros(tabela));
             Assert.Empty(Erros(new DocumentoReceberModel()));
             Assert.Empty(Erros(new DocumentoEstoqueModel()));
+
+            // a alteração também é validada; pessoa jurídica não contribuinte sem IE é aceita
+            Assert.Equal(new[] { "- O nome deve conter no máximo 40 caracteres." }, Erros(new MarcaProdutoModel { Nome = new string('x', 41) }, TipoDeValidacao.AoAtualizar));
+            Assert.Equal(new[] { "o Id para operações do tipo entrada devem começar com 1." }, Erros(new CmeModel { IdCme = 501, Nome = "Compra", Operacao = 1, TipoValoracao = 1 }, TipoDeValidacao.AoAtualizar));
+            var semIe = Pessoa(2);
+            semIe.PessoaJuridica.Ie = null;
+            Assert.Empty(Erros(semIe));
         }
     }
 }

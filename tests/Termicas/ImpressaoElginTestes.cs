@@ -59,6 +59,19 @@ namespace Testes.Termicas
                 Assert.Equal("Erro na impressão.", msgErro);
                 HPRTPrinter.EstadoSimulado = Constants.STS_PAPEREMPTY;
                 Assert.Equal(Retorno_Comunicacao.Impressora_sem_papel, impressora.IniciarComunicacao(true));
+
+                // emitente sem complemento de endereço imprime; o papel que acaba no meio do cupom é erro
+                HPRTPrinter.EstadoSimulado = 0;
+                nfe.Emit_Complemento = null;
+                Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
+                Assert.Equal(Retorno_Impressao.Sucesso, impressora.ImprimirNFCe(nfe, "", 1, true, "Consumidor", false, 0, 1));
+                Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
+                HPRTPrinter.EstadoSimulado = Constants.STS_PAPEREMPTY;
+                Assert.Equal(Retorno_Impressao.Erro, impressora.ImprimirNFCe(nfe, "", 1, true, "Consumidor", false, 0, 1));
+                HPRTPrinter.EstadoSimulado = 0;
+                Assert.Equal(Retorno_Comunicacao.Sucesso, impressora.IniciarComunicacao(false));
+                HPRTPrinter.EstadoSimulado = Constants.STS_PAPEREMPTY;
+                Assert.Equal(Retorno_Impressao.Erro, impressora.ImprimirCFeSat(cfe, true, "", false, 0));
             }
             finally
             {
