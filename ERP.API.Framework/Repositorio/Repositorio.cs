@@ -12,18 +12,18 @@ namespace ERP.API.Framework.Repositorio
 {
     public abstract class Repositorio<T> : IRepositorio<T> where T : IEntidade
     {
-        private NHibernate.ISessionFactory _sessionFacoty;
+        private NHibernate.ISessionFactory _sessionFactory;
         private NHibernate.ISession _session;
         public NHibernate.ISessionFactory SessionFactory
         {
             get
             {
-                if (_sessionFacoty == null)
+                if (_sessionFactory == null)
                 {
-                    _sessionFacoty = ConfigSingleton.GetInstancia().SessionFactory;
+                    _sessionFactory = ConfigSingleton.GetInstancia().SessionFactory;
                 }
 
-                return _sessionFacoty;
+                return _sessionFactory;
             }
         }
 

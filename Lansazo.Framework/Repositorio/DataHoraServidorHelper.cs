@@ -73,9 +73,9 @@ namespace Lansazo.Framework.Repositorio
 
         private static DateTime DataHora_SqlServer()
         {
-            ISessionFactory _sessionFacoty = ConfigSingleton.GetInstancia().SessionFactory;
+            ISessionFactory sessionFactory = ConfigSingleton.GetInstancia().SessionFactory;
             var sql = "SELECT getdate()";
-            using (ISession session = _sessionFacoty.OpenSession())
+            using (ISession session = sessionFactory.OpenSession())
                 return session.CreateSQLQuery(sql).UniqueResult<DateTime>();
         }
 

@@ -13,7 +13,7 @@ namespace Lansazo.Framework.Repositorio
 {
     public abstract class Repositorio<T> : IRepositorio<T> where T : IEntidade
     {
-        private ISessionFactory _sessionFacoty;
+        private ISessionFactory _sessionFactory;
         private ISession _session;
 
         public abstract void NovaSessao();
@@ -158,11 +158,11 @@ namespace Lansazo.Framework.Repositorio
         {
             get
             {
-                if (_sessionFacoty == null)
+                if (_sessionFactory == null)
                 {   
-                    _sessionFacoty = ConfigSingleton.GetInstancia().SessionFactory;
+                    _sessionFactory = ConfigSingleton.GetInstancia().SessionFactory;
                 }
-                return _sessionFacoty;
+                return _sessionFactory;
             }
         }
 

@@ -182,8 +182,8 @@ namespace ERP.API.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemPreVenda(COM_Item_Pre_Venda item)
         {
-            var itemEncontratadoPorId = this.ItensPreVenda.Where(x => object.Equals(x, item)).FirstOrDefault();
-            if (itemEncontratadoPorId != null)
+            var itemEncontradoPorId = this.ItensPreVenda.Where(x => object.Equals(x, item)).FirstOrDefault();
+            if (itemEncontradoPorId != null)
             {
                 return;
             }

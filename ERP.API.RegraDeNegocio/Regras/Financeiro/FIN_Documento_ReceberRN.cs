@@ -153,14 +153,14 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
             }
 
             EMP_Configuracao_Empresa configuracaoEmpresa = session.Query<EMP_Configuracao_Empresa>().Where(x => x.Id_Empresa == empresa.Id_Empresa).FirstOrDefault();
-            bool descontarFeriado = false;
+            bool considerarFeriado = false;
             if (configuracaoEmpresa != null)
             {
                 percJuroDia =  configuracaoEmpresa.Percentual_Juros_Receber.HasValue ? configuracaoEmpresa.Percentual_Juros_Receber.Value : 0;
                 percMulta = configuracaoEmpresa.Percentual_Multa_Receber.HasValue ? configuracaoEmpresa.Percentual_Multa_Receber.Value : 0;
                 considerarSabado = configuracaoEmpresa.Considerar_Sabado_Encargos_Receber.HasValue ? configuracaoEmpresa.Considerar_Sabado_Encargos_Receber.Value : false;
                 considerarDomingo = configuracaoEmpresa.Considerar_Domingo_Encargos_Receber.HasValue ? configuracaoEmpresa.Considerar_Domingo_Encargos_Receber.Value : false;
-                descontarFeriado = configuracaoEmpresa.Considerar_Feriado_Encargos_Receber.HasValue ? configuracaoEmpresa.Considerar_Feriado_Encargos_Receber.Value : false;
+                considerarFeriado = configuracaoEmpresa.Considerar_Feriado_Encargos_Receber.HasValue ? configuracaoEmpresa.Considerar_Feriado_Encargos_Receber.Value : false;
                 diasMulta = configuracaoEmpresa.Dias_Para_Multa;
                 diasJuro = configuracaoEmpresa.Dias_Para_Juros;
             }           
@@ -207,7 +207,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Financeiro
                 var filial = session.Query<FIL_Filial>().Where(x => x.Id_Filial == idFilial).FirstOrDefault();
                 GER_Feriado feriado = session.Query<GER_Feriado>().Where(x => x.Data == docReceber.Data_Vencimento && x.Filial == filial).FirstOrDefault();
 
-                if (feriado != null && descontarFeriado == false)
+                if (feriado != null && considerarFeriado == false)
                 {
                     dias = dias - (dias == 1 ? 1 : 0);
                 }

@@ -14,9 +14,9 @@ namespace QuariMex.BO.SAT
 			// gera um número aleatório de seis dígitos.
 			int numeroSessao = new Random().Next(999999);
 			// concatena string (referente ao procedimento 4.2.3 do Manual). 
-			string croncatenado = cnpjDesenv + cnpjContribuinte;
-			// encode do conteúdo da variável croncatenado
-			string assinaturaBase64 = Convert.ToBase64String(Sign(croncatenado, certificado));
+			string concatenado = cnpjDesenv + cnpjContribuinte;
+			// encode do conteúdo da variável concatenado
+			string assinaturaBase64 = Convert.ToBase64String(Sign(concatenado, certificado));
 			// carrega o objeto da classe de integração.
 			SatFacede.SatFacede sf = new SatFacede.SatFacede(modeloSat);
 			var sat = sf.AssociarAssinatura(numeroSessao, codigoAtivacao, cnpjDesenv, assinaturaBase64);

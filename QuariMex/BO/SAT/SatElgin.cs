@@ -15,17 +15,17 @@ namespace QuariMex.BO.SAT
 				int e = (int)tipoSubComando;
 				IntPtr ptr = DLL_SatElgin.AtivarSAT(numeroSessao, e, codigoDeAtivacao, cnpj, cUF);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as_ = s.Split('|');
-				if (as_.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as_[0];
-				retorno.EEEEE = as_[1];
-				retorno.Mensagem = as_[2];
-				retorno.Cod = as_[3];
-				retorno.MensagemSefaz = as_[4];
-				retorno.CSR = as_.Length > 5 ? as_[5] : null;			
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
+				retorno.CSR = campos.Length > 5 ? campos[5] : null;			
 				return retorno;
 
 			}
@@ -42,16 +42,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ComunicarCertificadoICPBRASIL(numeroSessao, codigoDeAtivacao, certificado);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 				return retorno;
 			}
 			catch (Exception ex)
@@ -68,42 +68,42 @@ namespace QuariMex.BO.SAT
 				IntPtr ptr = DLL_SatElgin.EnviarDadosVenda(numeroSessao, codigoDeAtivacao, dadosVenda);
 				string s = Marshal.PtrToStringAnsi(ptr);
 				FileLogPelvotia.GravarLog(s);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
 
-				switch (as1.Length)
+				switch (campos.Length)
 				{ 
 					case 12:
-						retorno.NumeroSessao = as1[0];
-              			retorno.EEEEE = as1[1];
-               			retorno.CCCC = as1[2];
-               			retorno.Mensagem = as1[3];
-               			retorno.Cod = as1[4];
-						retorno.MensagemSefaz = as1[5];
-						retorno.Arquivo_CF_e_SAT_base64 = as1[6];
-						retorno.TimeStamp = as1[7];
-						retorno.ChaveConsulta = as1[8];
-						retorno.ValorTotalCFe = as1[9];
-						retorno.CPFCNPJ = as1[10];
-						retorno.AssinaturaQRCODE = as1[11];
+						retorno.NumeroSessao = campos[0];
+              			retorno.EEEEE = campos[1];
+               			retorno.CCCC = campos[2];
+               			retorno.Mensagem = campos[3];
+               			retorno.Cod = campos[4];
+						retorno.MensagemSefaz = campos[5];
+						retorno.Arquivo_CF_e_SAT_base64 = campos[6];
+						retorno.TimeStamp = campos[7];
+						retorno.ChaveConsulta = campos[8];
+						retorno.ValorTotalCFe = campos[9];
+						retorno.CPFCNPJ = campos[10];
+						retorno.AssinaturaQRCODE = campos[11];
 						break;
 					case 6:
-						retorno.NumeroSessao = as1[0];
-						retorno.EEEEE = as1[1];
-						retorno.CCCC = as1[2];
-						retorno.Mensagem = as1[3];
-						retorno.Cod = as1[4];
-						retorno.MensagemSefaz = as1[5];
+						retorno.NumeroSessao = campos[0];
+						retorno.EEEEE = campos[1];
+						retorno.CCCC = campos[2];
+						retorno.Mensagem = campos[3];
+						retorno.Cod = campos[4];
+						retorno.MensagemSefaz = campos[5];
 						break;
 					case 1: //RETORNO EM CASO DE EXCEÇÃO
-						retorno.MensagemSefaz = as1[0];
+						retorno.MensagemSefaz = campos[0];
 						break;
 					default:
-						retorno.EEEEE = as1[0];
-						retorno.Mensagem = as1[1];
+						retorno.EEEEE = campos[0];
+						retorno.Mensagem = campos[1];
 						break;
 				}
 
@@ -122,41 +122,41 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.CancelarUltimaVenda(numeroSessao, codigoDeAtivacao, chave, dadosVenda);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				switch (as1.Length)
+				switch (campos.Length)
 				{
 					case 12:
-						retorno.NumeroSessao = as1[0];
-						retorno.EEEEE = as1[1];
-						retorno.CCCC = as1[2];
-						retorno.Mensagem = as1[3];
-						retorno.Cod = as1[4];
-						retorno.MensagemSefaz = as1[5];
-						retorno.Arquivo_CF_e_SAT_base64 = as1[6];
-						retorno.TimeStamp = as1[7];
-						retorno.ChaveConsulta = as1[8];
-						retorno.ValorTotalCFe = as1[9];
-						retorno.CPFCNPJ = as1[10];
-						retorno.AssinaturaQRCODE = as1[11];
+						retorno.NumeroSessao = campos[0];
+						retorno.EEEEE = campos[1];
+						retorno.CCCC = campos[2];
+						retorno.Mensagem = campos[3];
+						retorno.Cod = campos[4];
+						retorno.MensagemSefaz = campos[5];
+						retorno.Arquivo_CF_e_SAT_base64 = campos[6];
+						retorno.TimeStamp = campos[7];
+						retorno.ChaveConsulta = campos[8];
+						retorno.ValorTotalCFe = campos[9];
+						retorno.CPFCNPJ = campos[10];
+						retorno.AssinaturaQRCODE = campos[11];
 						break;
 					case 6:
-						retorno.NumeroSessao = as1[0];
-						retorno.EEEEE = as1[1];
-						retorno.CCCC = as1[2];
-						retorno.Mensagem = as1[3];
-						retorno.Cod = as1[4];
-						retorno.MensagemSefaz = as1[5];
+						retorno.NumeroSessao = campos[0];
+						retorno.EEEEE = campos[1];
+						retorno.CCCC = campos[2];
+						retorno.Mensagem = campos[3];
+						retorno.Cod = campos[4];
+						retorno.MensagemSefaz = campos[5];
 						break;
 					case 1:
-						retorno.MensagemSefaz = as1[0];
+						retorno.MensagemSefaz = campos[0];
 						break;
 					default:
-						retorno.EEEEE = as1[0];
-						retorno.Mensagem = as1[1];
+						retorno.EEEEE = campos[0];
+						retorno.Mensagem = campos[1];
 						break;
 				}
 
@@ -175,16 +175,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ConsultarSAT(numeroSessao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 				
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -201,31 +201,31 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.TesteFimAFim(numeroSessao, codigoDeAtivacao, dadosVenda);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				if (as1.Length == 10)
+				if (campos.Length == 10)
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.CCCC = as1[2];
-					retorno.Mensagem = as1[3];
-					retorno.Cod = as1[4];
-					retorno.MensagemSefaz = as1[5];
-					retorno.Arquivo_CF_e_SAT_base64 = as1[6];
-					retorno.TimeStamp = as1[7];
-					retorno.NumeroDocFiscal = as1[8];
-					retorno.ChaveConsulta = as1[9];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.CCCC = campos[2];
+					retorno.Mensagem = campos[3];
+					retorno.Cod = campos[4];
+					retorno.MensagemSefaz = campos[5];
+					retorno.Arquivo_CF_e_SAT_base64 = campos[6];
+					retorno.TimeStamp = campos[7];
+					retorno.NumeroDocFiscal = campos[8];
+					retorno.ChaveConsulta = campos[9];
 				}
 				else
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
 				}
 
 
@@ -244,27 +244,27 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ConsultarStatusOperacional(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 				
 				SATRetorno retorno = new SATRetorno();
-				if (as1.Length == 6)
+				if (campos.Length == 6)
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
-					retorno.ConteudoRetorno = as1[5];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
+					retorno.ConteudoRetorno = campos[5];
 				}
 				else
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
 				}
 
 				return retorno;
@@ -282,16 +282,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ConsultarNumeroSessao(numeroSessao, codigoDeAtivacao, conNumeroSessao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 				
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -308,16 +308,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ConfigurarInterfaceDeRede(numeroSessao, codigoDeAtivacao, dadosConfiguracao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -334,27 +334,27 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.AssociarAssinatura(numeroSessao, codigoDeAtivacao, CNPJDesenv, assinaturaCNPJs);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				if (as1.Length == 6)
+				if (campos.Length == 6)
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.CCCC = as1[2];
-					retorno.Mensagem = as1[3];
-					retorno.Cod = as1[4];
-					retorno.MensagemSefaz = as1[5];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.CCCC = campos[2];
+					retorno.Mensagem = campos[3];
+					retorno.Cod = campos[4];
+					retorno.MensagemSefaz = campos[5];
 				}
 				else
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
 				}
 
 				return retorno;
@@ -372,16 +372,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.AtualizarSoftwareSAT(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -398,27 +398,27 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.ExtrairLogs(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				if (as1.Length == 6)
+				if (campos.Length == 6)
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
-					retorno.Arquivo_CF_e_SAT_base64 = as1[5];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
+					retorno.Arquivo_CF_e_SAT_base64 = campos[5];
 				}
 				else
 				{
-					retorno.NumeroSessao = as1[0];
-					retorno.EEEEE = as1[1];
-					retorno.Mensagem = as1[2];
-					retorno.Cod = as1[3];
-					retorno.MensagemSefaz = as1[4];
+					retorno.NumeroSessao = campos[0];
+					retorno.EEEEE = campos[1];
+					retorno.Mensagem = campos[2];
+					retorno.Cod = campos[3];
+					retorno.MensagemSefaz = campos[4];
 				}
 
 				return retorno;
@@ -436,16 +436,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.BloquearSAT(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -462,16 +462,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.DesbloquearSAT(numeroSessao, codigoDeAtivacao);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 				
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
@@ -488,16 +488,16 @@ namespace QuariMex.BO.SAT
 			{
 				IntPtr ptr = DLL_SatElgin.TrocarCodigoDeAtivacao(numeroSessao,codigoDeAtivacao,opcao,novoCodigo,confNovoCodigo);
 				string s = Marshal.PtrToStringAnsi(ptr);
-				string[] as1 = s.Split('|');
-				if (as1.Length == 0)
+				string[] campos = s.Split('|');
+				if (campos.Length == 0)
 					return null;
 
 				SATRetorno retorno = new SATRetorno();
-				retorno.NumeroSessao = as1[0];
-				retorno.EEEEE = as1[1];
-				retorno.Mensagem = as1[2];
-				retorno.Cod = as1[3];
-				retorno.MensagemSefaz = as1[4];
+				retorno.NumeroSessao = campos[0];
+				retorno.EEEEE = campos[1];
+				retorno.Mensagem = campos[2];
+				retorno.Cod = campos[3];
+				retorno.MensagemSefaz = campos[4];
 
 				return retorno;
 			}
