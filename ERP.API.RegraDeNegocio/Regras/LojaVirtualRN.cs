@@ -63,9 +63,7 @@ namespace ERP.API.RegraDeNegocio.Regras
 
         private static decimal RetornarSaldoEstoque(ISession session, LGT_Produto_Variacao variacao, FIL_Filial filial)
         {
-            var teste = EstoqueRN.RetornarSaldoEstoqueProdutoVariacao(session, false, variacao.Produto, variacao, null, null, filial.Id_Filial);
-
-            return teste;
+            return EstoqueRN.RetornarSaldoEstoqueProdutoVariacao(session, false, variacao.Produto, variacao, null, null, filial.Id_Filial);
         }
 
     }

@@ -82,18 +82,18 @@ namespace QuariMex.BO.v4
             tag.vFCPUFDest = ValidarCampo.ValidarCampoDecimal(vFCPUFDest, _decimal2casas, '.');
             tag.vBCFCPUFDest = ValidarCampo.ValidarCampoDecimal(vBCFCPUFDest, _decimal2casas, '.');
             //Calculamos o imposto para UF de Origem e UF de Destino
-            var temp1 = baseICMsDest * (aliquotaInterna/100);//Valor ICMS de acordo com a regra da origem
-            var temp2 = (baseICMsDest * (aliquotaUfDest/100)) - temp1;//Valor ICMS referente diferenca conforme aliquota Uf destino
+            var valorIcmsOrigem = baseICMsDest * (aliquotaInterna/100);//Valor ICMS de acordo com a regra da origem
+            var valorDiferenca = (baseICMsDest * (aliquotaUfDest/100)) - valorIcmsOrigem;//Valor ICMS referente diferenca conforme aliquota Uf destino
             //Parte da diferenca que cabe a UF de destino
-            var temp3 = temp2*(aliquotaPartilha/100);
-            var aliqPartilhaOrigem = (decimal)100 - aliquotaPartilha;
-            var temp4 = decimal.Zero;//Parte da diferenca que cabe a UF de origem
+            var valorIcmsUfDestino = valorDiferenca*(aliquotaPartilha/100);
+            var aliqPartilhaOrigem = 100m - aliquotaPartilha;
+            var valorIcmsUfRemetente = decimal.Zero;//Parte da diferenca que cabe a UF de origem
             if (aliqPartilhaOrigem>0)//apenas se ainda houver percentual para a origem
-                temp4 = temp2 * (aliqPartilhaOrigem/ (decimal)100);
+                valorIcmsUfRemetente = valorDiferenca * (aliqPartilhaOrigem/ 100m);
             //vICMSUFDest = diferenca * percentual da partilha
-            tag.vICMSUFDest = ValidarCampo.ValidarCampoDecimal(temp3, _decimal2casas, '.');
+            tag.vICMSUFDest = ValidarCampo.ValidarCampoDecimal(valorIcmsUfDestino, _decimal2casas, '.');
             //vIMSUFRemet = diferenca * aliqPartilhaOrigem
-            tag.vICMSUFRemet = ValidarCampo.ValidarCampoDecimal(temp4, _decimal2casas, '.');
+            tag.vICMSUFRemet = ValidarCampo.ValidarCampoDecimal(valorIcmsUfRemetente, _decimal2casas, '.');
 
             return tag;
             
