@@ -17,7 +17,7 @@ namespace Testes.QuariMexNFSe
     {
         private static readonly Random Sorteio = new Random();
 
-        /// <summary>Sobe o SefazLocal do passo 6, que também atende as prefeituras, e devolve o certificado de teste</summary>
+        /// <summary>Sobe o SefazLocal, que também atende as prefeituras, e devolve o certificado de teste</summary>
         private static X509Certificate2 Certificado()
         {
             Sefaz.Servidor();
