@@ -397,9 +397,6 @@ namespace QuariMex.BO.v4 {
             ide.serie = nfe.Ide_Serie.ToString();
             ide.nNF = nfe.Ide_NumeroNF.ToString();
 
-            if (nfe.Ide_DataHoraEmissao == DateTime.MinValue)
-                nfe.Ide_DataHoraEmissao = DateTime.Now;
-
             var dt = string.Format("{0}{1}", nfe.Ide_DataHoraEmissao.ToString("yyyy-MM-ddTHH:mm:ss"), QuariMex.Util.FusoHorarioHelper.RetornaUTC());
             ide.dhEmi = dt;
 

@@ -394,11 +394,6 @@ namespace SelreNex.Dominio.BO
             tNFeInfNFeIde.serie = selreNex.Ide_Serie.ToString();
             tNFeInfNFeIde.nNF = selreNex.Ide_NumeroNF.ToString();
 
-            if (selreNex.Ide_DataHoraEmissao == DateTime.MinValue)
-            {
-                selreNex.Ide_DataHoraEmissao = DateTime.Now;
-            }
-
             string dhEmi = string.Format("{0}{1}", selreNex.Ide_DataHoraEmissao.ToString("yyyy-MM-ddTHH:mm:ss"), FusoHorarioHelper.RetornaUTC());
             tNFeInfNFeIde.dhEmi = dhEmi;
 
