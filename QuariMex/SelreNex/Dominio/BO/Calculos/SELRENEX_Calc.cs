@@ -162,6 +162,8 @@ namespace SelreNex.Dominio.BO.Calculos
             decimal issvValorTotalOutro = 0;
             decimal issValorTotalDescCond = 0;
             decimal issValorTotalDescIncond = 0;
+            decimal issValorTotalPIS = 0;
+            decimal issValorTotalCOFINS = 0;
 
             //Produtos do item de ISSQN
             var prodISSQN = nfe.Produtos.Where(x => x.Prod_IsServico);
@@ -174,6 +176,8 @@ namespace SelreNex.Dominio.BO.Calculos
                 issvValorTotalOutro = prodISSQN.Sum(x => x.Prod_Issqn_ValorOutro);
                 issValorTotalDescCond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoCondicional);
                 issValorTotalDescIncond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoIncondicional);
+                issValorTotalPIS = prodISSQN.Sum(x => x.Prod_Pis_Valor);
+                issValorTotalCOFINS = prodISSQN.Sum(x => x.Prod_Cofins_Valor);
             }
 
 
@@ -227,11 +231,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
+            if (issValorTotalPIS > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(issValorTotalPIS, 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
+            if (issValorTotalCOFINS > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(issValorTotalCOFINS, 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
@@ -348,6 +352,8 @@ namespace SelreNex.Dominio.BO.Calculos
             decimal issvValorTotalOutro = 0;
             decimal issValorTotalDescCond = 0;
             decimal issValorTotalDescIncond = 0;
+            decimal issValorTotalPIS = 0;
+            decimal issValorTotalCOFINS = 0;
 
             //Produtos do item de ISSQN
             var prodISSQN = nfe.Produtos.Where(x => x.Prod_IsServico);
@@ -360,6 +366,8 @@ namespace SelreNex.Dominio.BO.Calculos
                 issvValorTotalOutro = prodISSQN.Sum(x => x.Prod_Issqn_ValorOutro);
                 issValorTotalDescCond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoCondicional);
                 issValorTotalDescIncond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoIncondicional);
+                issValorTotalPIS = prodISSQN.Sum(x => x.Prod_Pis_Valor);
+                issValorTotalCOFINS = prodISSQN.Sum(x => x.Prod_Cofins_Valor);
             }
 
 
@@ -402,11 +410,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
+            if (issValorTotalPIS > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(issValorTotalPIS, 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
+            if (issValorTotalCOFINS > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(issValorTotalCOFINS, 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
@@ -506,6 +514,8 @@ namespace SelreNex.Dominio.BO.Calculos
             decimal issvValorTotalOutro = 0;
             decimal issValorTotalDescCond = 0;
             decimal issValorTotalDescIncond = 0;
+            decimal issValorTotalPIS = 0;
+            decimal issValorTotalCOFINS = 0;
 
             //Produtos do item de ISSQN
             var prodISSQN = nfe.Produtos.Where(x => x.Prod_IsServico);
@@ -518,6 +528,8 @@ namespace SelreNex.Dominio.BO.Calculos
                 issvValorTotalOutro = prodISSQN.Sum(x => x.Prod_Issqn_ValorOutro);
                 issValorTotalDescCond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoCondicional);
                 issValorTotalDescIncond = prodISSQN.Sum(x => x.Prod_Issqn_ValorDescontoIncondicional);
+                issValorTotalPIS = prodISSQN.Sum(x => x.Prod_Pis_Valor);
+                issValorTotalCOFINS = prodISSQN.Sum(x => x.Prod_Cofins_Valor);
             }
 
 
@@ -570,11 +582,11 @@ namespace SelreNex.Dominio.BO.Calculos
             if (issValorTotal > 0)
                 nfe.Issqn_ValorTotal = Math.Round(issValorTotal, 2);
             //ISSQN - Valor total do PIS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Pis_Valor) > 0)
-                nfe.Issqn_ValorTotalPIS = Math.Round(prodISSQN.Sum(x => x.Prod_Pis_Valor), 2);
+            if (issValorTotalPIS > 0)
+                nfe.Issqn_ValorTotalPIS = Math.Round(issValorTotalPIS, 2);
             //ISSQN - Valor total do COFINS sobre serviços
-            if (prodISSQN.Sum(x => x.Prod_Cofins_Valor) > 0)
-                nfe.Issqn_ValorTotalCOFINS = Math.Round(prodISSQN.Sum(x => x.Prod_Cofins_Valor), 2);
+            if (issValorTotalCOFINS > 0)
+                nfe.Issqn_ValorTotalCOFINS = Math.Round(issValorTotalCOFINS, 2);
             //ISSQN - Valor total para dedução da base de cálculo
             if (issValorTotalDeducao > 0)
                 nfe.Issqn_ValorDeducao = Math.Round(issValorTotalDeducao, 2);
