@@ -59,13 +59,16 @@ namespace Testes.Termicas
 
         private byte[] _pdf;
 
-        // Textos lidos do QR Code e dos códigos de barras (imagens JPEG do PDF)
+        // Textos lidos do QR Code e dos códigos de barras (imagens JPEG do PDF). O detector do ZXing perde alguns QR Codes
+        // válidos, conforme o desenho dos módulos; a imagem só com o código é lida então como pura.
         internal static List<string> Lidos(byte[] pdf)
         {
             var leitor = new BarcodeReader();
             leitor.Options.TryHarder = true;
+            var puro = new BarcodeReader();
+            puro.Options.PureBarcode = true;
             return Regex.Matches(Encoding.GetEncoding(1252).GetString(pdf), @"/Subtype /Image [^>]*/Length (\d+) >>\nstream\n").Cast<Match>()
-                .Select(m => { using (var imagem = new Bitmap(new MemoryStream(pdf, m.Index + m.Length, int.Parse(m.Groups[1].Value)))) return leitor.Decode(imagem)?.Text; })
+                .Select(m => { using (var imagem = new Bitmap(new MemoryStream(pdf, m.Index + m.Length, int.Parse(m.Groups[1].Value)))) return leitor.Decode(imagem)?.Text ?? puro.Decode(imagem)?.Text; })
                 .Where(t => t != null).ToList();
         }
     }
