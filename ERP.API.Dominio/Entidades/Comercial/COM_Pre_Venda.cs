@@ -182,8 +182,7 @@ namespace ERP.API.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemPreVenda(COM_Item_Pre_Venda item)
         {
-            var itemEncontradoPorId = this.ItensPreVenda.Where(x => object.Equals(x, item)).FirstOrDefault();
-            if (itemEncontradoPorId != null)
+            if (this.ItensPreVenda.Contains(item))
             {
                 return;
             }

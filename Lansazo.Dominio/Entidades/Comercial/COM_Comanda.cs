@@ -36,9 +36,7 @@ namespace Lansazo.Dominio.Entidades.Comercial
 
         public virtual void AdicionarItemComanda(COM_Comanda_Produto item)
         {
-          var iLoc = ItensComada.Where(x => Equals(x, item)).FirstOrDefault();
-
-          if (iLoc != null)
+          if (ItensComada.Contains(item))
             return;                      
           item.Comanda = this;
           ItensComada.Add(item);
