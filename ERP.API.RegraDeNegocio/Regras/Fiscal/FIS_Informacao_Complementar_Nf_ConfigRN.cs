@@ -259,14 +259,12 @@ namespace ERP.API.RegraDeNegocio.Regras.Fiscal
                 expressaoCalculo = expressaoCalculo.Replace(VALOR_UNITARIO_ITEM, itemNotaFiscal.Valor_Unitario.ToString("n2"));
                 expressaoCalculo = expressaoCalculo.Replace(BASE_CALCULO, itemNotaFiscal.Valor_Base_Calculo_Icms.ToString("n2"));
 
+                if (itemNotaFiscal.Valor_Icms_St > 0 && expressaoCalculo.Contains(MVA_PERCENTUAL))
                 {
-                    if (itemNotaFiscal.Valor_Icms_St > 0 && expressaoCalculo.Contains(MVA_PERCENTUAL))
-                    {
-                        expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL_ITEM, itemNotaFiscal.Valor_Total.ToString("n2"));
-                    }
-                    decimal calculoExpressao = Math.Round(CalcularString(expressaoCalculo), 2);
-                    textoAdicional = textoAdicional.Replace(EXPRESSAO, calculoExpressao.ToString("n2"));                    
+                    expressaoCalculo = expressaoCalculo.Replace(VALOR_TOTAL_ITEM, itemNotaFiscal.Valor_Total.ToString("n2"));
                 }
+                decimal calculoExpressao = Math.Round(CalcularString(expressaoCalculo), 2);
+                textoAdicional = textoAdicional.Replace(EXPRESSAO, calculoExpressao.ToString("n2"));                    
             }
 
             if (textoAdicional.Contains(ALIQUOTA))
