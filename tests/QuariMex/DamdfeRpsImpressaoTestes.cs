@@ -39,6 +39,8 @@ namespace Testes.QuariMex
             Sefaz.Servidor();
             var certificado = Sefaz.Certificado();
             var nfse = NFSeTestes.NovaNFSe(NFSe_WebServices.PassoFundo);
+            nfse.Itens[0].Perc_Retencao_Csll = 1m; // 1% de CSLL retida: R$ 10,00
+            nfse.Itens[0].Valor_Retencao_Csll = 10m;
             var consulta = new ConsultaNFSe_PassoFundo();
             new EnvioNFSe_PassoFundo().EnviarNFSe(nfse, certificado);
             consulta.ConsultarLoteNFSe(nfse, certificado);
@@ -52,6 +54,9 @@ namespace Testes.QuariMex
             Assert.Contains("CodigoVerificacao: " + nfse.Codigo_Verificao, pdf);
             Assert.Contains("Tom_CpfCnpj: 99.888.777/0001-66", pdf);
             Assert.Contains("NaturezaOperacao: [5.2] Imposto devido em Passo Fundo, sem obrigação de retenção na fonte", pdf);
+            Assert.Contains("ValorCsll: 10", pdf);
+            Assert.Contains("ValorRetencoes: 10", pdf);
+            Assert.Contains("ValorLiquidoNota: 990", pdf);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Testes.QuariMexNFSe
             {
                 NFSe = nfse, Cod_Municipal_Servico = "0107", Cod_Servico_LC = "0107", Desc_Servico = "Suporte tecnico",
                 Cod_Ibge_Local_Tributacao = codIbgeCidade.ToString(), Unidade_Trib = "UN", Qtd_Trib = 1m, Valor_Uni = 1000m, Valor_Servico = 1000m,
-                Valor_Desconto = 0m, Valor_Bciss = 1000m, Perc_Iss = 3m, Valor_Iss = 30m, Perc_Retencao_Csll = 0m
+                Valor_Desconto = 0m, Valor_Bciss = 1000m, Perc_Iss = 3m, Valor_Iss = 30m
             });
             var repositorio = RepositorioFactory<GRS_NFSe>.CriarRepositorio();
             repositorio.Salva(nfse);

@@ -456,7 +456,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
 
                 ir += i.Valor_Retencao_Ir;
                 inss += (decimal)i.Valor_Ret_Inss;
-                csll += (decimal)i.Perc_Retencao_Csll;
+                csll += i.Valor_Retencao_Csll;
                 pispasep += i.Valor_Retencao_Pispasep;
                 cofins += i.Valor_Retencao_Cofins;
                 valorIss += (decimal)i.Valor_Iss;

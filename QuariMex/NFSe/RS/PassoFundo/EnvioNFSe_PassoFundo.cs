@@ -199,7 +199,7 @@ namespace QuariMex.NFSe.RS.PassoFundo
                 valor_base_iss += item.Valor_Bciss.Value;
                 valor_ir += item.Valor_Retencao_Ir;
                 valor_inss += item.Valor_Ret_Inss;
-                valor_csll += item.Perc_Retencao_Csll.Value;
+                valor_csll += item.Valor_Retencao_Csll;
                 valor_pis += item.Valor_Retencao_Pispasep;
                 valor_cofins += item.Valor_Retencao_Cofins;
 
