@@ -38,6 +38,10 @@ namespace Testes.RegraDeNegocio
             var promocaoBebidas = Promocao();
             Mundo.Salva(new COM_Promocao_Hierarquia { Promocao = promocaoBebidas, Hierarquia_Produto = bebidas, Percentual_Promocional_Varejo = 25 });
             Assert.Equal(new double[] { 20, 15, promocaoBebidas.Id_Promocao }, Preco(3002));
+            // a promoção só da hierarquia pai vale para o produto da filha
+            var refrigerantes = Mundo.Salva(new LGT_Hierarquia_Produto { Id_Hierarquia_Produto = "0201", Nome = "Refrigerantes", Sequencia = 3, Id_Hierarquia_Produto_Pai = "02" });
+            Mundo.Produto(3004, 8, refrigerantes);
+            Assert.Equal(new double[] { 8, 6, promocaoBebidas.Id_Promocao }, Preco(3004));
 
             var cha = Mundo.Produto(3003, 10, bebidas);
             Mundo.Rep.Exclui(Mundo.Rep.Consulta<COM_Promocao_Hierarquia>().Single(x => x.Promocao == promocaoBebidas));
@@ -49,6 +53,10 @@ namespace Testes.RegraDeNegocio
             Assert.Equal(new double[] { 7.77, 7.77, 0 }, Preco(3003, tabela: desconto.Id_Tabela_Preco));
             var custoMais = Mundo.Salva(new COM_Tabela_Preco { Nome = "Custo + 20%", Percentual_Desconto = 20, Ativo = true, Tipo_Tabela_Preco = 3, Data_Hora_Cadastro = DateTime.Now });
             Assert.Equal(new double[] { 6, 6, 0 }, Preco(3003, tabela: custoMais.Id_Tabela_Preco));
+            // o desconto da tabela só na hierarquia pai vale para o produto da filha
+            var bebidasMenos20 = Mundo.Salva(new COM_Tabela_Preco { Nome = "Bebidas -20%", Ativo = true, Tipo_Tabela_Preco = 1, Data_Hora_Cadastro = DateTime.Now });
+            Mundo.Salva(new COM_Tabela_Preco_Hierarquia { Tabela_Preco = bebidasMenos20, Hierarquia_Produto = bebidas, Percentual_Desconto = 20 });
+            Assert.Equal(new double[] { 6.4, 6.4, 0 }, Preco(3004, tabela: bebidasMenos20.Id_Tabela_Preco));
         }
 
         [Fact]

@@ -350,7 +350,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                 if (produto != null)
                 {
                     string idHierarquia = produto.Hierarquia_Produto.Id_Hierarquia_Produto;
-                    for (var i = 0; i < 1; i++)
+                    for (var i = 0; i < 1; )
                     {
                         COM_Promocao_Hierarquia promocaoHierarquia = CarregarPromocaoPorHierarquia(idHierarquia, tipoPromocao, idFilial);
                         if (promocaoHierarquia != null)
@@ -388,6 +388,19 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                                 i = 1;
                             }
                             return preco;
+                        }
+                        else
+                        {
+                            // sem promoção neste nível, procura na hierarquia pai
+                            LGT_Hierarquia_Produto hierarquia = rep.Retorna<LGT_Hierarquia_Produto>(idHierarquia);
+                            if (hierarquia != null && !string.IsNullOrEmpty(hierarquia.Id_Hierarquia_Produto_Pai))
+                            {
+                                idHierarquia = hierarquia.Id_Hierarquia_Produto_Pai;
+                            }
+                            else
+                            {
+                                i = 1;
+                            }
                         }
                     }
                 }
@@ -505,11 +518,13 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         }
                     }
 
-                    if (tabelaPrecoHierarquia != null && tabelaPrecoHierarquia.Hierarquia_Produto != null)
+                    // sem desconto neste nível, procura na hierarquia pai, tenha ou não a tabela este nível
+                    LGT_Hierarquia_Produto hierarquiaProduto = rep.Retorna<LGT_Hierarquia_Produto>(idHierarquiaProduto);
+                    if (hierarquiaProduto != null)
                     {
-                        if (!string.IsNullOrEmpty(tabelaPrecoHierarquia.Hierarquia_Produto.Id_Hierarquia_Produto_Pai))
+                        if (!string.IsNullOrEmpty(hierarquiaProduto.Id_Hierarquia_Produto_Pai))
                         {
-                            idHierarquiaProduto = tabelaPrecoHierarquia.Hierarquia_Produto.Id_Hierarquia_Produto_Pai;
+                            idHierarquiaProduto = hierarquiaProduto.Id_Hierarquia_Produto_Pai;
                         }
                         else
                         {
@@ -517,11 +532,6 @@ namespace ERP.API.RegraDeNegocio.Regras.Logistica
                         }
                     }
                     else
-                    {
-                        sair = true;
-                    }
-
-                    if (tabelaPrecoHierarquia == null)
                     {
                         sair = true;
                     }
