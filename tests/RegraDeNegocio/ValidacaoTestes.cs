@@ -72,6 +72,12 @@ namespace Testes.RegraDeNegocio
             var semIe = Pessoa(2);
             semIe.PessoaJuridica.Ie = null;
             Assert.Empty(Erros(semIe));
+            // pessoa sem celular e sem telefone comercial (nulos) é aceita; sem o telefone principal, pede-o
+            var semCelular = Pessoa(1);
+            semCelular.Celular = semCelular.FoneComercial = null;
+            Assert.Empty(Erros(semCelular));
+            semCelular.Fone1 = null;
+            Assert.Equal(new[] { "- Informe o telefone." }, Erros(semCelular));
         }
     }
 }

@@ -172,7 +172,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 				_inconformidades.Add(new RegraInvalida("- Informe o bairro."));
 			}
 
-			string valorTel1 = Regex.Replace(model.Fone1, @"[^\d]", "");
+			string valorTel1 = Regex.Replace(model.Fone1 ?? "", @"[^\d]", "");
 			model.Fone1 = valorTel1;
 
 			if (string.IsNullOrEmpty(valorTel1))
@@ -185,7 +185,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 			}
 
 
-			string valorCelular = Regex.Replace(model.Celular, @"[^\d]", "");
+			string valorCelular = Regex.Replace(model.Celular ?? "", @"[^\d]", "");
 			model.Celular = valorCelular;
 			if (!string.IsNullOrEmpty(valorCelular))
 			{
@@ -196,7 +196,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 				}
 			}
 
-			string valorFoneComercial = Regex.Replace(model.FoneComercial, @"[^\d]", "");
+			string valorFoneComercial = Regex.Replace(model.FoneComercial ?? "", @"[^\d]", "");
 			model.FoneComercial = valorFoneComercial;
 			if (!string.IsNullOrEmpty(valorFoneComercial))
 			{
@@ -207,7 +207,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 				}
 			}
 
-			string valorCep = Regex.Replace(model.Cep, @"[^\d]", "");
+			string valorCep = Regex.Replace(model.Cep ?? "", @"[^\d]", "");
 			model.Cep = valorCep;
 			if (string.IsNullOrEmpty(valorCep))
 			{
@@ -251,7 +251,7 @@ namespace ERP.API.RegraDeNegocio.Regras.Pessoa
 					_inconformidades.Add(new RegraInvalida("- Nome do contato inválido."));
 				}
 
-				string valorTelefone = Regex.Replace(c.Telefone, @"[^\d]", "");
+				string valorTelefone = Regex.Replace(c.Telefone ?? "", @"[^\d]", "");
 				c.Telefone = valorTelefone;
 				if (!string.IsNullOrEmpty(valorTelefone))
 				{
