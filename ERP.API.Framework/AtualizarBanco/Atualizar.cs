@@ -40,6 +40,7 @@ namespace ERP.API.Framework.AtualizarBanco
                 catch (Exception)
                 {
                     transaction.Rollback();
+                    throw;
                 }
             }
         }
@@ -130,6 +131,8 @@ namespace ERP.API.Framework.AtualizarBanco
                         exceptionMsg = ex.Message;
                     else
                         exceptionMsg = ex.InnerException.Message;
+
+                    FileLog.GravarLog(string.Format("Erro script ID: {0}, Versão {1}: {2}", item.ID, scriptVersao.Versao, exceptionMsg));
                 }
 
                 string sqlInsert_sis_scripts = string.Format(_sqlInsert_sis_scripts, _sisTableName);

@@ -38,6 +38,7 @@ namespace Lansazo.Framework.AtualizarSistema
             catch (Exception)
             {
                 db.Rollback();
+                throw;
             }
         }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using ERP.API.Framework.AtualizarBanco;
 using ERP.API.Framework.AtualizarBanco.Scripts;
 using Xunit;
 
@@ -14,6 +16,14 @@ namespace Testes.ERPFramework
             var ids = new Scripts_v4000().RetornaScripts().Select(x => x.ID).ToList();
 
             Assert.Equal(ids.Distinct().OrderBy(x => x), ids);
+        }
+
+        [Fact]
+        public void Atualizar_que_nao_cria_a_tabela_de_historico_avisa_quem_chamou()
+        {
+            // no PostgreSQL não há SYSOBJECTS: a atualização é desfeita e não pode passar por feita
+            BancoErp.Preparar();
+            Assert.ThrowsAny<Exception>(() => new Atualizar(new Scripts_v4000()));
         }
     }
 }
