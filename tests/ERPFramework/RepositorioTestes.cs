@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using ERP.API.Dominio;
+using ERP.API.Dominio.Entidades.PDV;
 using ERP.API.Framework.Repositorio;
+using ERP.API.Framework.Repositorio.Config;
 using NHibernate.Criterion;
 using Xunit;
 
@@ -37,6 +39,20 @@ namespace Testes.ERPFramework
 
             repositorio.Exclui(brasil);
             Assert.Equal(2, repositorio.Consulta(x => x.Nome.StartsWith(marca)).Count());
+
+            // outra fábrica, como a de outro processo, gravando os totais diários na mesma tabela: as chaves não se repetem
+            using (var outroProcesso = FluentNHConfigurationSettings.Configuracao.BuildSessionFactory())
+            using (var outraSessao = outroProcesso.OpenSession())
+            {
+                var totais = RepositorioFactory<PDV_Totalizador_Finalizador_Diario>.CriarRepositorioNHibernate();
+                totais.Salva(new PDV_Totalizador_Finalizador_Diario { Data_Movimento = DateTime.Today, Valor_Diario = 10 });
+                using (var transacao = outraSessao.BeginTransaction())
+                {
+                    outraSessao.Save(new PDV_Totalizador_Finalizador_Diario { Data_Movimento = DateTime.Today, Valor_Diario = 20 });
+                    transacao.Commit();
+                }
+                totais.Salva(new PDV_Totalizador_Finalizador_Diario { Data_Movimento = DateTime.Today, Valor_Diario = 30 });
+            }
         }
     }
 }
