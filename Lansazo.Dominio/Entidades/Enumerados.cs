@@ -770,7 +770,7 @@ namespace Lansazo.Dominio.Entidades
             [System.ComponentModel.Description("Alterar item PDV/Faturamento")]
             Alterar_Item_Pdv = 5,
             [System.ComponentModel.Description("Recebimento PDV")]
-            Recebimento_Pdv = 8,
+            Recebimento_Pdv = 15,
             [System.ComponentModel.Description("Lançamento PDV")]
             Lancamento_Pdv = 9,
             [System.ComponentModel.Description("Consultar produto no PDV")]

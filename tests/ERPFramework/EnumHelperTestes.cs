@@ -20,6 +20,10 @@ namespace Testes.ERPFramework
 
             var item = EnumHelper.RetornaListaDeItensDoEnumerado(typeof(StatusNFSe)).Single(x => x.ID == 6);
             Assert.Equal("Retorno atualizado", item.Descricao);
+
+            // cada ação da aprovação do Lansazo tem o seu valor, e a descrição é a dela
+            Assert.Equal("Recebimento PDV", EnumHelper.RetornaDescricaoEnum(Lansazo.Dominio.Entidades.Enumerados.AcaoAprovacaoAcoes.Recebimento_Pdv));
+            Assert.Equal("Limite de crédito", EnumHelper.RetornaDescricaoEnum(Lansazo.Dominio.Entidades.Enumerados.AcaoAprovacaoAcoes.Limite_Credito));
         }
     }
 }
