@@ -40,6 +40,12 @@ namespace Testes.QuariMexNFe
             new ConsultaReciboNFe(sessao).ConsultaReciboNFE(semDatas, certificado, Sefaz.Url(NFe_WebServices.Retorna_URLAutorizacaoRetorno));
             Assert.Equal("100 - Autorizado o uso da NF-e", semDatas.Motivo);
             Assert.DoesNotContain("dhSaiEnt", File.ReadAllText(semDatas.XML_Envio));
+
+            // medicamento com duas unidades: o preço máximo ao consumidor é o da unidade, não o total do item
+            var remedio = Sefaz.NovaNFe();
+            remedio.Produtos[1].Prod_Med_CodigoAnvisa = "1234567890123";
+            new Envio(sessao).TransmitirNFe(Sefaz.Gravar(remedio), certificado, Sefaz.Url(NFe_WebServices.Retorna_URLAutorizacao), "");
+            Assert.Contains("<vPMC>10.50</vPMC>", File.ReadAllText(remedio.XML_Envio));
         }
     }
 }

@@ -201,7 +201,7 @@ namespace QuariMex.BO.v4
                 prodMed.cProdANVISA = ValidarCampo.ValidarString(nfeItem.Prod_Med_CodigoAnvisa, 13).PadLeft(13, '0');
 
             prodMed.xMotivoIsencao = ValidarCampo.ValidarString(nfeItem.Prod_Med_MotivoIsencaoAnvisa, 255);
-            prodMed.vPMC = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_ValorTotalProdutos, _decimal2casas, '.');
+            prodMed.vPMC = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_ValorUnitario, _decimal2casas, '.');
             return prodMed;
         }
         #endregion
