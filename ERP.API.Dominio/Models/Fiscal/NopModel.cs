@@ -40,7 +40,7 @@ namespace ERP.API.Dominio.Models.Fiscal
 		[JsonProperty("idRegraTributacao")]
 		public short IdRegraTributacao { get; set; }
 		[JsonProperty("nomeRegraTributacao")]
-		public short NomeRegraTributacao { get; set; }
+		public string NomeRegraTributacao { get; set; }
 		[JsonProperty("tipoNop")]
 		public short TipoNop { get; set; }
 		[JsonProperty("idNopContrapartidaExterna")]

@@ -17,6 +17,6 @@ namespace ERP.API.Dominio.Models.Geral
         public string NomeUf { get; set; }
 
         [JsonProperty("idIbge")]
-        public short Id_IBGE { get; set; }
+        public int Id_IBGE { get; set; }
     }
 }
